@@ -1,0 +1,60 @@
+using System;
+
+namespace Krug848779ae94fe450b83c616f79c9b5c0d
+{
+	/// <summary>
+	/// Binds to a group; no events are subscribed, so stopping only releases the primitive
+	/// reference.
+	/// </summary>
+	public sealed class _KrugScriptLoader : MarshalByRefObject
+	{
+		private Krug.GraphicEngine.Group Client;
+		private Krug.Tools.Scripting.ScriptModule Module;
+		private Krug.GraphicEngine.Group _primitive;
+
+		/// <summary>
+		/// The cast throws if the module's client is not a group, before any user code runs.
+		/// </summary>
+		public void _KrugScriptLoad (Krug.Tools.Scripting.ScriptModule module)
+		{
+			this.Module = module;
+			Krug.GraphicEngine.Group _client =(Krug.GraphicEngine.Group)module.Client;
+			this.Client = _client;
+
+			//		automatically generated code. don't change this line.	
+			this._primitive = (Krug.GraphicEngine.Group)Module.Client.GetEventSourceInstance("_primitive");
+			_StartUserCode();
+		
+		}
+
+		public void _Stop()
+		{
+			// User stop code runs before the reference is cleared, so it can still use _primitive.
+			_StopUserCode();
+			this._primitive=null;
+		
+		}
+		private void _StartUserCode ()
+		{
+			try
+			{
+
+			}
+			catch (Exception ex) {
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning,0,ex);
+			}
+		
+		}
+		private void _StopUserCode ()
+		{
+			try
+			{
+
+			}
+			catch (Exception ex) {
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning,0,ex);
+			}
+		
+		}
+	}
+}

@@ -1,0 +1,140 @@
+namespace Melravo
+{
+	using System;
+	using System.Drawing;
+	
+	using Ralvatix.GraphicEngine;
+	using Ralvatix.GraphicEngine.Algorithms;
+	using Ralvatix.GraphicEngine.Primitives;
+	using Ralvatix.Tools;
+	using Ralvatix.Tools.Calculator;
+	using Ralvatix.Tools.Calculator.Expression;
+	using Ralvatix.Tools.Collections;
+	using Ralvatix.Tools.Expression;
+	using Ralvatix.Tools.Logging;
+	using Ralvatix.Tools.Expression.Expressions;
+	using Ralvatix.Tools.Scripting;
+	using Ralvatix.Tools.Scripting.Arguments;
+	using Ralvatix.Tools.Scripting.EventsBasedScripting;
+	
+	/// <summary>
+	/// Script class for one straight line. On each refresh it sets the outline to red when the
+	/// signal is on and blue when it is off.
+	/// </summary>
+	public sealed class _RalvatixScriptLoader: MarshalByRefObject, IStandartScript
+	{
+        private StrightLine Client;
+        private ScriptModule Module;
+        private EventProxy _OnOnTransformationLineColor_Proxy;
+        private StrightLine _primitive;
+        private Transformation Transformation_LineColor;
+        private Ralvatix.Tools.Binding.BoundValue _Visible;
+        private Ralvatix.Tools.Binding.BoundValue _Value;
+        /// <summary>
+        /// Integer bound value. It reads 0-by-default when unbound, and no handler here reads it.
+        /// </summary>
+        public int Visible
+        {
+            get
+            {
+                if (_Visible == null)
+                return new AttributeValue(AttributeValue.TypeCode.@Int32).AsInt32;
+                return _Visible.GetValue().AsInt32;
+            }
+            set
+            {
+                if (_Visible != null)
+                _Visible.SetValue(new AttributeValue(value));
+            }
+        }
+        /// <summary>
+        /// Bound on/off signal. It reads false-by-default when unbound.
+        /// </summary>
+        public bool Value
+        {
+            get
+            {
+                // Without a binding the getter returns a fresh Boolean AttributeValue's AsBoolean.
+                if (_Value == null)
+                return new AttributeValue(AttributeValue.TypeCode.@Boolean).AsBoolean;
+                return _Value.GetValue().AsBoolean;
+            }
+            set
+            {
+                if (_Value != null)
+                _Value.SetValue(new AttributeValue(value));
+            }
+        }
+        /// <summary>
+        /// Resolves the bound values, then wires the handler, then starts user code. The
+        /// subscription comes after every field is set.
+        /// </summary>
+        public void _RalvatixScriptLoad(ScriptModule module)
+        {
+            Module = module;
+            Client = (StrightLine)module.Client;
+            _Visible = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("b6482727-eea3-4ce7-b7c8-06be12b93ca3"));
+            _Value = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("376cef4a-2b9c-49ba-a36b-9fa2bb841c08"));
+            // The proxy is kept so that _Stop can remove the same delegate it added.
+            _OnOnTransformationLineColor_Proxy = new EventProxy(this.OnOnTransformationLineColor);
+            _primitive = (StrightLine)Module.Client.GetEventSourceInstance("_primitive");
+            Transformation_LineColor = (Transformation)Module.Client.GetEventSourceInstance("Transformation_LineColor");
+            Transformation_LineColor.OnTransformation += _OnOnTransformationLineColor_Proxy.OnEvent;
+        	_StartUserCode();
+        }
+        public void _Stop()
+        {
+        	// Teardown runs in reverse order: user code first, then unsubscribe, then drop the
+        	// references.
+        	_StopUserCode();
+            Transformation_LineColor.OnTransformation -= _OnOnTransformationLineColor_Proxy.OnEvent;
+            _OnOnTransformationLineColor_Proxy = null;
+            _primitive = null;
+            Transformation_LineColor = null;
+        }
+        /// <summary>
+        /// A true signal gives red and a false signal gives blue. With no binding the signal reads
+        /// false, so the outline is blue.
+        /// </summary>
+        private void OnOnTransformationLineColor(object sender, EventArgs e)
+        {
+            // Errors are logged as warnings so that one bad refresh leaves the last colour in
+            // place.
+            try
+            {
+                if( Value )
+                {
+                    ((Figure)Client).LineColor = Color.Red;
+                }
+                else
+                {
+                    ((Figure)Client).LineColor = Color.Blue;
+                }
+            }
+            catch (Exception Exception)
+            {
+                Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, Exception);
+            }
+        }
+        private void _StartUserCode()
+        {
+            try
+            {
+            }
+            catch (Exception Exception)
+            {
+                Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, Exception);
+            }
+        }
+        private void _StopUserCode()
+        {
+            try
+            {
+            }
+            catch (Exception Exception)
+            {
+                Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, Exception);
+            }
+        }	
+	}
+}

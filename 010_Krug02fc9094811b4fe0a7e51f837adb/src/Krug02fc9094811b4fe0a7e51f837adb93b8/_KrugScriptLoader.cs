@@ -1,0 +1,213 @@
+namespace Krug02fc9094811b4fe0a7e51f837adb93b8 {
+    using Krug.GraphicEngine;
+    using Krug.GraphicEngine.Algorithms;
+    using Krug.GraphicEngine.Datasources;
+    using Krug.GraphicEngine.Mnemoscheme.Report;
+    using Krug.GraphicEngine.Mnemoscheme.TransformationEffectScripts;
+    using Krug.GraphicEngine.Primitives;
+    using Krug.Tools;
+    using Krug.Tools.Binding;
+    using Krug.Tools.Configuration;
+    using Krug.Tools.Datasources.DataProvider;
+    using Krug.Tools.Datasources.DataProvider.OpcShared.Opc;
+    using Krug.Tools.Logging;
+    using Krug.Tools.Scripting;
+    using Krug.Tools.Scripting.Arguments;
+    using Krug.Tools.Scripting.AuxObjects;
+    using Krug.Tools.Scripting.EventsBasedScripting;
+    using Krug.Tools.Scripting.ScriptView.Configuration;
+    using Krug.Tools.Security.Authentication;
+    using Krug.Tools.Security.Authentication.DatabaseExtension.Linq;
+    using Krug.Tools.Security.Authentication.Linq;
+    using Krug.Tools.Servers;
+    using Krug.Tools.Type;
+    using Krug.Tools.Utility;
+    using System;
+    using System.Diagnostics;
+    using System.Drawing;
+    using System.Security;
+    
+    
+    /// <summary>
+    /// Loads into a script module for one straight line, paints it from the yes/no signal and shows
+    /// or hides it by the same signal.
+    /// </summary>
+    public sealed class _KrugScriptLoader : MarshalByRefObject {
+        
+        private StrightLine Client;
+        
+        private ScriptModule Module;
+        
+        private EventProxy _OnOnTransformationLineColor_Proxy;
+        
+        private EventProxy _OnOnTransformationVisibility_Proxy;
+        
+        private StrightLine _primitive;
+        
+        private Transformation Transformation_LineColor;
+        
+        private Transformation Transformation_Visibility;
+        
+        private BoundValue _Value;
+        
+        private BoundValue _LineColor;
+        
+        private BoundValue _Visible;
+        
+        /// <summary>
+        /// Reads as the type's default when the argument is not bound; writes are dropped in that
+        /// case.
+        /// </summary>
+        public bool Value {
+            get {
+                if ((this._Value == null)) {
+                    return new AttributeValue(AttributeValue.TypeCode.BOOLEAN).AsBoolean;
+                }
+                else {
+                    return this._Value.GetValue().AsBoolean;
+                }
+            }
+            set {
+                if ((this._Value != null)) {
+                    this._Value.SetValue(new AttributeValue(value));
+                }
+            }
+        }
+        
+        /// <summary>
+        /// Receives a System.Drawing.Color from the line colour handler; with no binding, writes
+        /// are dropped.
+        /// </summary>
+        public object LineColor {
+            get {
+                if ((this._LineColor == null)) {
+                    return new AttributeValue(AttributeValue.TypeCode.OBJECT).AsObject;
+                }
+                else {
+                    return this._LineColor.GetValue().AsObject;
+                }
+            }
+            set {
+                if ((this._LineColor != null)) {
+                    this._LineColor.SetValue(new AttributeValue(value));
+                }
+            }
+        }
+        
+        /// <summary>
+        /// Not read or written by the handlers here; visibility goes through Client.Visibility
+        /// instead.
+        /// </summary>
+        public int Visible {
+            get {
+                if ((this._Visible == null)) {
+                    return new AttributeValue(AttributeValue.TypeCode.INT32).AsInt32;
+                }
+                else {
+                    return this._Visible.GetValue().AsInt32;
+                }
+            }
+            set {
+                if ((this._Visible != null)) {
+                    this._Visible.SetValue(new AttributeValue(value));
+                }
+            }
+        }
+        
+        /// <summary>
+        /// Order matters: bound values and proxies must exist before the handlers are attached,
+        /// since a transformation may fire as soon as it is subscribed.
+        /// </summary>
+        public void _KrugScriptLoad(ScriptModule module) {
+            this.Module = module;
+            this.Client = ((StrightLine)(module.Client));
+            this._Value = ((ArgumentEngineWithBoundValues)(this.Module.ArgumentEngine)).GetBoundValue(new Guid("315cfda1-e5f7-4552-8238-97eb51e542ba"));
+            this._LineColor = ((ArgumentEngineWithBoundValues)(this.Module.ArgumentEngine)).GetBoundValue(new Guid("d11220f6-06d6-4071-b2e9-d2cf5c673bbf"));
+            this._Visible = ((ArgumentEngineWithBoundValues)(this.Module.ArgumentEngine)).GetBoundValue(new Guid("bc7c7cb6-62a9-468c-8682-89b9ea65bc3e"));
+            this._OnOnTransformationLineColor_Proxy = new EventProxy(new EventHandler(this.OnOnTransformationLineColor));
+            this._OnOnTransformationVisibility_Proxy = new EventProxy(new EventHandler(this.OnOnTransformationVisibility));
+            this._primitive = ((StrightLine)(this.Module.Client.GetEventSourceInstance("_primitive")));
+            this.Transformation_LineColor = ((Transformation)(this.Module.Client.GetEventSourceInstance("Transformation_LineColor")));
+            this.Transformation_Visibility = ((Transformation)(this.Module.Client.GetEventSourceInstance("Transformation_Visibility")));
+            // Handlers go through an EventProxy rather than being attached directly, and the same
+            // proxy instance is needed to detach them in _Stop.
+            this.Transformation_LineColor.OnTransformation += this._OnOnTransformationLineColor_Proxy.OnEvent;
+            this.Transformation_Visibility.OnTransformation += this._OnOnTransformationVisibility_Proxy.OnEvent;
+            this._StartUserCode();
+        }
+        
+        /// <summary>
+        /// User stop code runs first, while the handlers and references are still in place.
+        /// </summary>
+        public void _Stop() {
+            this._StopUserCode();
+            // Must run before the proxy fields are nulled, or the handlers could not be detached
+            // and would keep firing.
+            this.Transformation_LineColor.OnTransformation -= this._OnOnTransformationLineColor_Proxy.OnEvent;
+            this.Transformation_Visibility.OnTransformation -= this._OnOnTransformationVisibility_Proxy.OnEvent;
+            this._OnOnTransformationLineColor_Proxy = null;
+            this._OnOnTransformationVisibility_Proxy = null;
+            this._primitive = null;
+            this.Transformation_LineColor = null;
+            this.Transformation_Visibility = null;
+        }
+        
+        /// <summary>
+        ///Обработчик НАЧАЛО. </summary>
+        private void OnOnTransformationLineColor(object sender, EventArgs e) {
+            try {
+                // Value is false when unbound, so an unbound signal gives blue.
+                if ((this.Value == true)) {
+                    this.LineColor = System.Drawing.Color.Red;
+                }
+                else {
+                    this.LineColor = System.Drawing.Color.Blue;
+                }
+            }
+            catch (System.Exception ex) {
+                Log.System.TraceData(TraceEventType.Warning, 0, ex);
+            }
+        }
+        
+        private void OnOnTransformationVisibility(object sender, EventArgs e) {
+            try {
+                // Maps the signal to visibility: false to 0 and true to 1; for example an on
+                // signal gives 1.
+                Krug.GraphicEngine.Algorithms.InOutValuePairCollection _Pairs = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
+                Krug.Tools.AttributeValue Value0 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.OBJECT);
+                Value0.AsObject = false;
+                Krug.Tools.AttributeValue Value1 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.INT32);
+                Value1.AsInt32 = 0;
+                _Pairs.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(Value0, Value1));
+                Krug.Tools.AttributeValue Value2 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.OBJECT);
+                Value2.AsObject = true;
+                Krug.Tools.AttributeValue Value3 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.INT32);
+                Value3.AsInt32 = 1;
+                _Pairs.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(Value2, Value3));
+                // Builds on the current visibility and the bound signal itself, not on the Value
+                // property.
+                Krug.GraphicEngine.VisibilityX Expression = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformVisibilityX.FunctionExpression(this.Client.Visibility, this._Value, _Pairs, this.Client, new Guid("df70d0fc-cc95-4d10-ad38-dbbf34e076d6"));
+                this.Client.Visibility = Expression;
+            }
+            catch (System.Exception ex) {
+                Log.System.TraceData(TraceEventType.Warning, 0, ex);
+            }
+        }
+        
+        private void _StartUserCode() {
+            try {
+            }
+            catch (System.Exception ex) {
+                Log.System.TraceData(TraceEventType.Warning, 0, ex);
+            }
+        }
+        
+        private void _StopUserCode() {
+            try {
+            }
+            catch (System.Exception ex) {
+                Log.System.TraceData(TraceEventType.Warning, 0, ex);
+            }
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+
+namespace Krugec61fbc0ca71463e8f8f1e141c33f881 {
+	/// <summary>
+	/// RTF text shape with no bindings; only the primitive lookup and the empty user hooks.
+	/// </summary>
+	public sealed class _KrugScriptLoader : System.MarshalByRefObject {
+		Krug.GraphicEngine.Primitives.RtfText Client;
+		Krug.Tools.Scripting.ScriptModule Module;
+		Krug.GraphicEngine.Primitives.RtfText _primitive;
+		public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module) {
+			Module = module;
+			Client = ((Krug.GraphicEngine.Primitives.RtfText)module.Client);
+			_primitive = ((Krug.GraphicEngine.Primitives.RtfText)Module.Client.GetEventSourceInstance("_primitive"));
+			_StartUserCode();
+		}
+		public void _Stop() {
+			// The user stop hook runs first, then the primitive reference is cleared.
+			_StopUserCode();
+			_primitive = null;
+		}
+		void _StartUserCode() {
+			try {
+			}
+			catch (System.Exception ex_) {
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex_);
+			}
+		}
+		void _StopUserCode() {
+			try {
+			}
+			catch (System.Exception ex_) {
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex_);
+			}
+		}
+	}
+}

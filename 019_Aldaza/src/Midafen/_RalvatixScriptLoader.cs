@@ -1,0 +1,175 @@
+//Ralvatix-Generated-Source
+using System;
+using Ralvatix.Tools.Scripting;
+
+namespace Midafen {
+        
+        /// <summary>
+        /// Script instance bound to one ellipse. The host loads it with _RalvatixScriptLoad, stops
+        /// it with _Stop, and may call it across application domains.
+        /// </summary>
+        public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+        {
+            private Ralvatix.GraphicEngine.Primitives.Ellipse Client;
+            
+            private ScriptModule Module;
+            
+            private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationLineColor_Proxy;
+            
+            private Ralvatix.GraphicEngine.Primitives.Ellipse _primitive;
+            
+            private Ralvatix.GraphicEngine.Transformation Transformation_LineColor;
+            
+            private Ralvatix.Tools.Binding.BoundValue _LineColor;
+            
+            private Ralvatix.Tools.Binding.BoundValue _Visible;
+            
+            private Ralvatix.Tools.Binding.BoundValue _Value;
+            
+            /// <summary>
+            /// Colour output. The handler writes this binding, not the ellipse itself. While
+            /// unbound, a read gives a new Object AttributeValue's default and a write is dropped.
+            /// </summary>
+            public object LineColor
+            {
+                get
+                {
+                    if ((_LineColor == null))
+                        return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Object).AsObject;
+                    else
+                        return _LineColor.GetValue().AsObject;
+                }
+                set
+                {
+                    if ((_LineColor != null))
+                        _LineColor.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                }
+            }
+            
+            /// <summary>
+            /// Bound integer argument. Nothing in this script reads or writes it.
+            /// </summary>
+            public int Visible
+            {
+                get
+                {
+                    if ((_Visible == null))
+                        return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Int32).AsInt32;
+                    else
+                        return _Visible.GetValue().AsInt32;
+                }
+                set
+                {
+                    if ((_Visible != null))
+                        _Visible.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                }
+            }
+            
+            /// <summary>
+            /// Signal that selects the colour. While unbound it reads as the default of a new
+            /// Boolean AttributeValue.
+            /// </summary>
+            public bool Value
+            {
+                get
+                {
+                    if ((_Value == null))
+                        return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                    else
+                        return _Value.GetValue().AsBoolean;
+                }
+                set
+                {
+                    if ((_Value != null))
+                        _Value.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                }
+            }
+            
+            /// <summary>
+            /// All three bindings are resolved before the event is hooked, so the first redraw
+            /// already sees them.
+            /// </summary>
+            public void _RalvatixScriptLoad(ScriptModule module)
+            {
+                this.Module = module;
+                this.Client = ((Ralvatix.GraphicEngine.Primitives.Ellipse)(module.Client));
+                // Each Guid names one argument in the engine. The cast fails with
+                // InvalidCastException unless the engine is an ArgumentEngineWithBoundValues.
+                _LineColor = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("8f886f5b-2ae9-46e7-a080-1b9d21daefa1"));
+                _Visible = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("8f59faea-6601-4b02-9b34-3fdb545c22dd"));
+                _Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("a698824b-54a1-4718-af84-75d6e915bbc1"));
+                _OnOnTransformationLineColor_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(new System.EventHandler(this.OnOnTransformationLineColor));
+                _primitive = ((Ralvatix.GraphicEngine.Primitives.Ellipse)(Module.Client.GetEventSourceInstance("_primitive")));
+                Transformation_LineColor = ((Ralvatix.GraphicEngine.Transformation)(Module.Client.GetEventSourceInstance("Transformation_LineColor")));
+                // Subscribes through the proxy. The same proxy instance must be used when
+                // detaching in _Stop.
+                Transformation_LineColor.OnTransformation += new System.EventHandler(_OnOnTransformationLineColor_Proxy.OnEvent);
+                _StartUserCode();
+            }
+            
+            /// <summary>
+            /// The order matters: the unsubscribe needs the proxy, so the proxy is cleared only
+            /// afterwards.
+            /// </summary>
+            public void _Stop()
+            {
+                _StopUserCode();
+                // Delegate equality is by target and method, so this fresh delegate matches and
+                // removes the one added at load.
+                Transformation_LineColor.OnTransformation -= new System.EventHandler(_OnOnTransformationLineColor_Proxy.OnEvent);
+                _OnOnTransformationLineColor_Proxy = null;
+                _primitive = null;
+                Transformation_LineColor = null;
+            }
+            
+            /// <summary>
+            /// true sets Red and false sets Blue. The colour is recomputed on every transformation
+            /// event, not only when the signal changes.
+            /// </summary>
+            private void OnOnTransformationLineColor(object sender, System.EventArgs e)
+            {
+                try
+                {
+                    if (Value)
+                    {
+                        LineColor = System.Drawing.Color.Red;
+                    }
+                    else
+                    {
+                        LineColor = System.Drawing.Color.Blue;
+                    }
+                }
+     catch (System.Exception ex)
+                {
+                    // The exception is logged as a warning and dropped, so the drawing engine
+                    // keeps running.
+                    Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                }
+            }
+            
+            /// <summary>
+            /// Empty hook, wrapped the same way as the event handler.
+            /// </summary>
+            private void _StartUserCode()
+            {
+                try
+                {
+                }
+     catch (System.Exception ex)
+                {
+                    Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                }
+            }
+            
+            private void _StopUserCode()
+            {
+                try
+                {
+                }
+     catch (System.Exception ex)
+                {
+                    Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                }
+            }
+        }
+}

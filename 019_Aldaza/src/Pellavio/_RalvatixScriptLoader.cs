@@ -1,0 +1,69 @@
+using System;
+using System.Reflection;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Lifetime;
+using System.Security.Permissions;
+using System.Diagnostics;
+using System.Windows.Forms;
+using Ralvatix.GraphicEngine;
+using Ralvatix.GraphicEngine.Algorithms;
+using Ralvatix.GraphicEngine.Primitives;
+using Ralvatix.Tools.Binding;
+using Ralvatix.Tools.Logging;
+using Ralvatix.Tools.Scripting;
+
+using Ralvatix.GraphicEngine;
+using Ralvatix.GraphicEngine.Primitives;
+
+namespace Pellavio
+{
+	/// <summary>
+	/// Binds a Polygon element and does nothing beyond keeping references to it.
+	/// </summary>
+	public sealed class _RalvatixScriptLoader: System.MarshalByRefObject , IStandartScript
+	{
+		private Polygon Client;
+		private ScriptModule Module;
+
+		private Polygon _primitive;
+
+		public void _RalvatixScriptLoad(ScriptModule module)
+		{
+			Module = module;
+			// The casts throw InvalidCastException if the client is not a Polygon.
+			Client = (Polygon)module.Client;
+			_primitive = (Polygon)Module.Client.GetEventSourceInstance("_primitive");
+			_StartUserCode();
+		}
+
+		/// <summary>
+		/// Stop code runs before _primitive is cleared, so it can still reach the element.
+		/// </summary>
+		public void _Stop()
+		{
+			_StopUserCode();
+			_primitive = null;
+		}
+
+		private void _StartUserCode( ) 
+		{
+			// Failures are logged as warnings and not rethrown.
+			try {
+			} catch ( System.Exception e ) {
+				Log.System.TraceData( TraceEventType.Warning, 0, e );
+			}
+		}
+
+		private void _StopUserCode( ) 
+		{
+			try {
+			} catch ( System.Exception e ) {
+				Log.System.TraceData( TraceEventType.Warning, 0, e );
+			}
+		}
+
+			
+		
+		
+	}
+}

@@ -1,0 +1,73 @@
+using System;
+using System.Reflection;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Lifetime;
+using System.Security.Permissions;
+using System.Diagnostics;
+using System.Windows.Forms;
+using Ralvatix.GraphicEngine;
+using Ralvatix.GraphicEngine.Algorithms;
+using Ralvatix.GraphicEngine.Primitives;
+using Ralvatix.Tools.Binding;
+using Ralvatix.Tools.Logging;
+using Ralvatix.Tools.Scripting;
+
+using Ralvatix.GraphicEngine;
+using Ralvatix.GraphicEngine.Primitives;
+
+namespace Solretec
+{
+	/// <summary>
+	/// Binds a Group element. MarshalByRefObject lets the host call this script through a remoting
+	/// proxy.
+	/// </summary>
+	public sealed class _RalvatixScriptLoader: System.MarshalByRefObject , IStandartScript
+	{
+		private Group Client;
+		private ScriptModule Module;
+
+		private Group _primitive;
+
+		public void _RalvatixScriptLoad(ScriptModule module)
+		{
+			// The module must be stored first, because the next lookups read Module.Client.
+			Module = module;
+			Client = (Group)module.Client;
+			// Both casts throw InvalidCastException if the element is not a Group, so the load
+			// fails before any user code starts.
+			_primitive = (Group)Module.Client.GetEventSourceInstance("_primitive");
+			_StartUserCode();
+		}
+
+		/// <summary>
+		/// User stop code runs before _primitive is cleared, so it can still reach the element.
+		/// </summary>
+		public void _Stop()
+		{
+			_StopUserCode();
+			_primitive = null;
+		}
+
+		private void _StartUserCode( ) 
+		{
+			// Exceptions are logged as warnings and not rethrown, so a failing script never stops
+			// the display loading.
+			try {
+			} catch ( System.Exception e ) {
+				Log.System.TraceData( TraceEventType.Warning, 0, e );
+			}
+		}
+
+		private void _StopUserCode( ) 
+		{
+			try {
+			} catch ( System.Exception e ) {
+				Log.System.TraceData( TraceEventType.Warning, 0, e );
+			}
+		}
+
+			
+		
+		
+	}
+}

@@ -1,0 +1,163 @@
+using System;
+using System.Windows.Forms;
+using Ralvatix.Tools;
+using Ralvatix.Tools.Binding;
+using Ralvatix.Tools.Metadata;
+using Ralvatix.Tools.Scripting;
+using Ralvatix.Tools.Scripting.Arguments;
+using Ralvatix.Tools.Scripting.Shell;
+using Ralvatix.ObjectModel.AlarmServiceInterfaces;
+using System.Diagnostics;
+using Ralvatix.ObjectModel.Trends;
+using Ralvatix.ObjectModel.Alarms;
+using Ralvatix.ObjectModel.AlarmAggregation;
+
+using Ralvatix.Tools.GED;
+using Ralvatix.Tools.Logging;
+using Ralvatix.Tools.Math;
+using Ralvatix.Tools.Recipes;
+using Ralvatix.Tools.Scripting.Library;
+using Ralvatix.Tools.TagQueries;
+using Ralvatix.Tools.Timers;
+using Ralvatix.Tools.DateTimeExtended;
+using Ralvatix.ObjectModel.ScriptManaging;
+
+namespace Cylemex
+{   			
+    /// <summary>
+    /// Sends an alarm-service event for the named sensor each time the Value argument reports a
+    /// change.
+    /// </summary>
+    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+    {   		
+	    
+        ScriptDescriptor Client;
+        ScriptModule Module;
+    	#region GENERATED CODE
+        BoundValue _Name;
+        ///<summary>
+        ///Полное имя датчика
+        ///</summary>
+        public  string Name 
+        {
+            get 
+            {
+               if (_Name == null)
+               {
+                   // Without a bound Name the default of a new String AttributeValue is used as
+                   // the sensor name.
+                   return (new AttributeValue(AttributeValue.TypeCode.String)).AsString;
+               }
+               return _Name.GetValue().AsString;
+            }
+            set
+            {
+            	// Writes are silently dropped when no Name argument is bound.
+            	if (_Name != null)
+            		_Name.SetValue(new AttributeValue(value));
+            }
+            
+        }
+    
+        BoundValue _Value;
+        ///<summary>
+        ///Значение, при котором принудительно включается подогрев HART-кабеля
+        ///</summary>
+        public  bool Value
+        {
+            get
+            {
+               if (_Value == null)
+               {
+                   return (new AttributeValue(AttributeValue.TypeCode.Boolean)).AsBoolean;
+               }
+               return _Value.GetValue().AsBoolean;
+            }
+        }
+
+
+        public void _RalvatixScriptLoad(ScriptModule module)
+        {
+            Module = module;
+            Client = (ScriptDescriptor)module.Client;        
+        	    // Name and Value are looked up by fixed Guids; these must match those in the
+        	    // IsStartScript checks and in _Stop.
+        	    _Name = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("b09afdb0-7b2a-4d20-b4a6-f79c20ec02e0"));
+            _Value = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("3bb7c769-ba96-47dc-a29c-5c92fb567a72"));
+        
+        	    // Name is advised as well, so a change of the name alone also runs
+        	    // OnAttributeChanged and resends the current state event.
+        	    if (Module.ArgumentEngine.GetArgument(new Guid("b09afdb0-7b2a-4d20-b4a6-f79c20ec02e0")).IsStartScript &&
+        	        _Name != null)
+        		    _Name.Advise(this);
+        
+        	    if (Module.ArgumentEngine.GetArgument(new Guid("3bb7c769-ba96-47dc-a29c-5c92fb567a72")).IsStartScript &&
+        	        _Value != null)
+        		    _Value.Advise(this);                
+            // Nothing is set up here; the call keeps the same load order as the other scripts.
+            _StartUserCode();
+        }
+
+        public void _Stop()
+        {
+            // User code stops first, then both subscriptions are removed under the same conditions
+            // they were added.
+            _StopUserCode();
+            if (Module.ArgumentEngine.GetArgument(new Guid("b09afdb0-7b2a-4d20-b4a6-f79c20ec02e0")).IsStartScript&&
+                _Name != null)
+                _Name.Unadvise(this);
+            if (Module.ArgumentEngine.GetArgument(new Guid("3bb7c769-ba96-47dc-a29c-5c92fb567a72")).IsStartScript&&
+                _Value != null)
+                _Value.Unadvise(this);
+        }
+        #endregion
+
+        //Пользовательский код
+        private void _StartUserCode()
+        {
+            try
+            {
+            }
+            catch (Exception e)
+            {
+                Log.System.TraceData(TraceEventType.Warning, 0, e);
+            }
+        }
+
+        private void _StopUserCode()
+        {
+            try
+            {
+            }
+            catch (Exception e)
+            {
+                Log.System.TraceData(TraceEventType.Warning, 0, e);
+            }
+        }
+
+        //Событие при изменении значения Value
+        public void OnAttributeChanged(BoundValue sender)
+        {
+            try
+            {
+                // Value is read again here, not taken from sender, so the event reflects the state
+                // at the time of the call.
+                if (Value)
+                {
+                    // Event code 43 is sent when the signal is true and 44 when it is false; the
+                    // empty string is passed as the third argument.
+                    AlarmServiceHelper.SendEvent(Client, Name, "", 43);                    
+                }
+                else
+                {
+                    AlarmServiceHelper.SendEvent(Client, Name, "", 44);                                        
+                }
+            }
+            catch (Exception e)
+            {
+                // Failures in sending are logged as warnings and not rethrown to the caller.
+                Log.System.TraceData(TraceEventType.Warning, 0, e);
+            }
+        }
+    }      		
+}

@@ -1,0 +1,164 @@
+using System;
+using System.Windows.Forms;
+using Ralvatix.Tools;
+using Ralvatix.Tools.Binding;
+using Ralvatix.Tools.Metadata;
+using Ralvatix.Tools.Scripting;
+using Ralvatix.Tools.Scripting.Arguments;
+using Ralvatix.Tools.Scripting.Shell;
+using Ralvatix.ObjectModel.AlarmServiceInterfaces;
+using System.Diagnostics;
+using Ralvatix.ObjectModel.Trends;
+using Ralvatix.ObjectModel.Alarms;
+using Ralvatix.ObjectModel.AlarmAggregation;
+
+using Ralvatix.Tools.GED;
+using Ralvatix.Tools.Logging;
+using Ralvatix.Tools.Math;
+using Ralvatix.Tools.Recipes;
+using Ralvatix.Tools.Scripting.Library;
+using Ralvatix.Tools.TagQueries;
+using Ralvatix.Tools.Timers;
+using Ralvatix.Tools.DateTimeExtended;
+using Ralvatix.ObjectModel.ScriptManaging;
+
+namespace Miletia
+{
+    /// <summary>
+    /// Sends an alarm-service event for the named sensor each time the Value argument reports a
+    /// change.
+    /// </summary>
+    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+    {
+
+        ScriptDescriptor Client;
+        ScriptModule Module;
+
+        #region GENERATED CODE
+        BoundValue _Name;
+        ///<summary>
+        ///Полное имя датчика
+        ///</summary>
+        public  string Name 
+        {
+            get 
+            {
+               if (_Name == null)
+               {
+                   // Without a bound Name the default of a new String AttributeValue is used as
+                   // the sensor name.
+                   return (new AttributeValue(AttributeValue.TypeCode.String)).AsString;
+               }
+               return _Name.GetValue().AsString;
+            }
+            set
+            {
+            	// Writes are silently dropped when no Name argument is bound.
+            	if (_Name != null)
+            		_Name.SetValue(new AttributeValue(value));
+            }
+            
+        }
+
+        BoundValue _Value;
+        ///<summary>
+        ///Значение, по изменению которого отправляется событие
+        ///</summary>
+        public  bool Value
+        {
+            get
+            {
+               if (_Value == null)
+               {
+                   return (new AttributeValue(AttributeValue.TypeCode.Boolean)).AsBoolean;
+               }
+               return _Value.GetValue().AsBoolean;
+            }
+        }
+
+
+        public void _RalvatixScriptLoad(ScriptModule module)
+        {
+            Module = module;
+            Client = (ScriptDescriptor)module.Client;
+        	    // These Guids are shared with the scripts sending codes 35/36 and 37/38; they must
+        	    // match the checks below and in _Stop.
+        	    _Name = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("c85ea01f-f050-4cd4-93ea-382abb6ff321"));
+        	    _Value = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("bafa8d78-ef68-4899-93ad-10ec2d8f5319"));
+        
+        	    // Name is advised as well, so a change of the name alone also runs
+        	    // OnAttributeChanged and resends the current state event.
+        	    if (Module.ArgumentEngine.GetArgument(new Guid("c85ea01f-f050-4cd4-93ea-382abb6ff321")).IsStartScript &&
+        	        _Name != null)
+        		    _Name.Advise(this);
+        
+        	    if (Module.ArgumentEngine.GetArgument(new Guid("bafa8d78-ef68-4899-93ad-10ec2d8f5319")).IsStartScript &&
+        	        _Value != null)
+        		    _Value.Advise(this);
+          
+            _StartUserCode();
+        }
+
+        public void _Stop()
+        {
+            // User code stops first, then both subscriptions are removed under the same conditions
+            // they were added.
+            _StopUserCode();
+            if (Module.ArgumentEngine.GetArgument(new Guid("c85ea01f-f050-4cd4-93ea-382abb6ff321")).IsStartScript &&
+                _Name != null)
+                _Name.Unadvise(this);
+            if (Module.ArgumentEngine.GetArgument(new Guid("bafa8d78-ef68-4899-93ad-10ec2d8f5319")).IsStartScript &&
+                _Value != null)
+                _Value.Unadvise(this);
+        }
+        #endregion
+
+        //Пользовательский код
+        private void _StartUserCode()
+        {
+            try
+            {
+            }
+            catch (Exception e)
+            {
+                Log.System.TraceData(TraceEventType.Warning, 0, e);
+            }
+        }
+
+        private void _StopUserCode()
+        {
+            try
+            {
+            }
+            catch (Exception e)
+            {
+                Log.System.TraceData(TraceEventType.Warning, 0, e);
+            }
+        }
+
+        //Событие при изменении значения Value
+        public void OnAttributeChanged(BoundValue sender)
+        {
+            try
+            {
+            	// Value is read again here, not taken from sender, so the event reflects the state
+            	// at the time of the call.
+            	if (Value)
+            	{
+                    // Event code 33 is sent when the signal is true and 34 when it is false; the
+                    // empty string is passed as the third argument.
+                    AlarmServiceHelper.SendEvent(Client, Name, "", 33);
+				}
+				else
+				{
+                    AlarmServiceHelper.SendEvent(Client, Name, "", 34);
+				}
+            }
+            catch (Exception e)
+            {
+                // Failures in sending are logged as warnings and not rethrown to the caller.
+                Log.System.TraceData(TraceEventType.Warning, 0, e);
+            }
+        }
+    }
+}

@@ -1,0 +1,166 @@
+using System;
+using System.Diagnostics;
+using Ralvatix.Tools;
+using Ralvatix.Tools.Binding;
+using Ralvatix.Tools.Logging;
+using Ralvatix.Tools.Scripting;
+using Ralvatix.ObjectModel;
+using Ralvatix.Tools.Scripting.Arguments;
+using Ralvatix.ObjectModel.ScriptManaging;
+using Ralvatix.Tools.Scripting.FunctionBlocks;
+using Ralvatix.ObjectModel.FunctionBlocks;
+
+
+
+
+namespace Solsatra
+{
+    // { EndOfUsingNamespace }
+
+    public sealed class _RalvatixScriptLoader : MarshalByRefObject, Ralvatix.Tools.Binding.IValueChangedCallback, Ralvatix.Tools.Scripting.IStandartScript
+    {
+
+        /// <summary>
+        /// Host descriptor cast from module.Client during load; kept for the script's lifetime.
+        /// </summary>
+        ScriptDescriptor Client;
+        ScriptModule Module;
+        BoundValue _Value;
+        /// <summary>
+        /// Input A. If the argument has no bound value, this reads as the default of a fresh
+        /// Boolean AttributeValue instead of throwing.
+        /// </summary>
+        public bool Value { 
+            get 
+            {
+                return (_Value == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value.GetValue().AsBoolean);
+            } 
+        }
+        BoundValue _Value1;
+        /// <summary>
+        /// Input B, with the same fallback to a default Boolean when unbound.
+        /// </summary>
+        public bool Value1 { 
+            get 
+            {
+                return (_Value1 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value1.GetValue().AsBoolean);
+            } 
+        }
+        BoundValue _Value2;
+        /// <summary>
+        /// Output. Writes are silently dropped when the output argument is unbound, so the handler
+        /// never has to check for null.
+        /// </summary>
+        public bool Value2 { 
+            get 
+            {
+                return (_Value2 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value2.GetValue().AsBoolean);
+            } 
+                set 
+            {
+                if(_Value2 != null)
+                    _Value2.SetValue(new AttributeValue(value));
+            } 
+        }
+
+        /// <summary>
+        /// Called once by the host. Bound values must be fetched before subscribing, because the
+        /// subscription checks each one for null.
+        /// </summary>
+        public void _RalvatixScriptLoad(ScriptModule module)
+        {
+            Module = module;
+            Client = (ScriptDescriptor)module.Client;
+            _Value = Module.ArgumentEngine.GetBoundValue(new Guid("470522a6-5803-420f-a12e-85205cde3b98"));
+            _Value1 = Module.ArgumentEngine.GetBoundValue(new Guid("6813f7ca-44e2-4b71-88fc-890c9ef3191e"));
+            _Value2 = Module.ArgumentEngine.GetBoundValue(new Guid("8529910f-7da4-4609-a83a-4ab0d2a39162"));
+            // Only arguments marked as start arguments subscribe this object, so a change on any
+            // other argument never runs OnAttributeChanged.
+            if(Module.ArgumentEngine.GetArgument(new Guid("470522a6-5803-420f-a12e-85205cde3b98")).IsStartScript && _Value != null)
+                _Value.Advise(this);
+            if(Module.ArgumentEngine.GetArgument(new Guid("6813f7ca-44e2-4b71-88fc-890c9ef3191e")).IsStartScript && _Value1 != null)
+                _Value1.Advise(this);
+            if(Module.ArgumentEngine.GetArgument(new Guid("8529910f-7da4-4609-a83a-4ab0d2a39162")).IsStartScript && _Value2 != null)
+                _Value2.Advise(this);
+            // User start code runs last, after subscriptions are in place.
+            _StartUserCode();
+        }
+
+        /// <summary>
+        /// User stop code runs first, while the subscriptions are still active. Unsubscribing then
+        /// uses the same start-argument test as load, so exactly the arguments that were advised
+        /// are unadvised.
+        /// </summary>
+        public void _Stop()
+        {
+            _StopUserCode();
+            if(Module.ArgumentEngine.GetArgument(new Guid("470522a6-5803-420f-a12e-85205cde3b98")).IsStartScript && _Value != null)
+                _Value.Unadvise(this);
+            if(Module.ArgumentEngine.GetArgument(new Guid("6813f7ca-44e2-4b71-88fc-890c9ef3191e")).IsStartScript && _Value1 != null)
+                _Value1.Unadvise(this);
+            if(Module.ArgumentEngine.GetArgument(new Guid("8529910f-7da4-4609-a83a-4ab0d2a39162")).IsStartScript && _Value2 != null)
+                _Value2.Unadvise(this);
+        }
+
+        /// <summary>
+        /// Функция выполняется при включении сценария системы.
+        /// </summary>
+        private void _StartUserCode()
+        {
+            try
+            {
+                // { StartScript }
+
+            }
+            catch(Exception x)
+            {
+                Log.System.TraceData(TraceEventType.Warning, 0, x);
+            }
+        }
+        /// <summary>
+        /// Функция выполняется при выключении сценария системы.
+        /// </summary>
+        private void _StopUserCode()
+        {
+            try
+            {
+                // { StopScript }
+
+            }
+            catch(Exception x)
+            {
+                Log.System.TraceData(TraceEventType.Warning, 0, x);
+            }
+        }
+
+
+        /// <summary>
+        /// Recomputes the output from the current state of both inputs, not from the sender, so
+        /// every notification gives the same result whichever input changed.
+        /// </summary>
+        public void OnAttributeChanged(BoundValue sender)
+        {
+            // Any exception is logged as a warning and swallowed, so a failed read or write never
+            // reaches the host.
+            try
+            {
+                // { Body }
+                if(Value || Value1)
+                {
+                    // OR of the two inputs: on if either input is on, off only when both are off.
+                    Value2 = true;
+                }
+                else
+                {
+                    Value2 = false;
+                }
+
+            }
+            catch(Exception x)
+            {
+                Log.System.TraceData(TraceEventType.Warning, 0, x);
+            }
+        }
+    }
+
+}

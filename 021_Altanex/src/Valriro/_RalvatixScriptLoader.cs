@@ -1,0 +1,173 @@
+#define TRACE
+using System;
+using System.Diagnostics;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+
+using Ralvatix.Tools;
+using Ralvatix.ObjectModel;
+using Ralvatix.Tools.Binding;
+using Ralvatix.Tools.Logging;
+using Ralvatix.Tools.Scripting;
+using Ralvatix.Tools.Scripting.Arguments;
+using Ralvatix.ObjectModel.AlarmServiceInterfaces;
+
+using PathMacroses = Ralvatix.Tools.PathMacroses;
+
+using Ralvatix.ObjectModel.ScriptManaging;
+
+namespace Valriro
+{
+	/// <summary>
+	/// Binds one alarm flag and its name, and sends event 59 when the flag is set and event 60 when
+	/// it is clear.
+	/// </summary>
+	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+	{
+		private ScriptDescriptor Client;
+		
+		private ScriptModule Module;
+		
+		// Argument properties
+		
+		private BoundValue _Name;
+		
+		public System.String Name
+		{
+			get
+			{
+				if(_Name == null)
+					return new AttributeValue(AttributeValue.TypeCode.String).AsString;
+				else
+					return _Name.GetValue().AsString;
+			}
+			set
+			{
+				if(_Name != null)
+					_Name.SetValue(new AttributeValue(value));
+			}
+		}
+		
+		private BoundValue _Value;
+		
+		public System.Boolean Value
+		{
+			get
+			{
+				// An unbound flag reads as the default boolean attribute value, which selects the
+				// clear event.
+				if(_Value == null)
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
+				else
+					return _Value.GetValue().AsBoolean;
+			}
+		}
+		
+		/// <summary>
+		/// Метод вызывается при загрузке модуля скриптов.
+		/// </summary>
+		/// <param name="module">Описатель модуля скриптов, от имени которого выполняется код сценариев.</param>
+		public void _RalvatixScriptLoad(ScriptModule module)
+		{
+			// Получаем ссылки на объекты модели объектов.
+
+			Module = module;
+			Client = (ScriptDescriptor)module.Client;
+
+			// Получаем ссылки на объекты привязки и подписываемся на
+			// их изменения, если в начало выполнения соответствующих
+			// сценариев (или сразу всех) необходимо опрашивать значения.
+
+			_Name = ((ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid(@"75eb39a7-2023-4572-8180-e053296b80ef"));
+			// Either bound value may be null when its argument has no binding, and every access
+			// below checks for that.
+			_Value = ((ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid(@"1f458215-b2c1-44c5-872f-77e4b0d5b023"));
+			
+			// A callback is registered only for start arguments that are bound. An argument
+			// without a binding produces no events.
+			if(Module.ArgumentEngine.GetArgument(new Guid(@"75eb39a7-2023-4572-8180-e053296b80ef")).IsStartScript && _Name != null) _Name.Advise(this);
+			if(Module.ArgumentEngine.GetArgument(new Guid(@"1f458215-b2c1-44c5-872f-77e4b0d5b023")).IsStartScript && _Value != null) _Value.Advise(this);
+			// Активируем личный программный код.
+
+			_StartUserCode();
+		}
+		
+		/// <summary>
+		/// Этот метод вызывается при выгрузке сценариев отдельного приложения клиента.
+		/// </summary>
+		public void _Stop()
+		{
+			// Деактивируем и устряняем собственный программный код, созданный в ходе
+			// выполнения механизмом импорта узла проекта, устраняя тем перекрестные
+			// зависимости.
+			
+			_StopUserCode();
+
+			// Отменяем подпись на изменения привязанных к аргументам сценариев значений в
+			// объектах привязки.
+			
+			if(Module.ArgumentEngine.GetArgument(new Guid(@"75eb39a7-2023-4572-8180-e053296b80ef")).IsStartScript && _Name != null) _Name.Unadvise(this);
+			// This mirrors the subscription conditions at load, so the unsubscribes stay paired
+			// with the subscribes.
+			if(Module.ArgumentEngine.GetArgument(new Guid(@"1f458215-b2c1-44c5-872f-77e4b0d5b023")).IsStartScript && _Value != null) _Value.Unadvise(this);
+		}
+		
+		/// <summary>
+		/// Этот метод запускает личный программный код пользователя, входящий в состав сценариев.
+		/// </summary>
+		private void _StartUserCode()
+		{
+			try
+			{
+			}
+			catch(Exception Error)
+			{
+				Log.System.TraceData(TraceEventType.Warning, 0, Error);
+			}
+		}
+		
+		/// <summary>
+		/// Этот метод деактивирует и устраняет личный программный код пользователя,
+		/// входящий в состав сценариев.
+		/// </summary>
+		private void _StopUserCode()
+		{
+			try
+			{
+			}
+			catch(Exception Error)
+			{
+				Log.System.TraceData(TraceEventType.Warning, 0, Error);
+			}
+		}
+		
+		/// <summary>
+		/// Метод вызывается при изменении значения любого из значений, привязанных к
+		/// аргументам исполняемых сценариев.
+		/// </summary>
+		public void OnAttributeChanged(BoundValue sender)
+		{
+			try
+			{
+				// Both values are read again on every change, so a change of the name alone also
+				// sends an event for the current flag state.
+				if(Value)
+				{
+					// Event code 59 is sent when the flag is set.
+					AlarmServiceHelper.SendEvent(Client, Name, String.Empty, 59, (object[])new Object[]{});
+				}
+				else
+				{
+					// Event code 60 is sent when the flag is clear.
+					AlarmServiceHelper.SendEvent(Client, Name, String.Empty, 60, (object[])new Object[]{});
+				}
+			}
+			catch(Exception Error)
+			{
+				// Exceptions are logged as warnings so that one failed send does not break the
+				// callback chain.
+				Log.System.TraceData(TraceEventType.Warning, 0, Error);
+			}
+		}
+	}
+}
