@@ -1,12 +1,12 @@
-using Ralvatix.Tools.Logging;
+using Krug.Tools.Logging;
 using System;
 using System.Diagnostics;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Canvases;
-using Ralvatix.GraphicEngine.Controls;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.Tools.EventsBasedScripting;
+using Krug.Tools.Scripting;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Canvases;
+using Krug.GraphicEngine.Controls;
+using Krug.GraphicEngine.Primitives;
+using Krug.Tools.EventsBasedScripting;
 using System.Windows.Forms;
 
 namespace Seldanex
@@ -15,7 +15,7 @@ namespace Seldanex
     /// Startup script for a screen block; it only resolves its client and primitive, and its user
     /// code sections are empty.
     /// </summary>
-    public sealed class _RalvatixScriptLoader: MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader: MarshalByRefObject, IStandartScript
     {
         #region Поля
 
@@ -25,7 +25,7 @@ namespace Seldanex
 
         #endregion
 
-        public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+        public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
         {
             Module = module;
             Client = (Mnemoscheme)module.Client;
@@ -48,7 +48,7 @@ namespace Seldanex
             }
             catch(Exception e)
             {
-                global::Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                global::Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
 
@@ -60,7 +60,7 @@ namespace Seldanex
             }
             catch (Exception e)
             {
-                global::Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                global::Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
     }

@@ -1,15 +1,15 @@
-using Ralvatix.Tools.Logging;
+using Krug.Tools.Logging;
 using System;
 using System.Linq;
 using System.Diagnostics;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.GraphicEngine.Algorithms.Reactions;
-using Ralvatix.Tools.Scripting.Arguments;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Scripting;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Primitives;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.GraphicEngine.Algorithms.Reactions;
+using Krug.Tools.Scripting.Arguments;
 
 namespace Zenlero
 {
@@ -18,7 +18,7 @@ namespace Zenlero
     /// reaction fires; both handlers log failures as warnings instead of letting them escape into
     /// the host.
     /// </summary>
-    public sealed class _RalvatixScriptLoader: MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader: MarshalByRefObject, IStandartScript
     {
         #region Поля
 
@@ -40,7 +40,7 @@ namespace Zenlero
 
         #endregion
 
-        public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+        public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
         {
             Module = module;
             Client = (RtfText)module.Client;
@@ -83,11 +83,11 @@ namespace Zenlero
 		{
 			try
 			{
-				Ralvatix.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client, new Guid("4df4c72b-e218-4328-b57c-3c46cdc7aaa1"));
+				Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client, new Guid("4df4c72b-e218-4328-b57c-3c46cdc7aaa1"));
 			}
 			catch (Exception exception)
 			{
-				global::Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, (int) 0, (object) exception);
+				global::Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, (int) 0, (object) exception);
 			}
 		}
 
@@ -95,15 +95,15 @@ namespace Zenlero
 		{
 			try
 			{
-				Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection x = new Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection();
+				Krug.GraphicEngine.Algorithms.InOutValuePairCollection x = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
 				// The current text, the bound value and an empty pair collection feed the
 				// transformation; the result replaces the label text.
-				var dest_2 = Ralvatix.GraphicEngine.Algorithms.AlgorithmBasicTransformString.FunctionExpressionDiscret(Client.Text, _Value, x, Client, new Guid("ef8f6447-e47a-4297-b79a-fbac16f0ecc2"));
+				var dest_2 = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformString.FunctionExpressionDiscret(Client.Text, _Value, x, Client, new Guid("ef8f6447-e47a-4297-b79a-fbac16f0ecc2"));
 				Client.Text = dest_2 .ToString();
 			}
 			catch (Exception exception)
 			{
-				global::Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, (int) 0, (object) exception);
+				global::Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, (int) 0, (object) exception);
 			}
 		}
 
@@ -114,7 +114,7 @@ namespace Zenlero
             }
             catch(Exception e)
             {
-                global::Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                global::Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
 
@@ -126,7 +126,7 @@ namespace Zenlero
             }
             catch (Exception e)
             {
-                global::Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                global::Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
     }

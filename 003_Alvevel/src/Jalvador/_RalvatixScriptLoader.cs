@@ -1,19 +1,19 @@
 using System;
 using System.Diagnostics;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.GraphicEngine.Algorithms;
-using Ralvatix.GraphicEngine.Algorithms.Reactions;
+using Krug.Tools;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Algorithms;
+using Krug.GraphicEngine.Algorithms.Reactions;
 
-using Ralvatix.GraphicEngine.Widgets;
-using Ralvatix.GraphicEngine.Animation;
-using Ralvatix.GraphicEngine.ContourEditing;
-using Ralvatix.GraphicEngine.InteractiveWorkspace.InputModes;
+using Krug.GraphicEngine.Widgets;
+using Krug.GraphicEngine.Animation;
+using Krug.GraphicEngine.ContourEditing;
+using Krug.GraphicEngine.InteractiveWorkspace.InputModes;
 
 namespace Jalvador
 {
@@ -21,7 +21,7 @@ namespace Jalvador
 	/// Script for a Group element that also listens to the ReactionStart event of a named reaction.
 	/// The handler is attached on load and detached on stop.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 	{
 
 		Group Client;
@@ -31,7 +31,7 @@ namespace Jalvador
 		private Group  _primitive;
 		private Reaction Reaction792a3674c4aa47daa688e9598594d5ba;
 
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 
 			Module = module;
@@ -53,7 +53,7 @@ namespace Jalvador
 
 
 		/// <summary>
-		/// Interface Ralvatix.Tools.Scripting.IStandartScript members.
+		/// Interface Krug.Tools.Scripting.IStandartScript members.
 		/// </summary>
 		public void _Stop()
 		{

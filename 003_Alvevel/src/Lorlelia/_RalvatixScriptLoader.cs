@@ -1,19 +1,19 @@
 using System;
 using System.Diagnostics;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.GraphicEngine.Algorithms;
-using Ralvatix.GraphicEngine.Algorithms.Reactions;
+using Krug.Tools;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Algorithms;
+using Krug.GraphicEngine.Algorithms.Reactions;
 
-using Ralvatix.GraphicEngine.Widgets;
-using Ralvatix.GraphicEngine.Animation;
-using Ralvatix.GraphicEngine.ContourEditing;
-using Ralvatix.GraphicEngine.InteractiveWorkspace.InputModes;
+using Krug.GraphicEngine.Widgets;
+using Krug.GraphicEngine.Animation;
+using Krug.GraphicEngine.ContourEditing;
+using Krug.GraphicEngine.InteractiveWorkspace.InputModes;
 
 namespace Lorlelia
 {
@@ -22,7 +22,7 @@ namespace Lorlelia
 	/// Transformation_Visibility fires, the value is mapped through a lookup table to a new
 	/// visibility.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 	{
 
 		Group Client;
@@ -31,12 +31,12 @@ namespace Lorlelia
 		/// This field is null until load binds it by Guid. The Value property and the handler both
 		/// depend on it.
 		/// </summary>
-		Ralvatix.Tools.Binding.BoundValue _Value;
+		Krug.Tools.Binding.BoundValue _Value;
 		public byte Value
 		{
 			// When nothing is bound, the getter reads the byte from a fresh, empty Byte-typed
 			// AttributeValue instead of throwing.
-			get	{ if (_Value == null) return new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Byte).AsByte; return _Value.GetValue().AsByte; }
+			get	{ if (_Value == null) return new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Byte).AsByte; return _Value.GetValue().AsByte; }
 			// Writes are silently dropped while no bound value exists.
 			set	{ if (_Value != null) _Value.SetValue(new AttributeValue(value)); }
 		}
@@ -45,7 +45,7 @@ namespace Lorlelia
 		private Group  _primitive;
 		private Transformation Transformation_Visibility;
 
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 
 			Module = module;
@@ -67,7 +67,7 @@ namespace Lorlelia
 
 
 		/// <summary>
-		/// Interface Ralvatix.Tools.Scripting.IStandartScript members.
+		/// Interface Krug.Tools.Scripting.IStandartScript members.
 		/// </summary>
 		public void _Stop()
 		{
@@ -90,19 +90,19 @@ namespace Lorlelia
 				// The table is rebuilt on every event. Each input maps to the Int32 of the same
 				// number: 0 to 0, 1 to 1 and 2 to 2.
 				InOutValuePairCollection __IOValuesCollection = new InOutValuePairCollection();
-				 Ralvatix.Tools.AttributeValue __i0 = new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Numeric);
+				 Krug.Tools.AttributeValue __i0 = new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Numeric);
 				 __i0.AsObject = 0;
-				 Ralvatix.Tools.AttributeValue __o0 = new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Int32);
+				 Krug.Tools.AttributeValue __o0 = new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 				 __o0.AsInt32 = 0;
 				__IOValuesCollection.Add(new InOutValuePair(__i0, __o0));
-				 Ralvatix.Tools.AttributeValue __i1 = new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Numeric);
+				 Krug.Tools.AttributeValue __i1 = new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Numeric);
 				 __i1.AsObject = 1;
-				 Ralvatix.Tools.AttributeValue __o1 = new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Int32);
+				 Krug.Tools.AttributeValue __o1 = new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 				 __o1.AsInt32 = 1;
 				__IOValuesCollection.Add(new InOutValuePair(__i1, __o1));
-				 Ralvatix.Tools.AttributeValue __i2 = new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Numeric);
+				 Krug.Tools.AttributeValue __i2 = new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Numeric);
 				 __i2.AsObject = 2;
-				 Ralvatix.Tools.AttributeValue __o2 = new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Int32);
+				 Krug.Tools.AttributeValue __o2 = new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 				 __o2.AsInt32 = 2;
 				__IOValuesCollection.Add(new InOutValuePair(__i2, __o2));
 

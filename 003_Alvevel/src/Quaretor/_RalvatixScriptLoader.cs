@@ -1,19 +1,19 @@
 using System;
 using System.Diagnostics;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.GraphicEngine.Algorithms;
-using Ralvatix.GraphicEngine.Algorithms.Reactions;
+using Krug.Tools;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Algorithms;
+using Krug.GraphicEngine.Algorithms.Reactions;
 
-using Ralvatix.GraphicEngine.Widgets;
-using Ralvatix.GraphicEngine.Animation;
-using Ralvatix.GraphicEngine.ContourEditing;
-using Ralvatix.GraphicEngine.InteractiveWorkspace.InputModes;
+using Krug.GraphicEngine.Widgets;
+using Krug.GraphicEngine.Animation;
+using Krug.GraphicEngine.ContourEditing;
+using Krug.GraphicEngine.InteractiveWorkspace.InputModes;
 
 namespace Quaretor
 {
@@ -22,7 +22,7 @@ namespace Quaretor
 	/// the stop hook and then drops the reference. Exceptions from either hook are logged as
 	/// warnings and never reach the host.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 	{
 
 		Group Client;
@@ -30,7 +30,7 @@ namespace Quaretor
 
 		private Group  _primitive;
 
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 
 			Module = module;
@@ -46,7 +46,7 @@ namespace Quaretor
 
 
 		/// <summary>
-		/// Interface Ralvatix.Tools.Scripting.IStandartScript members.
+		/// Interface Krug.Tools.Scripting.IStandartScript members.
 		/// </summary>
 		public void _Stop()
 		{

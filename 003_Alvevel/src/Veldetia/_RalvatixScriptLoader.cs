@@ -4,29 +4,29 @@ using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 
-using Ralvatix.Tools;
-using Ralvatix.Tools.Presenters;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.Tools.Scripting.Methods;
-using Ralvatix.Tools.Scripting.Expressions;
-using Ralvatix.Tools.Scripting.Expressions.BinaryOperations;
-using Ralvatix.Tools.Scripting.Expressions.UnaryOperations;
-using Ralvatix.Tools.Scripting.Expressions.Constants;
+using Krug.Tools;
+using Krug.Tools.Presenters;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Logging;
+using Krug.Tools.Binding;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.Tools.Scripting.Methods;
+using Krug.Tools.Scripting.Expressions;
+using Krug.Tools.Scripting.Expressions.BinaryOperations;
+using Krug.Tools.Scripting.Expressions.UnaryOperations;
+using Krug.Tools.Scripting.Expressions.Constants;
 
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Core;
-using Ralvatix.GraphicEngine.Instrumental;
-using Ralvatix.GraphicEngine.Algorithms;
-using Ralvatix.GraphicEngine.Compilers;
-using Ralvatix.GraphicEngine.Parsers;
-using Ralvatix.GraphicEngine.Primitives.TColored;
-using Ralvatix.GraphicEngine.Primitives.TColoredMulti;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.GraphicEngine.Presenters;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Core;
+using Krug.GraphicEngine.Instrumental;
+using Krug.GraphicEngine.Algorithms;
+using Krug.GraphicEngine.Compilers;
+using Krug.GraphicEngine.Parsers;
+using Krug.GraphicEngine.Primitives.TColored;
+using Krug.GraphicEngine.Primitives.TColoredMulti;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Presenters;
 
 #endregion
 
@@ -37,7 +37,7 @@ namespace Veldetia
 	/// transformation, and each time that fires it recomputes the group's Visibility from the bound
 	/// argument.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 	{
 		#region Variables
 
@@ -60,12 +60,12 @@ namespace Veldetia
 		/// <summary>
 		/// Primitive '_primitive'.
 		/// </summary>
-		private Ralvatix.GraphicEngine.Group _primitive = null;
+		private Krug.GraphicEngine.Group _primitive = null;
 		
 		/// <summary>
 		/// Transformation 'Transformation_Visibility'.
 		/// </summary>
-		private Ralvatix.GraphicEngine.Transformation Transformation_Visibility = null;
+		private Krug.GraphicEngine.Transformation Transformation_Visibility = null;
 		
 		/// <summary>
 		/// Argument 'Value'.
@@ -97,7 +97,7 @@ namespace Veldetia
 		#region Loading and Unloading script
 
 		// This function calls automatically
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			// Initializing variables we need
 			Module = module;
@@ -107,10 +107,10 @@ namespace Veldetia
 			// argument engine supports bound values, and throws otherwise.
 			_Value = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("4fa46998-efc0-402a-855b-58e8171cc1ab"));
 			_OnOnTransformationVisibility_Proxy = new EventProxy(OnOnTransformationVisibility);
-			_primitive = ((Ralvatix.GraphicEngine.Group)module.Client.GetEventSourceInstance("_primitive"));
+			_primitive = ((Krug.GraphicEngine.Group)module.Client.GetEventSourceInstance("_primitive"));
 			// If no source has this name, the cast yields null and the subscription below throws.
 			// The load then aborts before user initialization runs.
-			Transformation_Visibility = ((Ralvatix.GraphicEngine.Transformation)module.Client.GetEventSourceInstance("Transformation_Visibility"));
+			Transformation_Visibility = ((Krug.GraphicEngine.Transformation)module.Client.GetEventSourceInstance("Transformation_Visibility"));
 			
 			// The proxy must be created before this line, because the handler is its OnEvent
 			// method.
@@ -165,7 +165,7 @@ namespace Veldetia
 										av2.AsInt32 = 1;
 										inOutValuePairCollection.Add(new InOutValuePair(av1, av2));
 									}
-					((Ralvatix.GraphicEngine.Primitive)Client).Visibility = Ralvatix.GraphicEngine.Algorithms.AlgorithmBasicTransformVisibilityX.FunctionExpression( ((Ralvatix.GraphicEngine.Primitive)Client).Visibility, _Value, inOutValuePairCollection, Client, new Guid("00f452fb-2b60-4865-97c1-9efab23797d5"));
+					((Krug.GraphicEngine.Primitive)Client).Visibility = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformVisibilityX.FunctionExpression( ((Krug.GraphicEngine.Primitive)Client).Visibility, _Value, inOutValuePairCollection, Client, new Guid("00f452fb-2b60-4865-97c1-9efab23797d5"));
 							}
 			catch (Exception ex)
 			{

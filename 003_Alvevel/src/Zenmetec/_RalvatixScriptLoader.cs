@@ -1,19 +1,19 @@
 using System;
 using System.Diagnostics;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.GraphicEngine.Algorithms;
-using Ralvatix.GraphicEngine.Algorithms.Reactions;
+using Krug.Tools;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Algorithms;
+using Krug.GraphicEngine.Algorithms.Reactions;
 
-using Ralvatix.GraphicEngine.Widgets;
-using Ralvatix.GraphicEngine.Animation;
-using Ralvatix.GraphicEngine.ContourEditing;
-using Ralvatix.GraphicEngine.InteractiveWorkspace.InputModes;
+using Krug.GraphicEngine.Widgets;
+using Krug.GraphicEngine.Animation;
+using Krug.GraphicEngine.ContourEditing;
+using Krug.GraphicEngine.InteractiveWorkspace.InputModes;
 
 namespace Zenmetec
 {
@@ -22,17 +22,17 @@ namespace Zenmetec
 	/// Transformation_Visibility fires, the value is mapped through a two-entry table to a new
 	/// visibility.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 	{
 
 		Group Client;
 		ScriptModule Module;
-		Ralvatix.Tools.Binding.BoundValue _Value;
+		Krug.Tools.Binding.BoundValue _Value;
 		public bool Value
 		{
 			// When nothing is bound, the getter reads the bool from a fresh, empty Boolean-typed
 			// AttributeValue instead of throwing.
-			get	{ if (_Value == null) return new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; return _Value.GetValue().AsBoolean; }
+			get	{ if (_Value == null) return new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; return _Value.GetValue().AsBoolean; }
 			// Writes are silently dropped while no bound value exists.
 			set	{ if (_Value != null) _Value.SetValue(new AttributeValue(value)); }
 		}
@@ -41,7 +41,7 @@ namespace Zenmetec
 		private Group  _primitive;
 		private Transformation Transformation_Visibility;
 
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 
 			Module = module;
@@ -61,7 +61,7 @@ namespace Zenmetec
 
 
 		/// <summary>
-		/// Interface Ralvatix.Tools.Scripting.IStandartScript members.
+		/// Interface Krug.Tools.Scripting.IStandartScript members.
 		/// </summary>
 		public void _Stop()
 		{
@@ -85,14 +85,14 @@ namespace Zenmetec
 				// the reverse of the usual bool-to-number order. Each input slot is typed Numeric
 				// but holds a bool.
 				InOutValuePairCollection __IOValuesCollection = new InOutValuePairCollection();
-				 Ralvatix.Tools.AttributeValue __i0 = new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Numeric);
+				 Krug.Tools.AttributeValue __i0 = new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Numeric);
 				 __i0.AsObject = true;
-				 Ralvatix.Tools.AttributeValue __o0 = new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Int32);
+				 Krug.Tools.AttributeValue __o0 = new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 				 __o0.AsInt32 = 0;
 				__IOValuesCollection.Add(new InOutValuePair(__i0, __o0));
-				 Ralvatix.Tools.AttributeValue __i1 = new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Numeric);
+				 Krug.Tools.AttributeValue __i1 = new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Numeric);
 				 __i1.AsObject = false;
-				 Ralvatix.Tools.AttributeValue __o1 = new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Int32);
+				 Krug.Tools.AttributeValue __o1 = new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 				 __o1.AsInt32 = 1;
 				__IOValuesCollection.Add(new InOutValuePair(__i1, __o1));
 

@@ -9,22 +9,22 @@ using System.Reflection;
 using System.Management;
 using System.Management.Instrumentation;
 
-using Ralvatix.Tools;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Scripting.Arguments;
+using Krug.Tools;
+using Krug.Tools.Scripting;
+using Krug.Tools.Logging;
+using Krug.Tools.Binding;
+using Krug.Tools.Scripting.Arguments;
 
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
+using Krug.ObjectModel.AlarmServiceInterfaces;
 
-using Ralvatix.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.ScriptManaging;
 
 namespace Brimevik
 {
     /// <summary>
     /// Template script with no user code; load and stop only keep the module and its client.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
     {
         ScriptDescriptor Client;
         ScriptModule Module;
@@ -33,7 +33,7 @@ namespace Brimevik
         /// The client is cast to ScriptDescriptor; a different client type throws here, outside the
         /// try block.
         /// </summary>
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
             Client = (ScriptDescriptor) module.Client;

@@ -11,15 +11,15 @@ using System.Management;
 using System.Management.Instrumentation;
 using System.Threading;
 
-using Ralvatix.Tools;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Scripting.Arguments;
+using Krug.Tools;
+using Krug.Tools.Scripting;
+using Krug.Tools.Logging;
+using Krug.Tools.Binding;
+using Krug.Tools.Scripting.Arguments;
 
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
+using Krug.ObjectModel.AlarmServiceInterfaces;
 
-using Ralvatix.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.ScriptManaging;
 
 namespace Zalvavik
 {
@@ -27,7 +27,7 @@ namespace Zalvavik
     /// Script for the drainage pump and the jockey pump. Two background loops read and write bound
     /// tag values through the properties below.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
     {
         ScriptDescriptor Client;
         ScriptModule Module;
@@ -190,7 +190,7 @@ void  Gns()
         /// read the properties straight away. Only arguments marked IsStartScript get this object
         /// registered as their change callback.
         /// </summary>
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
             Client = (ScriptDescriptor) module.Client;

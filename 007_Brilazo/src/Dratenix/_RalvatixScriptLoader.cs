@@ -1,37 +1,37 @@
-using Ralvatix.Tools;
+using Krug.Tools;
 using System;
 using System.Diagnostics;
-using RalvatixAlarmService = global::Ralvatix.ObjectModel.AlarmService;
-using RalvatixAlarmServiceInterfaces = global::Ralvatix.ObjectModel.AlarmServiceInterfaces;
-using RalvatixBinding = global::Ralvatix.Tools.Binding;
-using RalvatixChart = global::Ralvatix.GraphicEngine.Chart;
-using RalvatixCopyMove = global::Ralvatix.GraphicEngine.Algorithms.Reactions.CopyMove;
-using RalvatixEventAction = global::Ralvatix.GraphicEngine.Algorithms.Reactions.EventAction;
-using RalvatixGraphicEngine = global::Ralvatix.GraphicEngine;
-using RalvatixGraphicEngineActions = global::Ralvatix.GraphicEngine.Algorithms.Reactions.Reactions;
-using RalvatixLogging = global::Ralvatix.Tools.Logging;
-using RalvatixPrimitives = global::Ralvatix.GraphicEngine.Primitives;
-using RalvatixReaction = global::Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction;
-using RalvatixScripting = global::Ralvatix.Tools.Scripting;
-using RalvatixTransform = global::Ralvatix.GraphicEngine.Transform;
+using KrugAlarmService = global::Krug.ObjectModel.AlarmService;
+using KrugAlarmServiceInterfaces = global::Krug.ObjectModel.AlarmServiceInterfaces;
+using KrugBinding = global::Krug.Tools.Binding;
+using KrugChart = global::Krug.GraphicEngine.Chart;
+using KrugCopyMove = global::Krug.GraphicEngine.Algorithms.Reactions.CopyMove;
+using KrugEventAction = global::Krug.GraphicEngine.Algorithms.Reactions.EventAction;
+using KrugGraphicEngine = global::Krug.GraphicEngine;
+using KrugGraphicEngineActions = global::Krug.GraphicEngine.Algorithms.Reactions.Reactions;
+using KrugLogging = global::Krug.Tools.Logging;
+using KrugPrimitives = global::Krug.GraphicEngine.Primitives;
+using KrugReaction = global::Krug.GraphicEngine.Algorithms.Reactions.Reaction;
+using KrugScripting = global::Krug.Tools.Scripting;
+using KrugTransform = global::Krug.GraphicEngine.Transform;
 namespace Dratenix
 {
 	/// <summary>
 	/// Script for a rich text block. It has no bound values and no handlers; it only keeps the
 	/// client and its event source.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, Ralvatix.Tools.Scripting.IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, Krug.Tools.Scripting.IStandartScript
 	{
-		private Ralvatix.GraphicEngine.Primitives.RtfText Client;
-		private Ralvatix.Tools.Scripting.ScriptModule Module;
-		private Ralvatix.GraphicEngine.Primitives.RtfText _primitive;
-		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+		private Krug.GraphicEngine.Primitives.RtfText Client;
+		private Krug.Tools.Scripting.ScriptModule Module;
+		private Krug.GraphicEngine.Primitives.RtfText _primitive;
+		public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
 		{
 			Module = module;
-			Client = (Ralvatix.GraphicEngine.Primitives.RtfText)module.Client;
+			Client = (Krug.GraphicEngine.Primitives.RtfText)module.Client;
 			// The cast assumes that "_primitive" resolves to an RtfText. Any other type throws
 			// while loading.
-			_primitive = (Ralvatix.GraphicEngine.Primitives.RtfText)Module.Client.GetEventSourceInstance("_primitive");
+			_primitive = (Krug.GraphicEngine.Primitives.RtfText)Module.Client.GetEventSourceInstance("_primitive");
 			_StartUserCode();
 		}
 		/// <summary>
@@ -53,7 +53,7 @@ namespace Dratenix
 			}
 			catch(Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning,0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning,0, ex);
 			}
 		}
 		/// <summary>
@@ -67,7 +67,7 @@ namespace Dratenix
 			}
 			catch(Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning,0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning,0, ex);
 			}
 		}
 	}

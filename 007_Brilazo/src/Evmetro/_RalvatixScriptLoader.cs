@@ -6,20 +6,20 @@ namespace Evmetro
 	/// Script for the text element. It only resolves its own primitive and runs empty start and
 	/// stop hooks, with no bindings or reactions.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, Ralvatix.Tools.Scripting.IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, Krug.Tools.Scripting.IStandartScript
 	{
-		private Ralvatix.GraphicEngine.Primitives.RtfText Client;
-		private Ralvatix.Tools.Scripting.ScriptModule Module;
-		private Ralvatix.GraphicEngine.Primitives.RtfText _primitive;
-		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+		private Krug.GraphicEngine.Primitives.RtfText Client;
+		private Krug.Tools.Scripting.ScriptModule Module;
+		private Krug.GraphicEngine.Primitives.RtfText _primitive;
+		public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
 		{
 			Module = module;
-			Client = module.Client as Ralvatix.GraphicEngine.Primitives.RtfText;
+			Client = module.Client as Krug.GraphicEngine.Primitives.RtfText;
 			
 
 			// This lookup yields null if the name is missing or has a different type. Nothing here
 			// dereferences it.
-			_primitive = ((Ralvatix.Tools.Scripting.ScriptModule)Module).Client.GetEventSourceInstance("_primitive") as Ralvatix.GraphicEngine.Primitives.RtfText;
+			_primitive = ((Krug.Tools.Scripting.ScriptModule)Module).Client.GetEventSourceInstance("_primitive") as Krug.GraphicEngine.Primitives.RtfText;
 
 			_StartUserCode();
 		}
@@ -43,7 +43,7 @@ namespace Evmetro
 			}
 			catch (Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0, ex );
+				Krug.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0, ex );
 			}
 		}
 
@@ -54,7 +54,7 @@ namespace Evmetro
 			}
 			catch (Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0, ex );
+				Krug.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0, ex );
 			}
 		}
 	}

@@ -1,19 +1,19 @@
-using Ralvatix.Tools;
+using Krug.Tools;
 using System;
 using System.Diagnostics;
-using RalvatixAlarmService = global::Ralvatix.ObjectModel.AlarmService;
-using RalvatixAlarmServiceInterfaces = global::Ralvatix.ObjectModel.AlarmServiceInterfaces;
-using RalvatixBinding = global::Ralvatix.Tools.Binding;
-using RalvatixChart = global::Ralvatix.GraphicEngine.Chart;
-using RalvatixCopyMove = global::Ralvatix.GraphicEngine.Algorithms.Reactions.CopyMove;
-using RalvatixEventAction = global::Ralvatix.GraphicEngine.Algorithms.Reactions.EventAction;
-using RalvatixGraphicEngine = global::Ralvatix.GraphicEngine;
-using RalvatixGraphicEngineActions = global::Ralvatix.GraphicEngine.Algorithms.Reactions.Reactions;
-using RalvatixLogging = global::Ralvatix.Tools.Logging;
-using RalvatixPrimitives = global::Ralvatix.GraphicEngine.Primitives;
-using RalvatixReaction = global::Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction;
-using RalvatixScripting = global::Ralvatix.Tools.Scripting;
-using RalvatixTransform = global::Ralvatix.GraphicEngine.Transform;
+using KrugAlarmService = global::Krug.ObjectModel.AlarmService;
+using KrugAlarmServiceInterfaces = global::Krug.ObjectModel.AlarmServiceInterfaces;
+using KrugBinding = global::Krug.Tools.Binding;
+using KrugChart = global::Krug.GraphicEngine.Chart;
+using KrugCopyMove = global::Krug.GraphicEngine.Algorithms.Reactions.CopyMove;
+using KrugEventAction = global::Krug.GraphicEngine.Algorithms.Reactions.EventAction;
+using KrugGraphicEngine = global::Krug.GraphicEngine;
+using KrugGraphicEngineActions = global::Krug.GraphicEngine.Algorithms.Reactions.Reactions;
+using KrugLogging = global::Krug.Tools.Logging;
+using KrugPrimitives = global::Krug.GraphicEngine.Primitives;
+using KrugReaction = global::Krug.GraphicEngine.Algorithms.Reactions.Reaction;
+using KrugScripting = global::Krug.Tools.Scripting;
+using KrugTransform = global::Krug.GraphicEngine.Transform;
 namespace Selmerex
 {
 	/// <summary>
@@ -21,79 +21,79 @@ namespace Selmerex
 	/// inversion flags, and a transformation sets the rectangle's inversion from the first bound
 	/// flag.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, Ralvatix.Tools.Scripting.IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, Krug.Tools.Scripting.IStandartScript
 	{
-		private Ralvatix.GraphicEngine.Primitives.VolumeRectangle Client;
-		private Ralvatix.Tools.Scripting.ScriptModule Module;
-		private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnReaction52d71b39af1249f5b4525a04bb7beabd_Proxy;
-		private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationIsInversion_Proxy;
-		private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnReactione9728bc2a1cf4bbd8ae38d8e819ac45e_Proxy;
-		private Ralvatix.GraphicEngine.Primitives.VolumeRectangle _primitive;
-		private Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction Reaction52d71b39af1249f5b4525a04bb7beabd;
-		private Ralvatix.GraphicEngine.Transformation Transformation_IsInversion;
-		private Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction Reactione9728bc2a1cf4bbd8ae38d8e819ac45e;
-		private Ralvatix.Tools.Binding.BoundValue _Value;
-		private Ralvatix.Tools.Binding.BoundValue _Value1;
-		private Ralvatix.Tools.Binding.BoundValue _Value2;
-		private Ralvatix.Tools.Binding.BoundValue _Value3;
-		private Ralvatix.Tools.Binding.BoundValue _Value4;
-		private Ralvatix.Tools.Binding.BoundValue _Value5;
-		private Ralvatix.Tools.Binding.BoundValue _Value6;
-		private Ralvatix.Tools.Binding.BoundValue _Value7;
-		private Ralvatix.Tools.Binding.BoundValue _Value8;
-		private Ralvatix.Tools.Binding.BoundValue _Value9;
-		private Ralvatix.Tools.Binding.BoundValue _Value10;
-		private Ralvatix.Tools.Binding.BoundValue _IsInversion;
-		private Ralvatix.Tools.Binding.BoundValue _IsInversion1;
+		private Krug.GraphicEngine.Primitives.VolumeRectangle Client;
+		private Krug.Tools.Scripting.ScriptModule Module;
+		private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnReaction52d71b39af1249f5b4525a04bb7beabd_Proxy;
+		private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationIsInversion_Proxy;
+		private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnReactione9728bc2a1cf4bbd8ae38d8e819ac45e_Proxy;
+		private Krug.GraphicEngine.Primitives.VolumeRectangle _primitive;
+		private Krug.GraphicEngine.Algorithms.Reactions.Reaction Reaction52d71b39af1249f5b4525a04bb7beabd;
+		private Krug.GraphicEngine.Transformation Transformation_IsInversion;
+		private Krug.GraphicEngine.Algorithms.Reactions.Reaction Reactione9728bc2a1cf4bbd8ae38d8e819ac45e;
+		private Krug.Tools.Binding.BoundValue _Value;
+		private Krug.Tools.Binding.BoundValue _Value1;
+		private Krug.Tools.Binding.BoundValue _Value2;
+		private Krug.Tools.Binding.BoundValue _Value3;
+		private Krug.Tools.Binding.BoundValue _Value4;
+		private Krug.Tools.Binding.BoundValue _Value5;
+		private Krug.Tools.Binding.BoundValue _Value6;
+		private Krug.Tools.Binding.BoundValue _Value7;
+		private Krug.Tools.Binding.BoundValue _Value8;
+		private Krug.Tools.Binding.BoundValue _Value9;
+		private Krug.Tools.Binding.BoundValue _Value10;
+		private Krug.Tools.Binding.BoundValue _IsInversion;
+		private Krug.Tools.Binding.BoundValue _IsInversion1;
 		/// <summary>
 		/// When no value is bound, reading gives the default of a fresh Boolean AttributeValue and
 		/// writing does nothing. Value1 to IsInversion1 below follow the same rule.
 		/// </summary>
-		public bool Value {get{if(_Value == null) return new global::Ralvatix.Tools.AttributeValue(global::Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _Value.GetValue().AsBoolean;}set{if(_Value != null) _Value.SetValue(new global::Ralvatix.Tools.AttributeValue(value));}}
-		public bool Value1 {get{if(_Value1 == null) return new global::Ralvatix.Tools.AttributeValue(global::Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _Value1.GetValue().AsBoolean;}set{if(_Value1 != null) _Value1.SetValue(new global::Ralvatix.Tools.AttributeValue(value));}}
-		public bool Value2 {get{if(_Value2 == null) return new global::Ralvatix.Tools.AttributeValue(global::Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _Value2.GetValue().AsBoolean;}set{if(_Value2 != null) _Value2.SetValue(new global::Ralvatix.Tools.AttributeValue(value));}}
-		public bool Value3 {get{if(_Value3 == null) return new global::Ralvatix.Tools.AttributeValue(global::Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _Value3.GetValue().AsBoolean;}set{if(_Value3 != null) _Value3.SetValue(new global::Ralvatix.Tools.AttributeValue(value));}}
-		public bool Value4 {get{if(_Value4 == null) return new global::Ralvatix.Tools.AttributeValue(global::Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _Value4.GetValue().AsBoolean;}set{if(_Value4 != null) _Value4.SetValue(new global::Ralvatix.Tools.AttributeValue(value));}}
-		public bool Value5 {get{if(_Value5 == null) return new global::Ralvatix.Tools.AttributeValue(global::Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _Value5.GetValue().AsBoolean;}set{if(_Value5 != null) _Value5.SetValue(new global::Ralvatix.Tools.AttributeValue(value));}}
-		public bool Value6 {get{if(_Value6 == null) return new global::Ralvatix.Tools.AttributeValue(global::Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _Value6.GetValue().AsBoolean;}set{if(_Value6 != null) _Value6.SetValue(new global::Ralvatix.Tools.AttributeValue(value));}}
-		public bool Value7 {get{if(_Value7 == null) return new global::Ralvatix.Tools.AttributeValue(global::Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _Value7.GetValue().AsBoolean;}set{if(_Value7 != null) _Value7.SetValue(new global::Ralvatix.Tools.AttributeValue(value));}}
-		public bool Value8 {get{if(_Value8 == null) return new global::Ralvatix.Tools.AttributeValue(global::Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _Value8.GetValue().AsBoolean;}set{if(_Value8 != null) _Value8.SetValue(new global::Ralvatix.Tools.AttributeValue(value));}}
-		public bool Value9 {get{if(_Value9 == null) return new global::Ralvatix.Tools.AttributeValue(global::Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _Value9.GetValue().AsBoolean;}set{if(_Value9 != null) _Value9.SetValue(new global::Ralvatix.Tools.AttributeValue(value));}}
-		public bool Value10 {get{if(_Value10 == null) return new global::Ralvatix.Tools.AttributeValue(global::Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _Value10.GetValue().AsBoolean;}set{if(_Value10 != null) _Value10.SetValue(new global::Ralvatix.Tools.AttributeValue(value));}}
-		public bool IsInversion {get{if(_IsInversion == null) return new global::Ralvatix.Tools.AttributeValue(global::Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _IsInversion.GetValue().AsBoolean;}set{if(_IsInversion != null) _IsInversion.SetValue(new global::Ralvatix.Tools.AttributeValue(value));}}
-		public bool IsInversion1 {get{if(_IsInversion1 == null) return new global::Ralvatix.Tools.AttributeValue(global::Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _IsInversion1.GetValue().AsBoolean;}set{if(_IsInversion1 != null) _IsInversion1.SetValue(new global::Ralvatix.Tools.AttributeValue(value));}}
+		public bool Value {get{if(_Value == null) return new global::Krug.Tools.AttributeValue(global::Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _Value.GetValue().AsBoolean;}set{if(_Value != null) _Value.SetValue(new global::Krug.Tools.AttributeValue(value));}}
+		public bool Value1 {get{if(_Value1 == null) return new global::Krug.Tools.AttributeValue(global::Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _Value1.GetValue().AsBoolean;}set{if(_Value1 != null) _Value1.SetValue(new global::Krug.Tools.AttributeValue(value));}}
+		public bool Value2 {get{if(_Value2 == null) return new global::Krug.Tools.AttributeValue(global::Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _Value2.GetValue().AsBoolean;}set{if(_Value2 != null) _Value2.SetValue(new global::Krug.Tools.AttributeValue(value));}}
+		public bool Value3 {get{if(_Value3 == null) return new global::Krug.Tools.AttributeValue(global::Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _Value3.GetValue().AsBoolean;}set{if(_Value3 != null) _Value3.SetValue(new global::Krug.Tools.AttributeValue(value));}}
+		public bool Value4 {get{if(_Value4 == null) return new global::Krug.Tools.AttributeValue(global::Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _Value4.GetValue().AsBoolean;}set{if(_Value4 != null) _Value4.SetValue(new global::Krug.Tools.AttributeValue(value));}}
+		public bool Value5 {get{if(_Value5 == null) return new global::Krug.Tools.AttributeValue(global::Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _Value5.GetValue().AsBoolean;}set{if(_Value5 != null) _Value5.SetValue(new global::Krug.Tools.AttributeValue(value));}}
+		public bool Value6 {get{if(_Value6 == null) return new global::Krug.Tools.AttributeValue(global::Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _Value6.GetValue().AsBoolean;}set{if(_Value6 != null) _Value6.SetValue(new global::Krug.Tools.AttributeValue(value));}}
+		public bool Value7 {get{if(_Value7 == null) return new global::Krug.Tools.AttributeValue(global::Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _Value7.GetValue().AsBoolean;}set{if(_Value7 != null) _Value7.SetValue(new global::Krug.Tools.AttributeValue(value));}}
+		public bool Value8 {get{if(_Value8 == null) return new global::Krug.Tools.AttributeValue(global::Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _Value8.GetValue().AsBoolean;}set{if(_Value8 != null) _Value8.SetValue(new global::Krug.Tools.AttributeValue(value));}}
+		public bool Value9 {get{if(_Value9 == null) return new global::Krug.Tools.AttributeValue(global::Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _Value9.GetValue().AsBoolean;}set{if(_Value9 != null) _Value9.SetValue(new global::Krug.Tools.AttributeValue(value));}}
+		public bool Value10 {get{if(_Value10 == null) return new global::Krug.Tools.AttributeValue(global::Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _Value10.GetValue().AsBoolean;}set{if(_Value10 != null) _Value10.SetValue(new global::Krug.Tools.AttributeValue(value));}}
+		public bool IsInversion {get{if(_IsInversion == null) return new global::Krug.Tools.AttributeValue(global::Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _IsInversion.GetValue().AsBoolean;}set{if(_IsInversion != null) _IsInversion.SetValue(new global::Krug.Tools.AttributeValue(value));}}
+		public bool IsInversion1 {get{if(_IsInversion1 == null) return new global::Krug.Tools.AttributeValue(global::Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean; else return _IsInversion1.GetValue().AsBoolean;}set{if(_IsInversion1 != null) _IsInversion1.SetValue(new global::Krug.Tools.AttributeValue(value));}}
 
-		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+		public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
 		{
 			Module = module;
-			Client = (Ralvatix.GraphicEngine.Primitives.VolumeRectangle)module.Client;
+			Client = (Krug.GraphicEngine.Primitives.VolumeRectangle)module.Client;
 			// Each Guid picks one bound argument of this module. The cast assumes the module's
 			// argument engine supports bound values; if it does not, loading throws
 			// InvalidCastException.
-			_Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("6d938915-ef1f-4c29-a34c-3e15db24cb91"));
-			_Value1 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("7c4fad79-b50a-474e-952d-30c83651a5ec"));
-			_Value2 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("294c77c8-52d3-4ec3-8846-c63c2d2384c0"));
-			_Value3 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("1709b7a2-d183-4044-9dd5-4da552dfbd6e"));
-			_Value4 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("4459dbef-d5c0-42f4-8351-591796bfd4ce"));
-			_Value5 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("e7bd4a12-3778-4ae3-9be2-2c5befc63a59"));
-			_Value6 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("f6a5c17f-936f-48b2-8ff2-71365c0c4579"));
-			_Value7 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("9c3991d4-1827-4adf-a6e7-1772ff6acc97"));
-			_Value8 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("77c0a419-fd09-4c9b-8536-2dcef86c92f4"));
-			_Value9 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("b6ad2ff9-6307-493c-9edf-02340e150a74"));
-			_Value10 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("99b93178-0956-456a-8083-8fd379c6aedd"));
-			_IsInversion = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("9febddff-fc77-4663-85fb-6f1f9292f072"));
-			_IsInversion1 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("911f54cc-fdc2-43da-8808-6dffbceb9333"));
+			_Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("6d938915-ef1f-4c29-a34c-3e15db24cb91"));
+			_Value1 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("7c4fad79-b50a-474e-952d-30c83651a5ec"));
+			_Value2 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("294c77c8-52d3-4ec3-8846-c63c2d2384c0"));
+			_Value3 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("1709b7a2-d183-4044-9dd5-4da552dfbd6e"));
+			_Value4 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("4459dbef-d5c0-42f4-8351-591796bfd4ce"));
+			_Value5 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("e7bd4a12-3778-4ae3-9be2-2c5befc63a59"));
+			_Value6 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("f6a5c17f-936f-48b2-8ff2-71365c0c4579"));
+			_Value7 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("9c3991d4-1827-4adf-a6e7-1772ff6acc97"));
+			_Value8 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("77c0a419-fd09-4c9b-8536-2dcef86c92f4"));
+			_Value9 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("b6ad2ff9-6307-493c-9edf-02340e150a74"));
+			_Value10 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("99b93178-0956-456a-8083-8fd379c6aedd"));
+			_IsInversion = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("9febddff-fc77-4663-85fb-6f1f9292f072"));
+			_IsInversion1 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("911f54cc-fdc2-43da-8808-6dffbceb9333"));
 			// Each proxy wraps a private handler. The same proxy instance is needed later, because
 			// _Stop unsubscribes with it.
-			_OnReaction52d71b39af1249f5b4525a04bb7beabd_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(new EventHandler(OnReaction52d71b39af1249f5b4525a04bb7beabd));
-			_OnOnTransformationIsInversion_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(new EventHandler(OnOnTransformationIsInversion));
-			_OnReactione9728bc2a1cf4bbd8ae38d8e819ac45e_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(new EventHandler(OnReactione9728bc2a1cf4bbd8ae38d8e819ac45e));
+			_OnReaction52d71b39af1249f5b4525a04bb7beabd_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(new EventHandler(OnReaction52d71b39af1249f5b4525a04bb7beabd));
+			_OnOnTransformationIsInversion_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(new EventHandler(OnOnTransformationIsInversion));
+			_OnReactione9728bc2a1cf4bbd8ae38d8e819ac45e_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(new EventHandler(OnReactione9728bc2a1cf4bbd8ae38d8e819ac45e));
 			// These lookups take the named event sources from the client. The later subscriptions
 			// assume all of them are found and are of the cast types.
-			_primitive = (Ralvatix.GraphicEngine.Primitives.VolumeRectangle)Module.Client.GetEventSourceInstance("_primitive");
-			Reaction52d71b39af1249f5b4525a04bb7beabd = (Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance("Reaction52d71b39af1249f5b4525a04bb7beabd");
-			Transformation_IsInversion = (Ralvatix.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_IsInversion");
-			Reactione9728bc2a1cf4bbd8ae38d8e819ac45e = (Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance("Reactione9728bc2a1cf4bbd8ae38d8e819ac45e");
+			_primitive = (Krug.GraphicEngine.Primitives.VolumeRectangle)Module.Client.GetEventSourceInstance("_primitive");
+			Reaction52d71b39af1249f5b4525a04bb7beabd = (Krug.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance("Reaction52d71b39af1249f5b4525a04bb7beabd");
+			Transformation_IsInversion = (Krug.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_IsInversion");
+			Reactione9728bc2a1cf4bbd8ae38d8e819ac45e = (Krug.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance("Reactione9728bc2a1cf4bbd8ae38d8e819ac45e");
 			Reaction52d71b39af1249f5b4525a04bb7beabd.ReactionStart += _OnReaction52d71b39af1249f5b4525a04bb7beabd_Proxy.OnEvent;
 			Transformation_IsInversion.OnTransformation += _OnOnTransformationIsInversion_Proxy.OnEvent;
 			Reactione9728bc2a1cf4bbd8ae38d8e819ac45e.ReactionStart += _OnReactione9728bc2a1cf4bbd8ae38d8e819ac45e_Proxy.OnEvent;
@@ -131,43 +131,43 @@ namespace Selmerex
 			// unchanged. It is logged as a warning and not rethrown.
 			try
 			{
-				global::Ralvatix.Tools.AttributeValue av1 = new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
+				global::Krug.Tools.AttributeValue av1 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
 				av1.AsBoolean = false;
 				Value = av1.AsBoolean;
-				global::Ralvatix.Tools.AttributeValue av4 = new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
+				global::Krug.Tools.AttributeValue av4 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
 				av4.AsBoolean = false;
 				Value1 = av4.AsBoolean;
-				global::Ralvatix.Tools.AttributeValue av7 = new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
+				global::Krug.Tools.AttributeValue av7 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
 				av7.AsBoolean = false;
 				Value2 = av7.AsBoolean;
-				global::Ralvatix.Tools.AttributeValue av10 = new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
+				global::Krug.Tools.AttributeValue av10 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
 				av10.AsBoolean = false;
 				Value3 = av10.AsBoolean;
-				global::Ralvatix.Tools.AttributeValue av13 = new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
+				global::Krug.Tools.AttributeValue av13 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
 				av13.AsBoolean = false;
 				Value4 = av13.AsBoolean;
-				global::Ralvatix.Tools.AttributeValue av16 = new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
+				global::Krug.Tools.AttributeValue av16 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
 				av16.AsBoolean = false;
 				Value5 = av16.AsBoolean;
-				global::Ralvatix.Tools.AttributeValue av19 = new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
+				global::Krug.Tools.AttributeValue av19 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
 				av19.AsBoolean = false;
 				Value6 = av19.AsBoolean;
-				global::Ralvatix.Tools.AttributeValue av22 = new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
+				global::Krug.Tools.AttributeValue av22 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
 				av22.AsBoolean = false;
 				Value7 = av22.AsBoolean;
-				global::Ralvatix.Tools.AttributeValue av25 = new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
+				global::Krug.Tools.AttributeValue av25 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
 				av25.AsBoolean = false;
 				Value8 = av25.AsBoolean;
-				global::Ralvatix.Tools.AttributeValue av28 = new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
+				global::Krug.Tools.AttributeValue av28 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
 				av28.AsBoolean = false;
 				Value9 = av28.AsBoolean;
-				global::Ralvatix.Tools.AttributeValue av31 = new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
+				global::Krug.Tools.AttributeValue av31 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
 				av31.AsBoolean = false;
 				Value10 = av31.AsBoolean;
 			}
 			catch(Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning,0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning,0, ex);
 			}
 		}
 		/// <summary>
@@ -180,28 +180,28 @@ namespace Selmerex
 			{
 				// Inputs are stored as Object-typed AttributeValues, so the match is made on the
 				// boxed bool. The outputs are Int32 values, 0 and 1.
-				Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection collection = new global::Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection();
-				Ralvatix.GraphicEngine.Algorithms.InOutValuePair pair;
-				global::Ralvatix.Tools.AttributeValue pairav00 = new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Object);
+				Krug.GraphicEngine.Algorithms.InOutValuePairCollection collection = new global::Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
+				Krug.GraphicEngine.Algorithms.InOutValuePair pair;
+				global::Krug.Tools.AttributeValue pairav00 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Object);
 				pairav00.AsObject = false;
-				global::Ralvatix.Tools.AttributeValue pairav01 = new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Int32);
+				global::Krug.Tools.AttributeValue pairav01 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Int32);
 				pairav01.AsInt32 = 0;
-				pair = new Ralvatix.GraphicEngine.Algorithms.InOutValuePair(pairav00, pairav01);
+				pair = new Krug.GraphicEngine.Algorithms.InOutValuePair(pairav00, pairav01);
 				collection.Add(pair);
-				global::Ralvatix.Tools.AttributeValue pairav10 = new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Object);
+				global::Krug.Tools.AttributeValue pairav10 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Object);
 				pairav10.AsObject = true;
-				global::Ralvatix.Tools.AttributeValue pairav11 = new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Int32);
+				global::Krug.Tools.AttributeValue pairav11 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Int32);
 				pairav11.AsInt32 = 1;
-				pair = new Ralvatix.GraphicEngine.Algorithms.InOutValuePair(pairav10, pairav11);
+				pair = new Krug.GraphicEngine.Algorithms.InOutValuePair(pairav10, pairav11);
 				collection.Add(pair);
 				// The current IsInversion is passed in as well, together with the table, the
 				// client and a fixed Guid. Only the result is written back to the client.
-				bool nvAlgorithmBasicTransformBool1 = Ralvatix.GraphicEngine.Algorithms.AlgorithmBasicTransformBool.FunctionExpression(Client.IsInversion, _Value, collection, Client,new System.Guid("41f5f881-4c41-4dc2-84c3-8a98363b22e3"));
+				bool nvAlgorithmBasicTransformBool1 = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformBool.FunctionExpression(Client.IsInversion, _Value, collection, Client,new System.Guid("41f5f881-4c41-4dc2-84c3-8a98363b22e3"));
 				Client.IsInversion = nvAlgorithmBasicTransformBool1;
 			}
 			catch(Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning,0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning,0, ex);
 			}
 		}
 		/// <summary>
@@ -212,16 +212,16 @@ namespace Selmerex
 		{
 			try
 			{
-				global::Ralvatix.Tools.AttributeValue av1 = new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
+				global::Krug.Tools.AttributeValue av1 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
 				av1.AsBoolean = true;
 				IsInversion = av1.AsBoolean;
-				global::Ralvatix.Tools.AttributeValue av4 = new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
+				global::Krug.Tools.AttributeValue av4 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
 				av4.AsBoolean = false;
 				IsInversion1 = av4.AsBoolean;
 			}
 			catch(Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning,0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning,0, ex);
 			}
 		}
 		/// <summary>
@@ -235,7 +235,7 @@ namespace Selmerex
 			}
 			catch(Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning,0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning,0, ex);
 			}
 		}
 		/// <summary>
@@ -249,7 +249,7 @@ namespace Selmerex
 			}
 			catch(Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning,0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning,0, ex);
 			}
 		}
 	}

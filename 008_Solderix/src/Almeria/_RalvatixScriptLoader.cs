@@ -3,25 +3,25 @@ namespace Almeria
 	using System;
 	using System.Drawing;
 	
-	using Ralvatix.GraphicEngine;
-	using Ralvatix.GraphicEngine.Algorithms;
-	using Ralvatix.GraphicEngine.Primitives;
-	using Ralvatix.Tools;
-	using Ralvatix.Tools.Calculator;
-	using Ralvatix.Tools.Calculator.Expression;
-	using Ralvatix.Tools.Collections;
-	using Ralvatix.Tools.Expression;
-	using Ralvatix.Tools.Logging;
-	using Ralvatix.Tools.Expression.Expressions;
-	using Ralvatix.Tools.Scripting;
-	using Ralvatix.Tools.Scripting.Arguments;
-	using Ralvatix.Tools.Scripting.EventsBasedScripting;
+	using Krug.GraphicEngine;
+	using Krug.GraphicEngine.Algorithms;
+	using Krug.GraphicEngine.Primitives;
+	using Krug.Tools;
+	using Krug.Tools.Calculator;
+	using Krug.Tools.Calculator.Expression;
+	using Krug.Tools.Collections;
+	using Krug.Tools.Expression;
+	using Krug.Tools.Logging;
+	using Krug.Tools.Expression.Expressions;
+	using Krug.Tools.Scripting;
+	using Krug.Tools.Scripting.Arguments;
+	using Krug.Tools.Scripting.EventsBasedScripting;
 	
 	/// <summary>
 	/// Script class for one straight line. On each refresh it recolours the outline and sets the
 	/// visibility, both driven by the bound boolean signal.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader: MarshalByRefObject, IStandartScript
+	public sealed class _KrugScriptLoader: MarshalByRefObject, IStandartScript
 	{
         private StrightLine Client;
         private ScriptModule Module;
@@ -30,7 +30,7 @@ namespace Almeria
         private StrightLine _primitive;
         private Transformation Transformation_LineColor;
         private Transformation Transformation_Visibility;
-        private Ralvatix.Tools.Binding.BoundValue _Value;
+        private Krug.Tools.Binding.BoundValue _Value;
         /// <summary>
         /// Bound signal that drives both transformations. It reads false-by-default when no binding
         /// was resolved.
@@ -52,7 +52,7 @@ namespace Almeria
                 _Value.SetValue(new AttributeValue(value));
             }
         }
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
             Client = (StrightLine)module.Client;

@@ -3,33 +3,33 @@ namespace Privora
 	using System;
 	using System.Drawing;
 	
-	using Ralvatix.GraphicEngine;
-	using Ralvatix.GraphicEngine.Algorithms;
-	using Ralvatix.GraphicEngine.Primitives;
-	using Ralvatix.Tools;
-	using Ralvatix.Tools.Calculator;
-	using Ralvatix.Tools.Calculator.Expression;
-	using Ralvatix.Tools.Collections;
-	using Ralvatix.Tools.Expression;
-	using Ralvatix.Tools.Logging;
-	using Ralvatix.Tools.Expression.Expressions;
-	using Ralvatix.Tools.Scripting;
-	using Ralvatix.Tools.Scripting.Arguments;
-	using Ralvatix.Tools.Scripting.EventsBasedScripting;
+	using Krug.GraphicEngine;
+	using Krug.GraphicEngine.Algorithms;
+	using Krug.GraphicEngine.Primitives;
+	using Krug.Tools;
+	using Krug.Tools.Calculator;
+	using Krug.Tools.Calculator.Expression;
+	using Krug.Tools.Collections;
+	using Krug.Tools.Expression;
+	using Krug.Tools.Logging;
+	using Krug.Tools.Expression.Expressions;
+	using Krug.Tools.Scripting;
+	using Krug.Tools.Scripting.Arguments;
+	using Krug.Tools.Scripting.EventsBasedScripting;
 	
 	/// <summary>
 	/// Script class for one arc. On each refresh it sets the outline to red when the signal is on
 	/// and blue when it is off.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader: MarshalByRefObject, IStandartScript
+	public sealed class _KrugScriptLoader: MarshalByRefObject, IStandartScript
 	{
         private Arc Client;
         private ScriptModule Module;
         private EventProxy _OnOnTransformationLineColor_Proxy;
         private Arc _primitive;
         private Transformation Transformation_LineColor;
-        private Ralvatix.Tools.Binding.BoundValue _Value;
-        private Ralvatix.Tools.Binding.BoundValue _Visible;
+        private Krug.Tools.Binding.BoundValue _Value;
+        private Krug.Tools.Binding.BoundValue _Visible;
         /// <summary>
         /// Bound on/off signal. It reads false-by-default when unbound.
         /// </summary>
@@ -69,7 +69,7 @@ namespace Privora
         /// Resolves the bound values, then wires the handler, then starts user code. The
         /// subscription comes after every field is set.
         /// </summary>
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
             Client = (Arc)module.Client;

@@ -1,20 +1,20 @@
 using System;
 using System.Diagnostics;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.Tools.Placement;
-using Ralvatix.GraphicEngine.Graphics.Text;
-using Ralvatix.GraphicEngine.Graphics;
-using Ralvatix.GraphicEngine.Graphics.Factories;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Logging;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Primitives;
+using Krug.Tools.Placement;
+using Krug.GraphicEngine.Graphics.Text;
+using Krug.GraphicEngine.Graphics;
+using Krug.GraphicEngine.Graphics.Factories;
+using Krug.Tools.Scripting;
+using Krug.Tools.Logging;
 using System.Reflection;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.RalvatixLoader;
-using Ralvatix.Tools.Colors;
-using Ralvatix.GraphicEngine.Algorithms;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.KrugLoader;
+using Krug.Tools.Colors;
+using Krug.GraphicEngine.Algorithms;
 
 namespace Norlatro
 {
@@ -22,21 +22,21 @@ namespace Norlatro
     /// Script hook for a rich-text element with no transformations. It only runs the empty start
     /// and stop steps.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, Ralvatix.Tools.Scripting.IStandartScript
+    public sealed class _KrugScriptLoader : System.MarshalByRefObject, Krug.Tools.Scripting.IStandartScript
     {
 		#region Private fields
-		private Ralvatix.GraphicEngine.Primitives.RtfText Client;
+		private Krug.GraphicEngine.Primitives.RtfText Client;
 		private ScriptModule Module;
-		private Ralvatix.GraphicEngine.Primitives.RtfText _primitive;
+		private Krug.GraphicEngine.Primitives.RtfText _primitive;
 		#endregion
 		
 		#region Methods
-        public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+        public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
         {
 			Module = module;
-			Client = (Ralvatix.GraphicEngine.Primitives.RtfText)module.Client;
+			Client = (Krug.GraphicEngine.Primitives.RtfText)module.Client;
 			// The cast fails with an exception if the event source is not an RtfText.
-			_primitive = (Ralvatix.GraphicEngine.Primitives.RtfText)Module.Client.GetEventSourceInstance("_primitive");
+			_primitive = (Krug.GraphicEngine.Primitives.RtfText)Module.Client.GetEventSourceInstance("_primitive");
 			_StartUserCode();
         }
 		
@@ -57,7 +57,7 @@ namespace Norlatro
 			}
 			catch (Exception e)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e); 
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e); 
 			}
 			#endregion
         }
@@ -70,7 +70,7 @@ namespace Norlatro
 			}
 			catch (Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex); 
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex); 
 			}
 			#endregion
 		}

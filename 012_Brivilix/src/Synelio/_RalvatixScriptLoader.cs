@@ -1,7 +1,7 @@
 using System;
-using Ralvatix.GraphicEngine;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Logging;
+using Krug.GraphicEngine;
+using Krug.Tools.Scripting;
+using Krug.Tools.Logging;
 using System.Diagnostics;
 
 namespace Synelio
@@ -10,7 +10,7 @@ namespace Synelio
     /// Script bound to a Group element. It derives from MarshalByRefObject so the host can call it
     /// across an application domain boundary.
     /// </summary>
-    public sealed class _RalvatixScriptLoader
+    public sealed class _KrugScriptLoader
         : MarshalByRefObject
         , IStandartScript
     {
@@ -21,7 +21,7 @@ namespace Synelio
 #region " Control Script Section "
 
         // control startup code execution
-        public void _RalvatixScriptLoad( ScriptModule module )
+        public void _KrugScriptLoad( ScriptModule module )
         {
             this.Module = module;
             // The cast throws InvalidCastException if the client is not a Group, so this script
@@ -56,7 +56,7 @@ namespace Synelio
             {
                 // The exception is logged as a warning and not rethrown, so a failure here never
                 // stops loading.
-                Ralvatix.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0, e );
+                Krug.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0, e );
             }
         }
 
@@ -67,7 +67,7 @@ namespace Synelio
             }
             catch( Exception e )
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0, e );
+                Krug.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0, e );
             }
         }
 #endregion

@@ -1,13 +1,13 @@
 using System;
 using System.Diagnostics;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Algorithms;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Algorithms;
+using Krug.Tools.Binding;
+using Krug.Tools;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.EventsBasedScripting;
 
 namespace Telretra
 {
@@ -15,7 +15,7 @@ namespace Telretra
     /// Script for a Group whose visibility follows a bound byte value. It recalculates that
     /// visibility each time Transformation_Visibility raises OnTransformation.
     /// </summary>
-    public sealed class _RalvatixScriptLoader
+    public sealed class _KrugScriptLoader
         : MarshalByRefObject
         , IStandartScript
     {
@@ -50,7 +50,7 @@ namespace Telretra
 #region " Control Script Section "
 
         // control startup code execution
-        public void _RalvatixScriptLoad( ScriptModule module )
+        public void _KrugScriptLoad( ScriptModule module )
         {
             this.Module = module;
             this.Client = ( Group ) module.Client;

@@ -1,20 +1,20 @@
 using System;
 using System.Diagnostics;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.Tools.Placement;
-using Ralvatix.GraphicEngine.Graphics.Text;
-using Ralvatix.GraphicEngine.Graphics;
-using Ralvatix.GraphicEngine.Graphics.Factories;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Logging;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Primitives;
+using Krug.Tools.Placement;
+using Krug.GraphicEngine.Graphics.Text;
+using Krug.GraphicEngine.Graphics;
+using Krug.GraphicEngine.Graphics.Factories;
+using Krug.Tools.Scripting;
+using Krug.Tools.Logging;
 using System.Reflection;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.RalvatixLoader;
-using Ralvatix.Tools.Colors;
-using Ralvatix.GraphicEngine.Algorithms;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.KrugLoader;
+using Krug.Tools.Colors;
+using Krug.GraphicEngine.Algorithms;
 
 namespace Valtenex
 {
@@ -22,18 +22,18 @@ namespace Valtenex
     /// Script hook for a polygon. Its two transformations set the fill brush from Value and the
     /// visibility from Value1.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, Ralvatix.Tools.Scripting.IStandartScript
+    public sealed class _KrugScriptLoader : System.MarshalByRefObject, Krug.Tools.Scripting.IStandartScript
     {
 		#region Private fields
-		private Ralvatix.GraphicEngine.Primitives.Polygon Client;
+		private Krug.GraphicEngine.Primitives.Polygon Client;
 		private ScriptModule Module;
-		private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationFillBrush_Proxy;
-		private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationVisibility_Proxy;
-		private Ralvatix.GraphicEngine.Primitives.Polygon _primitive;
-		private Ralvatix.GraphicEngine.Transformation Transformation_FillBrush;
-		private Ralvatix.GraphicEngine.Transformation Transformation_Visibility;
-		private Ralvatix.Tools.Binding.BoundValue _Value;
-		private Ralvatix.Tools.Binding.BoundValue _Value1;
+		private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationFillBrush_Proxy;
+		private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationVisibility_Proxy;
+		private Krug.GraphicEngine.Primitives.Polygon _primitive;
+		private Krug.GraphicEngine.Transformation Transformation_FillBrush;
+		private Krug.GraphicEngine.Transformation Transformation_Visibility;
+		private Krug.Tools.Binding.BoundValue _Value;
+		private Krug.Tools.Binding.BoundValue _Value1;
 		#endregion
 		
 		#region Properties
@@ -91,17 +91,17 @@ namespace Valtenex
         /// transformations must exist before their events are subscribed. A cast fails with an
         /// exception if the client or an event source is not of the expected type.
         /// </summary>
-        public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+        public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
         {
 			Module = module;
-			Client = (Ralvatix.GraphicEngine.Primitives.Polygon)module.Client;
-			_Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("f21bc668-c424-4602-8efd-e2aead4841f3"));
-			_Value1 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("5e0644ce-8604-46b9-a05f-a53967f622f4"));
-			_OnOnTransformationFillBrush_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(new EventHandler(this.OnOnTransformationFillBrush));
-			_OnOnTransformationVisibility_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(new EventHandler(this.OnOnTransformationVisibility));
-			_primitive = (Ralvatix.GraphicEngine.Primitives.Polygon)Module.Client.GetEventSourceInstance("_primitive");
-			Transformation_FillBrush = (Ralvatix.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_FillBrush");
-			Transformation_Visibility = (Ralvatix.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_Visibility");
+			Client = (Krug.GraphicEngine.Primitives.Polygon)module.Client;
+			_Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("f21bc668-c424-4602-8efd-e2aead4841f3"));
+			_Value1 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("5e0644ce-8604-46b9-a05f-a53967f622f4"));
+			_OnOnTransformationFillBrush_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(new EventHandler(this.OnOnTransformationFillBrush));
+			_OnOnTransformationVisibility_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(new EventHandler(this.OnOnTransformationVisibility));
+			_primitive = (Krug.GraphicEngine.Primitives.Polygon)Module.Client.GetEventSourceInstance("_primitive");
+			Transformation_FillBrush = (Krug.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_FillBrush");
+			Transformation_Visibility = (Krug.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_Visibility");
 			// The handlers go through the proxies rather than directly to this object. The same
 			// proxy instances must still be held at stop time so that the unsubscribe matches.
 			Transformation_FillBrush.OnTransformation += new EventHandler(this._OnOnTransformationFillBrush_Proxy.OnEvent);
@@ -166,12 +166,12 @@ namespace Valtenex
 				
 					// The current FillBrush is passed in and the result is written back, so the
 					// brush changes only through this assignment.
-					Ralvatix.Tools.Colors.BrushX attrValue = Ralvatix.GraphicEngine.Algorithms.AlgorithmBasicTransformBrushX.FunctionExpressionDiscret(Client.FillBrush, _Value, pairCollection, (Ralvatix.Tools.Scripting.IScriptModuleClient)Client, new Guid("8cf5fa49-7b7b-470f-a0f4-9ffd187cddf7"));	Client.FillBrush = attrValue; 
+					Krug.Tools.Colors.BrushX attrValue = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformBrushX.FunctionExpressionDiscret(Client.FillBrush, _Value, pairCollection, (Krug.Tools.Scripting.IScriptModuleClient)Client, new Guid("8cf5fa49-7b7b-470f-a0f4-9ffd187cddf7"));	Client.FillBrush = attrValue; 
 				
 			}
 			catch(Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
 			}
 		}
 
@@ -199,12 +199,12 @@ namespace Valtenex
 					pairCollection.Add(new InOutValuePair(paramInputIAttributeValue, paramOutputIAttributeValue));
 				}
 				
-					Ralvatix.GraphicEngine.VisibilityX attrValue = Ralvatix.GraphicEngine.Algorithms.AlgorithmBasicTransformVisibilityX.FunctionExpression(Client.Visibility, _Value1, pairCollection, (Ralvatix.Tools.Scripting.IScriptModuleClient)Client, new Guid("6a050558-6044-42e5-91c4-dd9ea6208dc1"));	Client.Visibility = attrValue; 
+					Krug.GraphicEngine.VisibilityX attrValue = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformVisibilityX.FunctionExpression(Client.Visibility, _Value1, pairCollection, (Krug.Tools.Scripting.IScriptModuleClient)Client, new Guid("6a050558-6044-42e5-91c4-dd9ea6208dc1"));	Client.Visibility = attrValue; 
 				
 			}
 			catch(Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
 			}
 		}
 		
@@ -220,7 +220,7 @@ namespace Valtenex
 			}
 			catch (Exception e)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e); 
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e); 
 			}
 			#endregion
         }
@@ -237,7 +237,7 @@ namespace Valtenex
 			}
 			catch (Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex); 
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex); 
 			}
 			#endregion
 		}

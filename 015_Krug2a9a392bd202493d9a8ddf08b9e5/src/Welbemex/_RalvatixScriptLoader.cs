@@ -6,31 +6,31 @@ using System.Drawing;
 
 using System.Security.Policy;
 
-using Ralvatix.Tools;
-using Scripting = Ralvatix.Tools.Scripting;
-using Logging = Ralvatix.Tools.Logging;
+using Krug.Tools;
+using Scripting = Krug.Tools.Scripting;
+using Logging = Krug.Tools.Logging;
 
 
 namespace Welbemex
 {
     /// <summary>
     /// One loader per shape. It derives from MarshalByRefObject so the host can call it by
-    /// reference across an application domain boundary. Call _RalvatixScriptLoad once before _Stop:
+    /// reference across an application domain boundary. Call _KrugScriptLoad once before _Stop:
     /// _Stop dereferences the transformations and proxies that load sets.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject
+    public sealed class _KrugScriptLoader : MarshalByRefObject
     {
         #region Defs
-        private Ralvatix.GraphicEngine.Primitives.Polyline Client;
-        private Ralvatix.Tools.Scripting.ScriptModule Module;
-        private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationLineColor_Proxy;
-        private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationVisibility_Proxy;
-        private Ralvatix.GraphicEngine.Primitives.Polyline _primitive;
-        private Ralvatix.GraphicEngine.Transformation Transformation_LineColor;
-        private Ralvatix.GraphicEngine.Transformation Transformation_Visibility;
-        private Ralvatix.Tools.Binding.BoundValue _Value;
-        private Ralvatix.Tools.Binding.BoundValue _LineColor;
-        private Ralvatix.Tools.Binding.BoundValue _Visible;
+        private Krug.GraphicEngine.Primitives.Polyline Client;
+        private Krug.Tools.Scripting.ScriptModule Module;
+        private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationLineColor_Proxy;
+        private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationVisibility_Proxy;
+        private Krug.GraphicEngine.Primitives.Polyline _primitive;
+        private Krug.GraphicEngine.Transformation Transformation_LineColor;
+        private Krug.GraphicEngine.Transformation Transformation_Visibility;
+        private Krug.Tools.Binding.BoundValue _Value;
+        private Krug.Tools.Binding.BoundValue _LineColor;
+        private Krug.Tools.Binding.BoundValue _Visible;
         #endregion
     
 		/// <summary>
@@ -64,29 +64,29 @@ namespace Welbemex
         /// += lines use their OnEvent. If the client is not a Polyline, the cast fails and nothing
         /// is subscribed.
         /// </summary>
-        public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+        public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
         {
             // initialization process 4 
             Module = module;
 
             // initialization process 5 
-            Client = (Ralvatix.GraphicEngine.Primitives.Polyline)(object)(module.Client);
+            Client = (Krug.GraphicEngine.Primitives.Polyline)(object)(module.Client);
 
             // initialization process 6
-            _Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(object)(Module.ArgumentEngine)).GetBoundValue(new Guid("28f5e55a-badf-4396-8681-611cc4b175cb"));
-            _LineColor = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(object)(Module.ArgumentEngine)).GetBoundValue(new Guid("8b2472db-0c94-4944-9cba-7ab47d34b6d9"));
-            _Visible = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(object)(Module.ArgumentEngine)).GetBoundValue(new Guid("9b07abd1-7168-433f-809e-4025b97fc75e"));
+            _Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(object)(Module.ArgumentEngine)).GetBoundValue(new Guid("28f5e55a-badf-4396-8681-611cc4b175cb"));
+            _LineColor = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(object)(Module.ArgumentEngine)).GetBoundValue(new Guid("8b2472db-0c94-4944-9cba-7ab47d34b6d9"));
+            _Visible = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(object)(Module.ArgumentEngine)).GetBoundValue(new Guid("9b07abd1-7168-433f-809e-4025b97fc75e"));
 
             // initialization process 7v
-            _OnOnTransformationLineColor_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(OnOnTransformationLineColor);
-            _OnOnTransformationVisibility_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(OnOnTransformationVisibility);
+            _OnOnTransformationLineColor_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(OnOnTransformationLineColor);
+            _OnOnTransformationVisibility_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(OnOnTransformationVisibility);
 
             // initialization process 9
-            _primitive = ((Ralvatix.GraphicEngine.Primitives.Polyline)((object)Module.Client.GetEventSourceInstance("_primitive")));
+            _primitive = ((Krug.GraphicEngine.Primitives.Polyline)((object)Module.Client.GetEventSourceInstance("_primitive")));
             // The named event sources are looked up on the client. A missing name gives null here,
             // and the += below then throws.
-            Transformation_LineColor = ((Ralvatix.GraphicEngine.Transformation)((object)Module.Client.GetEventSourceInstance("Transformation_LineColor")));
-            Transformation_Visibility = ((Ralvatix.GraphicEngine.Transformation)((object)Module.Client.GetEventSourceInstance("Transformation_Visibility")));
+            Transformation_LineColor = ((Krug.GraphicEngine.Transformation)((object)Module.Client.GetEventSourceInstance("Transformation_LineColor")));
+            Transformation_Visibility = ((Krug.GraphicEngine.Transformation)((object)Module.Client.GetEventSourceInstance("Transformation_Visibility")));
             
             // From here on, each recalculation of colour or visibility calls into this loader
             // until _Stop removes the handlers.
@@ -145,7 +145,7 @@ namespace Welbemex
                 #region Exception Handling
                 // The exception is logged as a warning and swallowed, so a failure never reaches
                 // the code that raised the transformation.
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
                 #endregion
             }
 
@@ -162,30 +162,30 @@ namespace Welbemex
             {
                 // The table is rebuilt on every call, so each call starts from the same two
                 // entries.
-                Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection dict = new Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection();
+                Krug.GraphicEngine.Algorithms.InOutValuePairCollection dict = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
                 {
-                    Ralvatix.Tools.AttributeValue _val_0 = new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.String);
+                    Krug.Tools.AttributeValue _val_0 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.String);
                     _val_0.AsObject = false;
-                    Ralvatix.Tools.AttributeValue _val_1 = new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Int32);
+                    Krug.Tools.AttributeValue _val_1 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
                     _val_1.AsInt32 = 0;
-                    dict.Add(new Ralvatix.GraphicEngine.Algorithms.InOutValuePair(_val_0, _val_1));
+                    dict.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(_val_0, _val_1));
                 }
                 {
-                    Ralvatix.Tools.AttributeValue _val_0 = new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.String);
+                    Krug.Tools.AttributeValue _val_0 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.String);
                     _val_0.AsObject = true;
-                    Ralvatix.Tools.AttributeValue _val_1 = new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Int32);
+                    Krug.Tools.AttributeValue _val_1 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
                     _val_1.AsInt32 = 1;
-                    dict.Add(new Ralvatix.GraphicEngine.Algorithms.InOutValuePair(_val_0, _val_1));
+                    dict.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(_val_0, _val_1));
                 }
 	            // This receives the BoundValue object itself, not the Value property, so the
 	            // algorithm reads the live binding.
-	            Ralvatix.GraphicEngine.VisibilityX result = Ralvatix.GraphicEngine.Algorithms.AlgorithmBasicTransformVisibilityX.FunctionExpression(Client.Visibility, _Value, dict, Client, new Guid("9837f4e6-ec5e-4265-95a4-fe9dcbdb1554"));
+	            Krug.GraphicEngine.VisibilityX result = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformVisibilityX.FunctionExpression(Client.Visibility, _Value, dict, Client, new Guid("9837f4e6-ec5e-4265-95a4-fe9dcbdb1554"));
                 Client.Visibility = result;
             }
             catch (System.Exception ex)
             {
                 #region Exception Handling
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
                 #endregion
             }
 
@@ -208,7 +208,7 @@ namespace Welbemex
             catch (System.Exception ex)
             {
                 #region Exception Handling
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
                 #endregion
             }
 		}
@@ -222,7 +222,7 @@ namespace Welbemex
             catch (System.Exception ex)
             {
                 #region Exception Handling
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
                 #endregion
             }
 

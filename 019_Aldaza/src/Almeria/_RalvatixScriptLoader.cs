@@ -1,6 +1,6 @@
-//Ralvatix-Generated-Source
+//Krug-Generated-Source
 using System;
-using Ralvatix.Tools.Scripting;
+using Krug.Tools.Scripting;
 
 namespace Almeria {
         
@@ -9,23 +9,23 @@ namespace Almeria {
         /// red/blue scripts, it maps the signal through engine algorithms and writes the result
         /// straight onto Client.
         /// </summary>
-        public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+        public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
         {
-            private Ralvatix.GraphicEngine.Primitives.StrightLine Client;
+            private Krug.GraphicEngine.Primitives.StrightLine Client;
             
             private ScriptModule Module;
             
-            private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationLineColor_Proxy;
+            private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationLineColor_Proxy;
             
-            private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationVisibility_Proxy;
+            private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationVisibility_Proxy;
             
-            private Ralvatix.GraphicEngine.Primitives.StrightLine _primitive;
+            private Krug.GraphicEngine.Primitives.StrightLine _primitive;
             
-            private Ralvatix.GraphicEngine.Transformation Transformation_LineColor;
+            private Krug.GraphicEngine.Transformation Transformation_LineColor;
             
-            private Ralvatix.GraphicEngine.Transformation Transformation_Visibility;
+            private Krug.GraphicEngine.Transformation Transformation_Visibility;
             
-            private Ralvatix.Tools.Binding.BoundValue _Value;
+            private Krug.Tools.Binding.BoundValue _Value;
             
             /// <summary>
             /// Only binding in this script. While unbound it reads as the default of a new Boolean
@@ -36,14 +36,14 @@ namespace Almeria {
                 get
                 {
                     if ((_Value == null))
-                        return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                        return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                     else
                         return _Value.GetValue().AsBoolean;
                 }
                 set
                 {
                     if ((_Value != null))
-                        _Value.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                        _Value.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
             
@@ -51,18 +51,18 @@ namespace Almeria {
             /// Both proxies and both transformations must exist before either event is hooked. A
             /// failed lookup or cast throws before any subscription is made.
             /// </summary>
-            public void _RalvatixScriptLoad(ScriptModule module)
+            public void _KrugScriptLoad(ScriptModule module)
             {
                 this.Module = module;
-                this.Client = ((Ralvatix.GraphicEngine.Primitives.StrightLine)(module.Client));
+                this.Client = ((Krug.GraphicEngine.Primitives.StrightLine)(module.Client));
                 // The cast requires an ArgumentEngineWithBoundValues, otherwise
                 // InvalidCastException.
-                _Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("b6ff341d-bce1-42bb-bd4f-2af2c9336686"));
-                _OnOnTransformationLineColor_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(new System.EventHandler(this.OnOnTransformationLineColor));
-                _OnOnTransformationVisibility_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(new System.EventHandler(this.OnOnTransformationVisibility));
-                _primitive = ((Ralvatix.GraphicEngine.Primitives.StrightLine)(Module.Client.GetEventSourceInstance("_primitive")));
-                Transformation_LineColor = ((Ralvatix.GraphicEngine.Transformation)(Module.Client.GetEventSourceInstance("Transformation_LineColor")));
-                Transformation_Visibility = ((Ralvatix.GraphicEngine.Transformation)(Module.Client.GetEventSourceInstance("Transformation_Visibility")));
+                _Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("b6ff341d-bce1-42bb-bd4f-2af2c9336686"));
+                _OnOnTransformationLineColor_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(new System.EventHandler(this.OnOnTransformationLineColor));
+                _OnOnTransformationVisibility_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(new System.EventHandler(this.OnOnTransformationVisibility));
+                _primitive = ((Krug.GraphicEngine.Primitives.StrightLine)(Module.Client.GetEventSourceInstance("_primitive")));
+                Transformation_LineColor = ((Krug.GraphicEngine.Transformation)(Module.Client.GetEventSourceInstance("Transformation_LineColor")));
+                Transformation_Visibility = ((Krug.GraphicEngine.Transformation)(Module.Client.GetEventSourceInstance("Transformation_Visibility")));
                 // Subscriptions come after all lookups, so neither handler can fire against a
                 // half-loaded script.
                 Transformation_LineColor.OnTransformation += new System.EventHandler(_OnOnTransformationLineColor_Proxy.OnEvent);
@@ -96,27 +96,27 @@ namespace Almeria {
                 {
                     // Discrete mapping table: input false maps to 0 and input true maps to 1. For
                     // example, a signal of true selects output 1.
-                    Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection inOutValuePairs = new Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection();
-                    Ralvatix.Tools.AttributeValue attributeValue = new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Object);
+                    Krug.GraphicEngine.Algorithms.InOutValuePairCollection inOutValuePairs = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
+                    Krug.Tools.AttributeValue attributeValue = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object);
                     attributeValue.AsObject = false;
-                    Ralvatix.Tools.AttributeValue attributeValue2 = new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Int32);
+                    Krug.Tools.AttributeValue attributeValue2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
                     attributeValue2.AsInt32 = 0;
-                    inOutValuePairs.Add(new Ralvatix.GraphicEngine.Algorithms.InOutValuePair(attributeValue, attributeValue2));
-                    Ralvatix.Tools.AttributeValue attributeValue3 = new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Object);
+                    inOutValuePairs.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(attributeValue, attributeValue2));
+                    Krug.Tools.AttributeValue attributeValue3 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object);
                     attributeValue3.AsObject = true;
-                    Ralvatix.Tools.AttributeValue attributeValue4 = new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Int32);
+                    Krug.Tools.AttributeValue attributeValue4 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
                     attributeValue4.AsInt32 = 1;
-                    inOutValuePairs.Add(new Ralvatix.GraphicEngine.Algorithms.InOutValuePair(attributeValue3, attributeValue4));
+                    inOutValuePairs.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(attributeValue3, attributeValue4));
                     // Takes the current line colour, the raw bound value (the field, not the Value
                     // property), the mapping table and a fixed Guid. Client then receives the
                     // result.
-                    System.Drawing.Color transformedLineColor = Ralvatix.GraphicEngine.Algorithms.AlgorithmBasicTransformColor.FunctionExpressionDiscret(Client.LineColor, this._Value, inOutValuePairs, Client, new Guid("d986c3aa-7efd-4519-9a27-80b5631cad30"));
+                    System.Drawing.Color transformedLineColor = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformColor.FunctionExpressionDiscret(Client.LineColor, this._Value, inOutValuePairs, Client, new Guid("d986c3aa-7efd-4519-9a27-80b5631cad30"));
                     // The colour goes onto the primitive itself, not into a bound argument.
                     Client.LineColor = transformedLineColor;
                 }
      catch (System.Exception ex)
                 {
-                    Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                    Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
                 }
             }
             
@@ -128,27 +128,27 @@ namespace Almeria {
             {
                 try
                 {
-                    Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection inOutValuePairs = new Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection();
-                    Ralvatix.Tools.AttributeValue attributeValue = new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Object);
+                    Krug.GraphicEngine.Algorithms.InOutValuePairCollection inOutValuePairs = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
+                    Krug.Tools.AttributeValue attributeValue = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object);
                     attributeValue.AsObject = false;
-                    Ralvatix.Tools.AttributeValue attributeValue2 = new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Int32);
+                    Krug.Tools.AttributeValue attributeValue2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
                     attributeValue2.AsInt32 = 0;
-                    inOutValuePairs.Add(new Ralvatix.GraphicEngine.Algorithms.InOutValuePair(attributeValue, attributeValue2));
-                    Ralvatix.Tools.AttributeValue attributeValue3 = new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Object);
+                    inOutValuePairs.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(attributeValue, attributeValue2));
+                    Krug.Tools.AttributeValue attributeValue3 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object);
                     attributeValue3.AsObject = true;
-                    Ralvatix.Tools.AttributeValue attributeValue4 = new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Int32);
+                    Krug.Tools.AttributeValue attributeValue4 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
                     attributeValue4.AsInt32 = 1;
-                    inOutValuePairs.Add(new Ralvatix.GraphicEngine.Algorithms.InOutValuePair(attributeValue3, attributeValue4));
+                    inOutValuePairs.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(attributeValue3, attributeValue4));
                     // Starts from the current Client.Visibility and passes the raw _Value field.
                     // The Guid here differs from the one in the colour handler.
-                    Ralvatix.GraphicEngine.VisibilityX transformedVisibility = Ralvatix.GraphicEngine.Algorithms.AlgorithmBasicTransformVisibilityX.FunctionExpression(Client.Visibility, this._Value, inOutValuePairs, Client, new Guid("1499ec9c-ecd2-4740-b56f-8a1ba58840d6"));
+                    Krug.GraphicEngine.VisibilityX transformedVisibility = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformVisibilityX.FunctionExpression(Client.Visibility, this._Value, inOutValuePairs, Client, new Guid("1499ec9c-ecd2-4740-b56f-8a1ba58840d6"));
                     Client.Visibility = transformedVisibility;
                 }
      catch (System.Exception ex)
                 {
                     // A failure leaves the previous visibility in place and is traced as a
                     // warning.
-                    Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                    Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
                 }
             }
             
@@ -163,7 +163,7 @@ namespace Almeria {
                 }
      catch (System.Exception ex)
                 {
-                    Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                    Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
                 }
             }
             
@@ -174,7 +174,7 @@ namespace Almeria {
                 }
      catch (System.Exception ex)
                 {
-                    Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                    Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
                 }
             }
         }

@@ -1,31 +1,31 @@
-//Ralvatix-Generated-Source
+//Krug-Generated-Source
 using System;
-using Ralvatix.Tools.Scripting;
+using Krug.Tools.Scripting;
 
 namespace Caldaria {
         
         /// <summary>
-        /// Script instance bound to one straight line. The host loads it with _RalvatixScriptLoad
+        /// Script instance bound to one straight line. The host loads it with _KrugScriptLoad
         /// and tears it down with _Stop. It derives from MarshalByRefObject, so the host can call
         /// it across an application-domain boundary.
         /// </summary>
-        public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+        public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
         {
-            private Ralvatix.GraphicEngine.Primitives.StrightLine Client;
+            private Krug.GraphicEngine.Primitives.StrightLine Client;
             
             private ScriptModule Module;
             
-            private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationLineColor_Proxy;
+            private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationLineColor_Proxy;
             
-            private Ralvatix.GraphicEngine.Primitives.StrightLine _primitive;
+            private Krug.GraphicEngine.Primitives.StrightLine _primitive;
             
-            private Ralvatix.GraphicEngine.Transformation Transformation_LineColor;
+            private Krug.GraphicEngine.Transformation Transformation_LineColor;
             
-            private Ralvatix.Tools.Binding.BoundValue _Value;
+            private Krug.Tools.Binding.BoundValue _Value;
             
-            private Ralvatix.Tools.Binding.BoundValue _LineColor;
+            private Krug.Tools.Binding.BoundValue _LineColor;
             
-            private Ralvatix.Tools.Binding.BoundValue _Visible;
+            private Krug.Tools.Binding.BoundValue _Visible;
             
             /// <summary>
             /// Bound true/false signal that picks the colour. Reading it while unbound yields the
@@ -37,7 +37,7 @@ namespace Caldaria {
                 get
                 {
                     if ((_Value == null))
-                        return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                        return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                     else
                         return _Value.GetValue().AsBoolean;
                 }
@@ -45,7 +45,7 @@ namespace Caldaria {
                 {
                     // A write while unbound is dropped silently rather than raising an error.
                     if ((_Value != null))
-                        _Value.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                        _Value.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
             
@@ -58,14 +58,14 @@ namespace Caldaria {
                 get
                 {
                     if ((_LineColor == null))
-                        return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Object).AsObject;
+                        return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object).AsObject;
                     else
                         return _LineColor.GetValue().AsObject;
                 }
                 set
                 {
                     if ((_LineColor != null))
-                        _LineColor.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                        _LineColor.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
             
@@ -77,14 +77,14 @@ namespace Caldaria {
                 get
                 {
                     if ((_Visible == null))
-                        return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Int32).AsInt32;
+                        return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32).AsInt32;
                     else
                         return _Visible.GetValue().AsInt32;
                 }
                 set
                 {
                     if ((_Visible != null))
-                        _Visible.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                        _Visible.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
             
@@ -92,26 +92,26 @@ namespace Caldaria {
             /// Resolves the bound arguments by their fixed Guids, then hooks the redraw event. The
             /// subscription comes last so the handler never fires before its bindings are resolved.
             /// </summary>
-            public void _RalvatixScriptLoad(ScriptModule module)
+            public void _KrugScriptLoad(ScriptModule module)
             {
                 this.Module = module;
-                this.Client = ((Ralvatix.GraphicEngine.Primitives.StrightLine)(module.Client));
+                this.Client = ((Krug.GraphicEngine.Primitives.StrightLine)(module.Client));
                 // The casts assume the host supplies an ArgumentEngineWithBoundValues. Any other
                 // engine throws InvalidCastException here, before anything is subscribed.
-                _Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("b0423545-6ee7-432a-ba9c-b44b0b3a6845"));
-                _LineColor = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("155a5a7e-dc91-47a1-a7f0-d871542a6172"));
-                _Visible = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("263eb589-346b-4461-99f7-a87a230be358"));
+                _Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("b0423545-6ee7-432a-ba9c-b44b0b3a6845"));
+                _LineColor = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("155a5a7e-dc91-47a1-a7f0-d871542a6172"));
+                _Visible = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("263eb589-346b-4461-99f7-a87a230be358"));
                 // The handler goes through an EventProxy, and _Stop must detach that same proxy
                 // instance.
-                _OnOnTransformationLineColor_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(new System.EventHandler(this.OnOnTransformationLineColor));
-                _primitive = ((Ralvatix.GraphicEngine.Primitives.StrightLine)(Module.Client.GetEventSourceInstance("_primitive")));
-                Transformation_LineColor = ((Ralvatix.GraphicEngine.Transformation)(Module.Client.GetEventSourceInstance("Transformation_LineColor")));
+                _OnOnTransformationLineColor_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(new System.EventHandler(this.OnOnTransformationLineColor));
+                _primitive = ((Krug.GraphicEngine.Primitives.StrightLine)(Module.Client.GetEventSourceInstance("_primitive")));
+                Transformation_LineColor = ((Krug.GraphicEngine.Transformation)(Module.Client.GetEventSourceInstance("Transformation_LineColor")));
                 Transformation_LineColor.OnTransformation += new System.EventHandler(_OnOnTransformationLineColor_Proxy.OnEvent);
                 _StartUserCode();
             }
             
             /// <summary>
-            /// Reverses _RalvatixScriptLoad: user stop code first, then the event detach, then the
+            /// Reverses _KrugScriptLoad: user stop code first, then the event detach, then the
             /// references are cleared.
             /// </summary>
             public void _Stop()
@@ -146,7 +146,7 @@ namespace Caldaria {
                 {
                     // Any failure is traced as a warning and swallowed, so one bad redraw never
                     // reaches the graphics engine.
-                    Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                    Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
                 }
             }
             
@@ -161,7 +161,7 @@ namespace Caldaria {
                 }
      catch (System.Exception ex)
                 {
-                    Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                    Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
                 }
             }
             
@@ -172,7 +172,7 @@ namespace Caldaria {
                 }
      catch (System.Exception ex)
                 {
-                    Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                    Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
                 }
             }
         }

@@ -6,15 +6,15 @@ using System.Security.Permissions;
 using System.Drawing;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Algorithms;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Algorithms;
+using Krug.GraphicEngine.Primitives;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
 
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Primitives;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Primitives;
 
 namespace Cyvevia
 {
@@ -22,20 +22,20 @@ namespace Cyvevia
 	/// Binds a Rectangle element. The full name is kept because the System.Drawing import also
 	/// brings in a Rectangle type.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader: System.MarshalByRefObject , IStandartScript
+	public sealed class _KrugScriptLoader: System.MarshalByRefObject , IStandartScript
 	{
-		private Ralvatix.GraphicEngine.Primitives.Rectangle Client;
+		private Krug.GraphicEngine.Primitives.Rectangle Client;
 		private ScriptModule Module;
 
-		private Ralvatix.GraphicEngine.Primitives.Rectangle _primitive;
+		private Krug.GraphicEngine.Primitives.Rectangle _primitive;
 
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
 			// The casts throw InvalidCastException unless the client is this Rectangle type, so a
 			// wrong element fails the load.
-			Client = (Ralvatix.GraphicEngine.Primitives.Rectangle)module.Client;
-			_primitive = (Ralvatix.GraphicEngine.Primitives.Rectangle)Module.Client.GetEventSourceInstance("_primitive");
+			Client = (Krug.GraphicEngine.Primitives.Rectangle)module.Client;
+			_primitive = (Krug.GraphicEngine.Primitives.Rectangle)Module.Client.GetEventSourceInstance("_primitive");
 			_StartUserCode();
 		}
 

@@ -1,6 +1,6 @@
-//Ralvatix-Generated-Source
+//Krug-Generated-Source
 using System;
-using Ralvatix.Tools.Scripting;
+using Krug.Tools.Scripting;
 
 namespace Daltarex {
         
@@ -8,23 +8,23 @@ namespace Daltarex {
         /// Polyline script: redraws set a bound colour argument to Red for true and Blue for false.
         /// It can be called across application domains.
         /// </summary>
-        public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+        public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
         {
-            private Ralvatix.GraphicEngine.Primitives.Polyline Client;
+            private Krug.GraphicEngine.Primitives.Polyline Client;
             
             private ScriptModule Module;
             
-            private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationLineColor_Proxy;
+            private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationLineColor_Proxy;
             
-            private Ralvatix.GraphicEngine.Primitives.Polyline _primitive;
+            private Krug.GraphicEngine.Primitives.Polyline _primitive;
             
-            private Ralvatix.GraphicEngine.Transformation Transformation_LineColor;
+            private Krug.GraphicEngine.Transformation Transformation_LineColor;
             
-            private Ralvatix.Tools.Binding.BoundValue _Value;
+            private Krug.Tools.Binding.BoundValue _Value;
             
-            private Ralvatix.Tools.Binding.BoundValue _LineColor;
+            private Krug.Tools.Binding.BoundValue _LineColor;
             
-            private Ralvatix.Tools.Binding.BoundValue _Visible;
+            private Krug.Tools.Binding.BoundValue _Visible;
             
             /// <summary>
             /// Colour selector. While unbound it reads as the default of a new Boolean
@@ -35,14 +35,14 @@ namespace Daltarex {
                 get
                 {
                     if ((_Value == null))
-                        return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                        return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                     else
                         return _Value.GetValue().AsBoolean;
                 }
                 set
                 {
                     if ((_Value != null))
-                        _Value.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                        _Value.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
             
@@ -55,14 +55,14 @@ namespace Daltarex {
                 get
                 {
                     if ((_LineColor == null))
-                        return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Object).AsObject;
+                        return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object).AsObject;
                     else
                         return _LineColor.GetValue().AsObject;
                 }
                 set
                 {
                     if ((_LineColor != null))
-                        _LineColor.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                        _LineColor.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
             
@@ -74,14 +74,14 @@ namespace Daltarex {
                 get
                 {
                     if ((_Visible == null))
-                        return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Int32).AsInt32;
+                        return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32).AsInt32;
                     else
                         return _Visible.GetValue().AsInt32;
                 }
                 set
                 {
                     if ((_Visible != null))
-                        _Visible.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                        _Visible.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
             
@@ -89,18 +89,18 @@ namespace Daltarex {
             /// Bindings are resolved first and the redraw event is hooked last, so the handler
             /// never sees unresolved fields.
             /// </summary>
-            public void _RalvatixScriptLoad(ScriptModule module)
+            public void _KrugScriptLoad(ScriptModule module)
             {
                 this.Module = module;
-                this.Client = ((Ralvatix.GraphicEngine.Primitives.Polyline)(module.Client));
+                this.Client = ((Krug.GraphicEngine.Primitives.Polyline)(module.Client));
                 // Each Guid names one argument. The cast throws InvalidCastException unless the
                 // engine is an ArgumentEngineWithBoundValues.
-                _Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("468042ed-7219-4b77-9774-0c681e0cc954"));
-                _LineColor = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("3f10cab4-1423-473b-9da6-4a7904f51026"));
-                _Visible = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("674ffb55-cc32-4b9e-a0fb-58667e871288"));
-                _OnOnTransformationLineColor_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(new System.EventHandler(this.OnOnTransformationLineColor));
-                _primitive = ((Ralvatix.GraphicEngine.Primitives.Polyline)(Module.Client.GetEventSourceInstance("_primitive")));
-                Transformation_LineColor = ((Ralvatix.GraphicEngine.Transformation)(Module.Client.GetEventSourceInstance("Transformation_LineColor")));
+                _Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("468042ed-7219-4b77-9774-0c681e0cc954"));
+                _LineColor = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("3f10cab4-1423-473b-9da6-4a7904f51026"));
+                _Visible = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("674ffb55-cc32-4b9e-a0fb-58667e871288"));
+                _OnOnTransformationLineColor_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(new System.EventHandler(this.OnOnTransformationLineColor));
+                _primitive = ((Krug.GraphicEngine.Primitives.Polyline)(Module.Client.GetEventSourceInstance("_primitive")));
+                Transformation_LineColor = ((Krug.GraphicEngine.Transformation)(Module.Client.GetEventSourceInstance("Transformation_LineColor")));
                 // Goes through the proxy, which _Stop reuses to detach.
                 Transformation_LineColor.OnTransformation += new System.EventHandler(_OnOnTransformationLineColor_Proxy.OnEvent);
                 _StartUserCode();
@@ -141,7 +141,7 @@ namespace Daltarex {
                 {
                     // Exceptions are traced at warning level and not rethrown, so the engine keeps
                     // redrawing.
-                    Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                    Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
                 }
             }
             
@@ -155,7 +155,7 @@ namespace Daltarex {
                 }
      catch (System.Exception ex)
                 {
-                    Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                    Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
                 }
             }
             
@@ -166,7 +166,7 @@ namespace Daltarex {
                 }
      catch (System.Exception ex)
                 {
-                    Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                    Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
                 }
             }
         }

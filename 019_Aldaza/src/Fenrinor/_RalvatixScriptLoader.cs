@@ -1,6 +1,6 @@
-//Ralvatix-Generated-Source
+//Krug-Generated-Source
 using System;
-using Ralvatix.Tools.Scripting;
+using Krug.Tools.Scripting;
 
 namespace Fenrinor {
         
@@ -8,23 +8,23 @@ namespace Fenrinor {
         /// Straight-line script: sets a bound colour argument to Red for true and Blue for false on
         /// each redraw. It may be called across application domains.
         /// </summary>
-        public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+        public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
         {
-            private Ralvatix.GraphicEngine.Primitives.StrightLine Client;
+            private Krug.GraphicEngine.Primitives.StrightLine Client;
             
             private ScriptModule Module;
             
-            private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationLineColor_Proxy;
+            private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationLineColor_Proxy;
             
-            private Ralvatix.GraphicEngine.Primitives.StrightLine _primitive;
+            private Krug.GraphicEngine.Primitives.StrightLine _primitive;
             
-            private Ralvatix.GraphicEngine.Transformation Transformation_LineColor;
+            private Krug.GraphicEngine.Transformation Transformation_LineColor;
             
-            private Ralvatix.Tools.Binding.BoundValue _LineColor;
+            private Krug.Tools.Binding.BoundValue _LineColor;
             
-            private Ralvatix.Tools.Binding.BoundValue _Visible;
+            private Krug.Tools.Binding.BoundValue _Visible;
             
-            private Ralvatix.Tools.Binding.BoundValue _Value;
+            private Krug.Tools.Binding.BoundValue _Value;
             
             /// <summary>
             /// Colour output. While unbound, a read gives a new Object AttributeValue's default and
@@ -35,14 +35,14 @@ namespace Fenrinor {
                 get
                 {
                     if ((_LineColor == null))
-                        return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Object).AsObject;
+                        return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object).AsObject;
                     else
                         return _LineColor.GetValue().AsObject;
                 }
                 set
                 {
                     if ((_LineColor != null))
-                        _LineColor.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                        _LineColor.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
             
@@ -54,14 +54,14 @@ namespace Fenrinor {
                 get
                 {
                     if ((_Visible == null))
-                        return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Int32).AsInt32;
+                        return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32).AsInt32;
                     else
                         return _Visible.GetValue().AsInt32;
                 }
                 set
                 {
                     if ((_Visible != null))
-                        _Visible.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                        _Visible.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
             
@@ -74,14 +74,14 @@ namespace Fenrinor {
                 get
                 {
                     if ((_Value == null))
-                        return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                        return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                     else
                         return _Value.GetValue().AsBoolean;
                 }
                 set
                 {
                     if ((_Value != null))
-                        _Value.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                        _Value.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
             
@@ -89,18 +89,18 @@ namespace Fenrinor {
             /// All bindings are looked up before the event subscription, so the first call to the
             /// handler sees them.
             /// </summary>
-            public void _RalvatixScriptLoad(ScriptModule module)
+            public void _KrugScriptLoad(ScriptModule module)
             {
                 this.Module = module;
-                this.Client = ((Ralvatix.GraphicEngine.Primitives.StrightLine)(module.Client));
+                this.Client = ((Krug.GraphicEngine.Primitives.StrightLine)(module.Client));
                 // Each Guid names one argument. The cast requires an
                 // ArgumentEngineWithBoundValues, or it throws InvalidCastException.
-                _LineColor = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("ecd1e835-70d0-4837-ab75-c9d45d719aa7"));
-                _Visible = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("b6482727-eea3-4ce7-b7c8-06be12b93ca3"));
-                _Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("376cef4a-2b9c-49ba-a36b-9fa2bb841c08"));
-                _OnOnTransformationLineColor_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(new System.EventHandler(this.OnOnTransformationLineColor));
-                _primitive = ((Ralvatix.GraphicEngine.Primitives.StrightLine)(Module.Client.GetEventSourceInstance("_primitive")));
-                Transformation_LineColor = ((Ralvatix.GraphicEngine.Transformation)(Module.Client.GetEventSourceInstance("Transformation_LineColor")));
+                _LineColor = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("ecd1e835-70d0-4837-ab75-c9d45d719aa7"));
+                _Visible = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("b6482727-eea3-4ce7-b7c8-06be12b93ca3"));
+                _Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("376cef4a-2b9c-49ba-a36b-9fa2bb841c08"));
+                _OnOnTransformationLineColor_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(new System.EventHandler(this.OnOnTransformationLineColor));
+                _primitive = ((Krug.GraphicEngine.Primitives.StrightLine)(Module.Client.GetEventSourceInstance("_primitive")));
+                Transformation_LineColor = ((Krug.GraphicEngine.Transformation)(Module.Client.GetEventSourceInstance("Transformation_LineColor")));
                 // Subscribes the proxy's OnEvent. _Stop needs the same proxy to remove it.
                 Transformation_LineColor.OnTransformation += new System.EventHandler(_OnOnTransformationLineColor_Proxy.OnEvent);
                 _StartUserCode();
@@ -139,7 +139,7 @@ namespace Fenrinor {
      catch (System.Exception ex)
                 {
                     // Errors are logged as warnings and swallowed.
-                    Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                    Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
                 }
             }
             
@@ -153,7 +153,7 @@ namespace Fenrinor {
                 }
      catch (System.Exception ex)
                 {
-                    Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                    Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
                 }
             }
             
@@ -164,7 +164,7 @@ namespace Fenrinor {
                 }
      catch (System.Exception ex)
                 {
-                    Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                    Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
                 }
             }
         }

@@ -1,30 +1,30 @@
-//Ralvatix-Generated-Source
+//Krug-Generated-Source
 using System;
-using Ralvatix.Tools.Scripting;
+using Krug.Tools.Scripting;
 
 namespace Midafen {
         
         /// <summary>
-        /// Script instance bound to one ellipse. The host loads it with _RalvatixScriptLoad, stops
+        /// Script instance bound to one ellipse. The host loads it with _KrugScriptLoad, stops
         /// it with _Stop, and may call it across application domains.
         /// </summary>
-        public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+        public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
         {
-            private Ralvatix.GraphicEngine.Primitives.Ellipse Client;
+            private Krug.GraphicEngine.Primitives.Ellipse Client;
             
             private ScriptModule Module;
             
-            private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationLineColor_Proxy;
+            private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationLineColor_Proxy;
             
-            private Ralvatix.GraphicEngine.Primitives.Ellipse _primitive;
+            private Krug.GraphicEngine.Primitives.Ellipse _primitive;
             
-            private Ralvatix.GraphicEngine.Transformation Transformation_LineColor;
+            private Krug.GraphicEngine.Transformation Transformation_LineColor;
             
-            private Ralvatix.Tools.Binding.BoundValue _LineColor;
+            private Krug.Tools.Binding.BoundValue _LineColor;
             
-            private Ralvatix.Tools.Binding.BoundValue _Visible;
+            private Krug.Tools.Binding.BoundValue _Visible;
             
-            private Ralvatix.Tools.Binding.BoundValue _Value;
+            private Krug.Tools.Binding.BoundValue _Value;
             
             /// <summary>
             /// Colour output. The handler writes this binding, not the ellipse itself. While
@@ -35,14 +35,14 @@ namespace Midafen {
                 get
                 {
                     if ((_LineColor == null))
-                        return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Object).AsObject;
+                        return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object).AsObject;
                     else
                         return _LineColor.GetValue().AsObject;
                 }
                 set
                 {
                     if ((_LineColor != null))
-                        _LineColor.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                        _LineColor.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
             
@@ -54,14 +54,14 @@ namespace Midafen {
                 get
                 {
                     if ((_Visible == null))
-                        return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Int32).AsInt32;
+                        return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32).AsInt32;
                     else
                         return _Visible.GetValue().AsInt32;
                 }
                 set
                 {
                     if ((_Visible != null))
-                        _Visible.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                        _Visible.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
             
@@ -74,14 +74,14 @@ namespace Midafen {
                 get
                 {
                     if ((_Value == null))
-                        return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                        return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                     else
                         return _Value.GetValue().AsBoolean;
                 }
                 set
                 {
                     if ((_Value != null))
-                        _Value.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                        _Value.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
             
@@ -89,18 +89,18 @@ namespace Midafen {
             /// All three bindings are resolved before the event is hooked, so the first redraw
             /// already sees them.
             /// </summary>
-            public void _RalvatixScriptLoad(ScriptModule module)
+            public void _KrugScriptLoad(ScriptModule module)
             {
                 this.Module = module;
-                this.Client = ((Ralvatix.GraphicEngine.Primitives.Ellipse)(module.Client));
+                this.Client = ((Krug.GraphicEngine.Primitives.Ellipse)(module.Client));
                 // Each Guid names one argument in the engine. The cast fails with
                 // InvalidCastException unless the engine is an ArgumentEngineWithBoundValues.
-                _LineColor = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("8f886f5b-2ae9-46e7-a080-1b9d21daefa1"));
-                _Visible = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("8f59faea-6601-4b02-9b34-3fdb545c22dd"));
-                _Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("a698824b-54a1-4718-af84-75d6e915bbc1"));
-                _OnOnTransformationLineColor_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(new System.EventHandler(this.OnOnTransformationLineColor));
-                _primitive = ((Ralvatix.GraphicEngine.Primitives.Ellipse)(Module.Client.GetEventSourceInstance("_primitive")));
-                Transformation_LineColor = ((Ralvatix.GraphicEngine.Transformation)(Module.Client.GetEventSourceInstance("Transformation_LineColor")));
+                _LineColor = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("8f886f5b-2ae9-46e7-a080-1b9d21daefa1"));
+                _Visible = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("8f59faea-6601-4b02-9b34-3fdb545c22dd"));
+                _Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("a698824b-54a1-4718-af84-75d6e915bbc1"));
+                _OnOnTransformationLineColor_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(new System.EventHandler(this.OnOnTransformationLineColor));
+                _primitive = ((Krug.GraphicEngine.Primitives.Ellipse)(Module.Client.GetEventSourceInstance("_primitive")));
+                Transformation_LineColor = ((Krug.GraphicEngine.Transformation)(Module.Client.GetEventSourceInstance("Transformation_LineColor")));
                 // Subscribes through the proxy. The same proxy instance must be used when
                 // detaching in _Stop.
                 Transformation_LineColor.OnTransformation += new System.EventHandler(_OnOnTransformationLineColor_Proxy.OnEvent);
@@ -143,7 +143,7 @@ namespace Midafen {
                 {
                     // The exception is logged as a warning and dropped, so the drawing engine
                     // keeps running.
-                    Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                    Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
                 }
             }
             
@@ -157,7 +157,7 @@ namespace Midafen {
                 }
      catch (System.Exception ex)
                 {
-                    Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                    Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
                 }
             }
             
@@ -168,7 +168,7 @@ namespace Midafen {
                 }
      catch (System.Exception ex)
                 {
-                    Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                    Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
                 }
             }
         }

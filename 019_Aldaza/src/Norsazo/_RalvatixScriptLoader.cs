@@ -5,15 +5,15 @@ using System.Runtime.Remoting.Lifetime;
 using System.Security.Permissions;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Algorithms;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Algorithms;
+using Krug.GraphicEngine.Primitives;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
 
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Primitives;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Primitives;
 
 namespace Norsazo
 {
@@ -21,15 +21,15 @@ namespace Norsazo
 	/// Binds an RtfText element to one boolean value. Each time Transformation_Text fires, the
 	/// element's text is rewritten from that value.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader: System.MarshalByRefObject , IStandartScript
+	public sealed class _KrugScriptLoader: System.MarshalByRefObject , IStandartScript
 	{
 		private RtfText Client;
 		private ScriptModule Module;
 
-		private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationText_Proxy;
+		private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationText_Proxy;
 
 		private RtfText _primitive;
-		private Ralvatix.GraphicEngine.Transformation  Transformation_Text;
+		private Krug.GraphicEngine.Transformation  Transformation_Text;
 
 		private BoundValue _Value;
 
@@ -42,20 +42,20 @@ namespace Norsazo
 			get
 			{
 				if (_Value == null)
-					return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+					return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
 				else
 					return _Value.GetValue().AsBoolean;
 			}
 			set
 			{
 				if (_Value != null)
-					_Value.SetValue( new Ralvatix.Tools.AttributeValue(value) );
+					_Value.SetValue( new Krug.Tools.AttributeValue(value) );
 			}
 		}
 		
 		
 
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
 			Client = (RtfText)module.Client;
@@ -63,14 +63,14 @@ namespace Norsazo
 			// The value is fetched before the handler is subscribed, so the first event already
 			// sees it. The cast throws if the module's argument engine does not support bound
 			// values.
-			_Value = (BoundValue)((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue( new Guid("05D090A0-47EB-4CED-A3A0-5E7C76DEF174") );
+			_Value = (BoundValue)((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue( new Guid("05D090A0-47EB-4CED-A3A0-5E7C76DEF174") );
 			
 			// The same proxy instance is kept in a field because _Stop must remove this exact
 			// OnEvent delegate. A new proxy would not match, and the handler would stay attached.
-			_OnOnTransformationText_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy( new EventHandler(OnOnTransformationText ) );
+			_OnOnTransformationText_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy( new EventHandler(OnOnTransformationText ) );
 			
 			_primitive = (RtfText)Module.Client.GetEventSourceInstance("_primitive");
-			Transformation_Text = (Ralvatix.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_Text");
+			Transformation_Text = (Krug.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_Text");
 			
 			// Subscribing comes last, so every field the handler reads is already set when an
 			// event arrives.
@@ -102,10 +102,10 @@ namespace Norsazo
 			try {
 				
 
-				Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection argsps = new Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection();
+				Krug.GraphicEngine.Algorithms.InOutValuePairCollection argsps = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
 
 // The Guid passed here identifies this transform and is separate from the value's Guid.
-String _gRes = Ralvatix.GraphicEngine.Algorithms.AlgorithmBasicTransformString.FunctionExpressionDiscret( this.Client.Text , _Value , argsps, (Ralvatix.Tools.Scripting.IScriptModuleClient)Client, new Guid("1C967C84-FC9D-4896-A027-07D5ACB3CCB2") );
+String _gRes = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformString.FunctionExpressionDiscret( this.Client.Text , _Value , argsps, (Krug.Tools.Scripting.IScriptModuleClient)Client, new Guid("1C967C84-FC9D-4896-A027-07D5ACB3CCB2") );
 
 // The text is assigned only after the transform succeeds. On an exception the old text stays and a
 // warning is logged.

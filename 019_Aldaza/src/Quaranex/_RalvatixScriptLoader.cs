@@ -5,29 +5,29 @@ using System.Runtime.Remoting.Lifetime;
 using System.Security.Permissions;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Algorithms;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Algorithms;
+using Krug.GraphicEngine.Primitives;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
 
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Primitives;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Primitives;
 
 namespace Quaranex
 {
 	/// <summary>
 	/// Binds a StrightLine element. The type name is used as the engine spells it.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader: System.MarshalByRefObject , IStandartScript
+	public sealed class _KrugScriptLoader: System.MarshalByRefObject , IStandartScript
 	{
 		private StrightLine Client;
 		private ScriptModule Module;
 
 		private StrightLine _primitive;
 
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
 			// The casts throw InvalidCastException if the client is not a StrightLine.

@@ -1,6 +1,6 @@
-//Ralvatix-Generated-Source
+//Krug-Generated-Source
 using System;
-using Ralvatix.Tools.Scripting;
+using Krug.Tools.Scripting;
 
 namespace Rennofen {
         
@@ -8,23 +8,23 @@ namespace Rennofen {
         /// Straight-line script: on redraw it writes Red or Blue to a bound colour argument, based
         /// on the bound signal. It may be called across application domains.
         /// </summary>
-        public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+        public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
         {
-            private Ralvatix.GraphicEngine.Primitives.StrightLine Client;
+            private Krug.GraphicEngine.Primitives.StrightLine Client;
             
             private ScriptModule Module;
             
-            private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationLineColor_Proxy;
+            private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationLineColor_Proxy;
             
-            private Ralvatix.GraphicEngine.Primitives.StrightLine _primitive;
+            private Krug.GraphicEngine.Primitives.StrightLine _primitive;
             
-            private Ralvatix.GraphicEngine.Transformation Transformation_LineColor;
+            private Krug.GraphicEngine.Transformation Transformation_LineColor;
             
-            private Ralvatix.Tools.Binding.BoundValue _Value;
+            private Krug.Tools.Binding.BoundValue _Value;
             
-            private Ralvatix.Tools.Binding.BoundValue _LineColor;
+            private Krug.Tools.Binding.BoundValue _LineColor;
             
-            private Ralvatix.Tools.Binding.BoundValue _Visible;
+            private Krug.Tools.Binding.BoundValue _Visible;
             
             /// <summary>
             /// Selector signal. While unbound it yields the default of a new Boolean
@@ -35,14 +35,14 @@ namespace Rennofen {
                 get
                 {
                     if ((_Value == null))
-                        return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                        return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                     else
                         return _Value.GetValue().AsBoolean;
                 }
                 set
                 {
                     if ((_Value != null))
-                        _Value.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                        _Value.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
             
@@ -55,14 +55,14 @@ namespace Rennofen {
                 get
                 {
                     if ((_LineColor == null))
-                        return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Object).AsObject;
+                        return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object).AsObject;
                     else
                         return _LineColor.GetValue().AsObject;
                 }
                 set
                 {
                     if ((_LineColor != null))
-                        _LineColor.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                        _LineColor.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
             
@@ -74,14 +74,14 @@ namespace Rennofen {
                 get
                 {
                     if ((_Visible == null))
-                        return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Int32).AsInt32;
+                        return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32).AsInt32;
                     else
                         return _Visible.GetValue().AsInt32;
                 }
                 set
                 {
                     if ((_Visible != null))
-                        _Visible.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                        _Visible.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
             
@@ -89,18 +89,18 @@ namespace Rennofen {
             /// The three bindings come first and the event hook last, so the handler never runs
             /// with unresolved fields.
             /// </summary>
-            public void _RalvatixScriptLoad(ScriptModule module)
+            public void _KrugScriptLoad(ScriptModule module)
             {
                 this.Module = module;
-                this.Client = ((Ralvatix.GraphicEngine.Primitives.StrightLine)(module.Client));
+                this.Client = ((Krug.GraphicEngine.Primitives.StrightLine)(module.Client));
                 // Each Guid names one argument. The cast throws InvalidCastException if the engine
                 // is not an ArgumentEngineWithBoundValues.
-                _Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("bb39107f-5e15-4349-93d7-b6b7fbd4cefb"));
-                _LineColor = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("780dd366-57cb-41e6-9f23-edc309dca34a"));
-                _Visible = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("2e254b10-b48c-41f5-b2c5-508823cb4f18"));
-                _OnOnTransformationLineColor_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(new System.EventHandler(this.OnOnTransformationLineColor));
-                _primitive = ((Ralvatix.GraphicEngine.Primitives.StrightLine)(Module.Client.GetEventSourceInstance("_primitive")));
-                Transformation_LineColor = ((Ralvatix.GraphicEngine.Transformation)(Module.Client.GetEventSourceInstance("Transformation_LineColor")));
+                _Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("bb39107f-5e15-4349-93d7-b6b7fbd4cefb"));
+                _LineColor = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("780dd366-57cb-41e6-9f23-edc309dca34a"));
+                _Visible = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("2e254b10-b48c-41f5-b2c5-508823cb4f18"));
+                _OnOnTransformationLineColor_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(new System.EventHandler(this.OnOnTransformationLineColor));
+                _primitive = ((Krug.GraphicEngine.Primitives.StrightLine)(Module.Client.GetEventSourceInstance("_primitive")));
+                Transformation_LineColor = ((Krug.GraphicEngine.Transformation)(Module.Client.GetEventSourceInstance("Transformation_LineColor")));
                 // Subscribes via the proxy, which must still exist when _Stop detaches it.
                 Transformation_LineColor.OnTransformation += new System.EventHandler(_OnOnTransformationLineColor_Proxy.OnEvent);
                 _StartUserCode();
@@ -140,7 +140,7 @@ namespace Rennofen {
      catch (System.Exception ex)
                 {
                     // Logged as a warning and not rethrown, so redraws continue.
-                    Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                    Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
                 }
             }
             
@@ -154,7 +154,7 @@ namespace Rennofen {
                 }
      catch (System.Exception ex)
                 {
-                    Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                    Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
                 }
             }
             
@@ -165,7 +165,7 @@ namespace Rennofen {
                 }
      catch (System.Exception ex)
                 {
-                    Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+                    Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
                 }
             }
         }

@@ -5,15 +5,15 @@ using System.Runtime.Remoting.Lifetime;
 using System.Security.Permissions;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Algorithms;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Algorithms;
+using Krug.GraphicEngine.Primitives;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
 
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Primitives;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Primitives;
 
 namespace Solretec
 {
@@ -21,14 +21,14 @@ namespace Solretec
 	/// Binds a Group element. MarshalByRefObject lets the host call this script through a remoting
 	/// proxy.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader: System.MarshalByRefObject , IStandartScript
+	public sealed class _KrugScriptLoader: System.MarshalByRefObject , IStandartScript
 	{
 		private Group Client;
 		private ScriptModule Module;
 
 		private Group _primitive;
 
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			// The module must be stored first, because the next lookups read Module.Client.
 			Module = module;

@@ -3,26 +3,26 @@ namespace Dalnolix
     using System;
     using System.Diagnostics;
     using System.Drawing;
-    using Ralvatix.Tools;
-    using Ralvatix.Tools.Scripting;
-    using Ralvatix.Tools.Binding;
-    using Ralvatix.Tools.Logging;
-    using Ralvatix.Tools.MathExpressions;
-    using Ralvatix.GraphicEngine;
-    using Ralvatix.GraphicEngine.Primitives;
+    using Krug.Tools;
+    using Krug.Tools.Scripting;
+    using Krug.Tools.Binding;
+    using Krug.Tools.Logging;
+    using Krug.Tools.MathExpressions;
+    using Krug.GraphicEngine;
+    using Krug.GraphicEngine.Primitives;
 
     /// <summary>
     /// Loads a script for a straight line whose colour follows one bound byte value; the loader is
-    /// expected to call _RalvatixScriptLoad once before _Stop.
+    /// expected to call _KrugScriptLoad once before _Stop.
     /// </summary>
-    public sealed class _RalvatixScriptLoader:
+    public sealed class _KrugScriptLoader:
         MarshalByRefObject, IStandartScript
     {
         StrightLine Client;
-        Ralvatix.Tools.Scripting.ScriptModule Module;
-        Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationLineColor_Proxy;
-        Ralvatix.GraphicEngine.Primitives.StrightLine _primitive;
-        Ralvatix.GraphicEngine.Transformation Transformation_LineColor;
+        Krug.Tools.Scripting.ScriptModule Module;
+        Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationLineColor_Proxy;
+        Krug.GraphicEngine.Primitives.StrightLine _primitive;
+        Krug.GraphicEngine.Transformation Transformation_LineColor;
         private BoundValue _Value;
         public byte Value
         {
@@ -40,16 +40,16 @@ namespace Dalnolix
                 if(_Value!=null)_Value.SetValue(new AttributeValue(value));
             }
         }
-        public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+        public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
         {
             Module = module;
-            Client=(Ralvatix.GraphicEngine.Primitives.StrightLine)module.Client;
+            Client=(Krug.GraphicEngine.Primitives.StrightLine)module.Client;
             // The bound value is looked up by a fixed Guid; if the argument engine is not the
             // bound-values kind, the cast throws and loading stops before the handler is attached.
-            _Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("cd636cfa-57e9-4373-b4d7-3ed37bdcd70c"));
-            _OnOnTransformationLineColor_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(OnOnTransformationLineColor);
-            _primitive = (Ralvatix.GraphicEngine.Primitives.StrightLine)Module.Client.GetEventSourceInstance("_primitive");
-            Transformation_LineColor = (Ralvatix.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_LineColor");
+            _Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("cd636cfa-57e9-4373-b4d7-3ed37bdcd70c"));
+            _OnOnTransformationLineColor_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(OnOnTransformationLineColor);
+            _primitive = (Krug.GraphicEngine.Primitives.StrightLine)Module.Client.GetEventSourceInstance("_primitive");
+            Transformation_LineColor = (Krug.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_LineColor");
             // The proxy is stored in a field so that _Stop can detach the same delegate; a new
             // proxy there would leave the old handler attached.
             Transformation_LineColor.OnTransformation+=_OnOnTransformationLineColor_Proxy.OnEvent;
@@ -73,32 +73,32 @@ namespace Dalnolix
             {
                 // Three pairs map inputs 0, 1 and 2 to outputs 0, 1 and 2, rebuilt on every
                 // firing; for example, a bound byte of 1 selects the second pair.
-                Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection _parameters = new Ralvatix.GraphicEngine.Algorithms.InOutValuePairCollection();
+                Krug.GraphicEngine.Algorithms.InOutValuePairCollection _parameters = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
                 AttributeValue _1=new AttributeValue(AttributeValue.TypeCode.TimeSpan);
                 _1.AsObject=0;
                 AttributeValue _2=new AttributeValue(AttributeValue.TypeCode.Int32);
                 _2.AsInt32=0;
-                _parameters.Add(new Ralvatix.GraphicEngine.Algorithms.InOutValuePair(_1,_2));
+                _parameters.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(_1,_2));
                 AttributeValue _3=new AttributeValue(AttributeValue.TypeCode.TimeSpan);
                 _3.AsObject=1;
                 AttributeValue _4=new AttributeValue(AttributeValue.TypeCode.Int32);
                 _4.AsInt32=1;
-                _parameters.Add(new Ralvatix.GraphicEngine.Algorithms.InOutValuePair(_3,_4));
+                _parameters.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(_3,_4));
                 AttributeValue _5=new AttributeValue(AttributeValue.TypeCode.TimeSpan);
                 _5.AsObject=2;
                 AttributeValue _6=new AttributeValue(AttributeValue.TypeCode.Int32);
                 _6.AsInt32=2;
-                _parameters.Add(new Ralvatix.GraphicEngine.Algorithms.InOutValuePair(_5,_6));
+                _parameters.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(_5,_6));
                 // The current line colour is passed in along with the bound value and pairs, and
                 // the Guid is fixed per script.
-                Color _color=Ralvatix.GraphicEngine.Algorithms.AlgorithmBasicTransformColor.FunctionExpressionDiscret(Client.LineColor,_Value,_parameters,Client,new Guid("e6b49b1a-1ddf-4b34-926d-fc1b6b670403"));
+                Color _color=Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformColor.FunctionExpressionDiscret(Client.LineColor,_Value,_parameters,Client,new Guid("e6b49b1a-1ddf-4b34-926d-fc1b6b670403"));
                 Client.LineColor=_color;
             }
             catch (Exception ex)
             {
                 // Any failure is logged as a warning and swallowed, so one bad firing leaves the
                 // colour unchanged instead of breaking the transformation.
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
             }
         }
         private void _StartUserCode()
@@ -108,7 +108,7 @@ namespace Dalnolix
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
             }
         }
         private void _StopUserCode()
@@ -118,7 +118,7 @@ namespace Dalnolix
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
             }
         }
     }

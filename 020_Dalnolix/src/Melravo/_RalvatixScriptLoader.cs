@@ -2,31 +2,31 @@ namespace Melravo
 {
     using System;
     using System.Diagnostics;
-    using Ralvatix.Tools;
-    using Ralvatix.Tools.Scripting;
-    using Ralvatix.Tools.Binding;
-    using Ralvatix.Tools.Logging;
-    using Ralvatix.Tools.MathExpressions;
-    using Ralvatix.GraphicEngine;
-    using Ralvatix.GraphicEngine.Primitives;
+    using Krug.Tools;
+    using Krug.Tools.Scripting;
+    using Krug.Tools.Binding;
+    using Krug.Tools.Logging;
+    using Krug.Tools.MathExpressions;
+    using Krug.GraphicEngine;
+    using Krug.GraphicEngine.Primitives;
 
     /// <summary>
     /// The diagram-level script attaches no handlers, so load and stop only manage the _primitive
     /// reference and the empty user hooks.
     /// </summary>
-    public sealed class _RalvatixScriptLoader:
+    public sealed class _KrugScriptLoader:
         MarshalByRefObject, IStandartScript
     {
         Mnemoscheme Client;
-        Ralvatix.Tools.Scripting.ScriptModule Module;
-        Ralvatix.GraphicEngine.Mnemoscheme _primitive;
-        public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+        Krug.Tools.Scripting.ScriptModule Module;
+        Krug.GraphicEngine.Mnemoscheme _primitive;
+        public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
         {
             Module = module;
-            Client=(Ralvatix.GraphicEngine.Mnemoscheme)module.Client;
+            Client=(Krug.GraphicEngine.Mnemoscheme)module.Client;
             // The cast throws if the event source is not a Mnemoscheme, which stops the load
             // before user start code runs.
-            _primitive = (Ralvatix.GraphicEngine.Mnemoscheme)Module.Client.GetEventSourceInstance("_primitive");
+            _primitive = (Krug.GraphicEngine.Mnemoscheme)Module.Client.GetEventSourceInstance("_primitive");
             _StartUserCode();
         }
         public void _Stop()
@@ -42,7 +42,7 @@ namespace Melravo
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
             }
         }
         private void _StopUserCode()
@@ -52,7 +52,7 @@ namespace Melravo
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
             }
         }
     }

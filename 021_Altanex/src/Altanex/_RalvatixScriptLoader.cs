@@ -3,37 +3,37 @@
 // Класс объекта управления 
 namespace Altanex { 
     /// <summary>
-    /// Script object hosted by the server. It is loaded through _RalvatixScriptLoad and torn down
+    /// Script object hosted by the server. It is loaded through _KrugScriptLoad and torn down
     /// through _Stop. OnAttributeChanged is the callback registered with each advised bound value.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, Ralvatix.Tools.Binding.IValueChangedCallback, Ralvatix.Tools.Scripting.IStandartScript { 
+    public sealed class _KrugScriptLoader : System.MarshalByRefObject, Krug.Tools.Binding.IValueChangedCallback, Krug.Tools.Scripting.IStandartScript { 
         
         // Хост
-        private Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client;
+        private Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client;
         
         // Объекта управления
-        private Ralvatix.Tools.Scripting.ScriptModule Module;
+        private Krug.Tools.Scripting.ScriptModule Module;
         
         // Привязанные аттрибуты
-        private Ralvatix.Tools.Binding.BoundValue _Value;
+        private Krug.Tools.Binding.BoundValue _Value;
         
-        private Ralvatix.Tools.Binding.BoundValue _Value1;
+        private Krug.Tools.Binding.BoundValue _Value1;
         
-        private Ralvatix.Tools.Binding.BoundValue _Value2;
+        private Krug.Tools.Binding.BoundValue _Value2;
         
-        private Ralvatix.Tools.Binding.BoundValue _Value3;
+        private Krug.Tools.Binding.BoundValue _Value3;
         
-        private Ralvatix.Tools.Binding.BoundValue _Value4;
+        private Krug.Tools.Binding.BoundValue _Value4;
         
-        private Ralvatix.Tools.Binding.BoundValue _Value5;
+        private Krug.Tools.Binding.BoundValue _Value5;
         
-        private Ralvatix.Tools.Binding.BoundValue _Value6;
+        private Krug.Tools.Binding.BoundValue _Value6;
         
-        private Ralvatix.Tools.Binding.BoundValue _Value7;
+        private Krug.Tools.Binding.BoundValue _Value7;
         
-        private Ralvatix.Tools.Binding.BoundValue _Value8;
+        private Krug.Tools.Binding.BoundValue _Value8;
         
-        private Ralvatix.Tools.Binding.BoundValue _Value9;
+        private Krug.Tools.Binding.BoundValue _Value9;
         
         // Доступ к привязанным аттрибутам
         public bool Value {
@@ -41,7 +41,7 @@ namespace Altanex {
                 // An argument with no bound value falls back to the default of a fresh Boolean
                 // AttributeValue, so a missing binding never throws here.
                 if ((_Value == null)) {
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 else {
                     return _Value.GetValue().AsBoolean;
@@ -56,7 +56,7 @@ namespace Altanex {
         public bool Value1 {
             get {
                 if ((_Value1 == null)) {
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 else {
                     return _Value1.GetValue().AsBoolean;
@@ -66,7 +66,7 @@ namespace Altanex {
                 // Writing to an unbound flag is a no-op, not an error, so the handler's clear
                 // skips any flag the configuration leaves out.
                 if ((_Value1 != null)) {
-                    _Value1.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                    _Value1.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
         }
@@ -74,7 +74,7 @@ namespace Altanex {
         public bool Value2 {
             get {
                 if ((_Value2 == null)) {
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 else {
                     return _Value2.GetValue().AsBoolean;
@@ -82,7 +82,7 @@ namespace Altanex {
             }
             set {
                 if ((_Value2 != null)) {
-                    _Value2.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                    _Value2.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
         }
@@ -90,7 +90,7 @@ namespace Altanex {
         public bool Value3 {
             get {
                 if ((_Value3 == null)) {
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 else {
                     return _Value3.GetValue().AsBoolean;
@@ -98,7 +98,7 @@ namespace Altanex {
             }
             set {
                 if ((_Value3 != null)) {
-                    _Value3.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                    _Value3.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
         }
@@ -106,7 +106,7 @@ namespace Altanex {
         public bool Value4 {
             get {
                 if ((_Value4 == null)) {
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 else {
                     return _Value4.GetValue().AsBoolean;
@@ -114,7 +114,7 @@ namespace Altanex {
             }
             set {
                 if ((_Value4 != null)) {
-                    _Value4.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                    _Value4.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
         }
@@ -122,7 +122,7 @@ namespace Altanex {
         public bool Value5 {
             get {
                 if ((_Value5 == null)) {
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 else {
                     return _Value5.GetValue().AsBoolean;
@@ -130,7 +130,7 @@ namespace Altanex {
             }
             set {
                 if ((_Value5 != null)) {
-                    _Value5.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                    _Value5.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
         }
@@ -138,7 +138,7 @@ namespace Altanex {
         public bool Value6 {
             get {
                 if ((_Value6 == null)) {
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 else {
                     return _Value6.GetValue().AsBoolean;
@@ -146,7 +146,7 @@ namespace Altanex {
             }
             set {
                 if ((_Value6 != null)) {
-                    _Value6.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                    _Value6.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
         }
@@ -154,7 +154,7 @@ namespace Altanex {
         public bool Value7 {
             get {
                 if ((_Value7 == null)) {
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 else {
                     return _Value7.GetValue().AsBoolean;
@@ -162,7 +162,7 @@ namespace Altanex {
             }
             set {
                 if ((_Value7 != null)) {
-                    _Value7.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                    _Value7.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
         }
@@ -170,7 +170,7 @@ namespace Altanex {
         public bool Value8 {
             get {
                 if ((_Value8 == null)) {
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 else {
                     return _Value8.GetValue().AsBoolean;
@@ -178,7 +178,7 @@ namespace Altanex {
             }
             set {
                 if ((_Value8 != null)) {
-                    _Value8.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                    _Value8.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
         }
@@ -186,7 +186,7 @@ namespace Altanex {
         public bool Value9 {
             get {
                 if ((_Value9 == null)) {
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 else {
                     return _Value9.GetValue().AsBoolean;
@@ -194,28 +194,28 @@ namespace Altanex {
             }
             set {
                 if ((_Value9 != null)) {
-                    _Value9.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                    _Value9.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
         }
         
         // Начало выполнения объекта управления
-        public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module) {
+        public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module) {
             // Module must be assigned first, because every later step, and _Stop, reads
             // ArgumentEngine through it.
             Module = module;
-            Client = ((Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)(module.Client));
+            Client = ((Krug.ObjectModel.ScriptManaging.ScriptDescriptor)(module.Client));
             // Создать ссылки на привязанные аттрибуты
-            _Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("a85cd593-32cb-43da-a702-94dde38da74c"));
-            _Value1 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("6707392c-5cb7-4db1-860e-2a66175ce470"));
-            _Value2 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("a1c204da-f275-4210-b845-1d1ca808c22a"));
-            _Value3 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("ec7035e6-a10b-42d7-89de-5647065c7dca"));
-            _Value4 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("5f16356f-cfea-408b-9a6b-38d679df87c2"));
-            _Value5 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("b916321c-d8d1-40f9-ae84-ca8ef115260d"));
-            _Value6 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("baddfb4f-dd1e-43a3-8f7c-1f63d90a8bf7"));
-            _Value7 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("5c7c0f53-99e1-4582-84ea-aa1fcacdfdaf"));
-            _Value8 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("8e82a892-8d67-4ce3-89cb-df509e22cb0a"));
-            _Value9 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("b641c409-2bc3-472f-a1c9-37585a7553ac"));
+            _Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("a85cd593-32cb-43da-a702-94dde38da74c"));
+            _Value1 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("6707392c-5cb7-4db1-860e-2a66175ce470"));
+            _Value2 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("a1c204da-f275-4210-b845-1d1ca808c22a"));
+            _Value3 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("ec7035e6-a10b-42d7-89de-5647065c7dca"));
+            _Value4 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("5f16356f-cfea-408b-9a6b-38d679df87c2"));
+            _Value5 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("b916321c-d8d1-40f9-ae84-ca8ef115260d"));
+            _Value6 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("baddfb4f-dd1e-43a3-8f7c-1f63d90a8bf7"));
+            _Value7 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("5c7c0f53-99e1-4582-84ea-aa1fcacdfdaf"));
+            _Value8 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("8e82a892-8d67-4ce3-89cb-df509e22cb0a"));
+            _Value9 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("b641c409-2bc3-472f-a1c9-37585a7553ac"));
             // Подключить обработчик изменения привязанных тегов
             if ((Module.ArgumentEngine.GetArgument(new System.Guid("a85cd593-32cb-43da-a702-94dde38da74c")).IsStartScript && (_Value != null))) {
                 _Value.Advise(this);
@@ -297,7 +297,7 @@ namespace Altanex {
             try {
             }
             catch (System.Exception e) {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
         
@@ -307,12 +307,12 @@ namespace Altanex {
             try {
             }
             catch (System.Exception e) {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
         
         // Обработчик изменения привязанных аттрибутов
-        public void OnAttributeChanged(Ralvatix.Tools.Binding.BoundValue sender) {
+        public void OnAttributeChanged(Krug.Tools.Binding.BoundValue sender) {
             try {
                 // Only false is written, so a repeated run leaves the flags in the same state. The
                 // writes run in order from Value1 to Value9. If one write throws, the later flags
@@ -322,7 +322,7 @@ namespace Altanex {
             catch (System.Exception e) {
                 // The exception is logged as a warning and not rethrown, so the binding that
                 // raised the change sees no error.
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
     }

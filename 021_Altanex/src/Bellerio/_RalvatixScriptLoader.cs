@@ -6,30 +6,30 @@ namespace Bellerio {
     /// Script that sets Value4 whenever any of Value to Value3 is true. Nothing here ever sets
     /// Value4 back to false.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, Ralvatix.Tools.Binding.IValueChangedCallback, Ralvatix.Tools.Scripting.IStandartScript { 
+    public sealed class _KrugScriptLoader : System.MarshalByRefObject, Krug.Tools.Binding.IValueChangedCallback, Krug.Tools.Scripting.IStandartScript { 
         
         // Хост
-        private Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client;
+        private Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client;
         
         // Объекта управления
-        private Ralvatix.Tools.Scripting.ScriptModule Module;
+        private Krug.Tools.Scripting.ScriptModule Module;
         
         // Привязанные аттрибуты
-        private Ralvatix.Tools.Binding.BoundValue _Value;
+        private Krug.Tools.Binding.BoundValue _Value;
         
-        private Ralvatix.Tools.Binding.BoundValue _Value1;
+        private Krug.Tools.Binding.BoundValue _Value1;
         
-        private Ralvatix.Tools.Binding.BoundValue _Value2;
+        private Krug.Tools.Binding.BoundValue _Value2;
         
-        private Ralvatix.Tools.Binding.BoundValue _Value3;
+        private Krug.Tools.Binding.BoundValue _Value3;
         
-        private Ralvatix.Tools.Binding.BoundValue _Value4;
+        private Krug.Tools.Binding.BoundValue _Value4;
         
         // Доступ к привязанным аттрибутам
         public bool Value {
             get {
                 if ((_Value == null)) {
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 else {
                     return _Value.GetValue().AsBoolean;
@@ -40,7 +40,7 @@ namespace Bellerio {
         public bool Value1 {
             get {
                 if ((_Value1 == null)) {
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 else {
                     return _Value1.GetValue().AsBoolean;
@@ -51,7 +51,7 @@ namespace Bellerio {
         public bool Value2 {
             get {
                 if ((_Value2 == null)) {
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 else {
                     return _Value2.GetValue().AsBoolean;
@@ -62,7 +62,7 @@ namespace Bellerio {
         public bool Value3 {
             get {
                 if ((_Value3 == null)) {
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 else {
                     return _Value3.GetValue().AsBoolean;
@@ -76,7 +76,7 @@ namespace Bellerio {
         public bool Value4 {
             get {
                 if ((_Value4 == null)) {
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 else {
                     return _Value4.GetValue().AsBoolean;
@@ -84,22 +84,22 @@ namespace Bellerio {
             }
             set {
                 if ((_Value4 != null)) {
-                    _Value4.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                    _Value4.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
         }
         
         // Начало выполнения объекта управления
-        public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module) {
+        public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module) {
             // Module must be set before the bound-value lookups and before _Stop can use it.
             Module = module;
-            Client = ((Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)(module.Client));
+            Client = ((Krug.ObjectModel.ScriptManaging.ScriptDescriptor)(module.Client));
             // Создать ссылки на привязанные аттрибуты
-            _Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("18f9eaf0-6939-4919-91b7-616d15cf3fbd"));
-            _Value1 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("a953f996-d32b-40cd-95a8-6036dc9c2480"));
-            _Value2 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("ef9d967e-9f9b-4fc6-ba03-f60ffc831cd4"));
-            _Value3 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("795d7421-fcb4-4a6c-b912-ece4393baf9c"));
-            _Value4 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("a311f8e5-65a7-4a07-956e-c2a5ccca67eb"));
+            _Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("18f9eaf0-6939-4919-91b7-616d15cf3fbd"));
+            _Value1 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("a953f996-d32b-40cd-95a8-6036dc9c2480"));
+            _Value2 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("ef9d967e-9f9b-4fc6-ba03-f60ffc831cd4"));
+            _Value3 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("795d7421-fcb4-4a6c-b912-ece4393baf9c"));
+            _Value4 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("a311f8e5-65a7-4a07-956e-c2a5ccca67eb"));
             // Подключить обработчик изменения привязанных тегов
             if ((Module.ArgumentEngine.GetArgument(new System.Guid("18f9eaf0-6939-4919-91b7-616d15cf3fbd")).IsStartScript && (_Value != null))) {
                 _Value.Advise(this);
@@ -147,7 +147,7 @@ namespace Bellerio {
             try {
             }
             catch (System.Exception e) {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
         
@@ -156,12 +156,12 @@ namespace Bellerio {
             try {
             }
             catch (System.Exception e) {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
         
         // Обработчик изменения привязанных аттрибутов
-        public void OnAttributeChanged(Ralvatix.Tools.Binding.BoundValue sender) {
+        public void OnAttributeChanged(Krug.Tools.Binding.BoundValue sender) {
             // Any advised change re-evaluates the condition, including a change to Value4 itself
             // if it is advised. Value4 is not part of the condition, so writing it cannot change
             // the result.
@@ -179,7 +179,7 @@ namespace Bellerio {
             }
             catch (System.Exception e) {
                 // The exception is logged as a warning and not rethrown.
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
     }

@@ -2,27 +2,27 @@
 namespace Belvitix
 { 
 	using System;
-	using Ralvatix.Tools;
-	using Ralvatix.Tools.Collections;
-	using Ralvatix.Tools.Logging;
-	using Ralvatix.Tools.Binding;
-	using Ralvatix.Tools.Scripting;
-	using Ralvatix.Tools.Scripting.Arguments;
-	using Ralvatix.Tools.GraphLayout;
-	using Ralvatix.ObjectModel;
-	using Ralvatix.ObjectModel.ScriptManaging;
-	using Ralvatix.Objects.Oilstore;
-	using Ralvatix.Client.Scripting;
-	using Ralvatix.Client.Oilstore;
+	using Krug.Tools;
+	using Krug.Tools.Collections;
+	using Krug.Tools.Logging;
+	using Krug.Tools.Binding;
+	using Krug.Tools.Scripting;
+	using Krug.Tools.Scripting.Arguments;
+	using Krug.Tools.GraphLayout;
+	using Krug.ObjectModel;
+	using Krug.ObjectModel.ScriptManaging;
+	using Krug.Objects.Oilstore;
+	using Krug.Client.Scripting;
+	using Krug.Client.Oilstore;
 			
 	/// <summary>
 	/// Script that sets Value2 when either Value or Value1 is true, and clears it when both are
 	/// false.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
 	{
 		private ScriptDescriptor Client;
-		private Ralvatix.Tools.Scripting.ScriptModule Module;
+		private Krug.Tools.Scripting.ScriptModule Module;
 		private BoundValue _Value;
 		public bool Value
 		{
@@ -59,7 +59,7 @@ namespace Belvitix
 					_Value2.SetValue(new AttributeValue(value));
 			}
 		}
-		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+		public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
 		{
 			this.Module = module;
 			Client = (ScriptDescriptor)module.Client;

@@ -3,19 +3,19 @@ using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Timers;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Attributes;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Binding.ArgumentEngine;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Logging;
+using Krug.Tools;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Attributes;
+using Krug.Tools.Binding;
+using Krug.Tools.Binding.ArgumentEngine;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Logging;
 namespace Brinevio
 {
 /// <summary>
 /// Plays a sound file every second while Value is true, and stops when Value becomes false.
 /// </summary>
-public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, IValueChangedCallback, IStandartScript
+public sealed class _KrugScriptLoader : System.MarshalByRefObject, IValueChangedCallback, IStandartScript
 {
     public enum SoundFlags : int
     {
@@ -44,9 +44,9 @@ fdwSound);
 
     Timer soundTimer = new Timer();
 
-        private Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client;
-        private Ralvatix.Tools.Scripting.ScriptModule Module;
-        private Ralvatix.Tools.Binding.BoundValue _Value;
+        private Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client;
+        private Krug.Tools.Scripting.ScriptModule Module;
+        private Krug.Tools.Binding.BoundValue _Value;
 
         public bool Value
         {
@@ -73,10 +73,10 @@ fdwSound);
 
 
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
-            Client = (Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
+            Client = (Krug.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
 
             _Value = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("4034feb0-b36f-4f00-be9b-ed889c234786"));
 
@@ -122,7 +122,7 @@ fdwSound);
             }
         }
 
-        public void OnAttributeChanged(Ralvatix.Tools.Binding.BoundValue sender)
+        public void OnAttributeChanged(Krug.Tools.Binding.BoundValue sender)
         {
             try
             {

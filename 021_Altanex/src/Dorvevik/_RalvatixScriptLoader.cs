@@ -8,23 +8,23 @@ using System.ServiceProcess;
 using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
 using System.Timers;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Data;
-using Ralvatix.Tools.Hardware;
-using Ralvatix.Tools.Properties;
-using Ralvatix.Tools.Device;
-using Ralvatix.Tools.Drawing;
-using Ralvatix.Tools.Geometry;
-using Ralvatix.Tools.Graph;
-using Ralvatix.Tools.InterfaceObjectPlugin;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.CustomerVariables.Events;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces; 
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Data;
+using Krug.Tools.Hardware;
+using Krug.Tools.Properties;
+using Krug.Tools.Device;
+using Krug.Tools.Drawing;
+using Krug.Tools.Geometry;
+using Krug.Tools.Graph;
+using Krug.Tools.InterfaceObjectPlugin;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.ObjectModel;
+using Krug.ObjectModel.CustomerVariables.Events;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.AlarmServiceInterfaces; 
 
 namespace Dorvevik {
 #region Script Loader
@@ -33,7 +33,7 @@ namespace Dorvevik {
 /// Script that repeats a sound file on a timer while the bound flag is true, and stops it when the
 /// flag turns false.
 /// </summary>
-public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
 {
 
 		#region fields
@@ -50,7 +50,7 @@ public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCal
 	{
 		get{
 #line 8214 
-	if (_Value == null) return new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+	if (_Value == null) return new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
 	else return _Value.GetValue().AsBoolean;
  
 		}
@@ -61,7 +61,7 @@ public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCal
 		#endregion fields
 		
 		#region Script Members
-		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+		public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
 		{
 			Module = module;
 			Client = (ScriptDescriptor)module.Client;
@@ -147,7 +147,7 @@ public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCal
 			catch (Exception ex)
 			{
 #line 8229 
-			 Ralvatix.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0 , ex);
+			 Krug.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0 , ex);
 			}       
 		}
 		
@@ -166,7 +166,7 @@ public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCal
 			catch (Exception ex)
 			{
 #line 8235 
-			 Ralvatix.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0 , ex);
+			 Krug.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0 , ex);
 			}       
 		}
 
@@ -189,7 +189,7 @@ else
 			catch (Exception ex)
 			{
 #line 8248 
-			 Ralvatix.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0 , ex);
+			 Krug.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0 , ex);
 			}       
 		}
 }

@@ -1,16 +1,16 @@
 using System;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
-using ScriptObjectingTypes = Ralvatix.Tools.Scripting.ScriptObjectingTypes;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using ScriptObjectingTypes = Krug.Tools.Scripting.ScriptObjectingTypes;
 
 namespace Dramelio
 {
     /// <summary>
     /// Класс скрипта. 
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
     {
         #region Attributes
         #pragma warning disable 219
@@ -25,7 +25,7 @@ namespace Dramelio
         // **********************************************
         // Описатель скрипта в реализации ScriptManaging
         // Можно было бы не объявлять, но удобно в отладчике смотреть описатель
-        private global::Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client;
+        private global::Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client;
         // Описатель скрипта в модели исполнения общего вида.
         // Тоже можно было бы не объявлять, но удобно в отладчике смотреть на описатель исполняемого экземпляра
         private ScriptModule Module;
@@ -172,9 +172,9 @@ namespace Dramelio
         #endregion
         #region Value8
         private BoundValue _Value8 = null; // Привязка для Value8
-        // Описатель атрибута Ralvatix.99b4e056b52549f494ece079cafb3d26
+        // Описатель атрибута Krug.99b4e056b52549f494ece079cafb3d26
         /// <summary>
-        /// Описатель атрибута Ralvatix.99b4e056b52549f494ece079cafb3d26
+        /// Описатель атрибута Krug.99b4e056b52549f494ece079cafb3d26
         /// </summary>
         public bool Value8 // Получение значения атрибута по описателю
         {
@@ -200,48 +200,48 @@ namespace Dramelio
         /// Функция, вызываемая в момент загрузки скрипта на сервере в домене объектов
         /// </summary>
         /// <param name='module'>Экземпляр менеджера оперативной базы перед которым создан домен объектов</param>
-        public void _RalvatixScriptLoad(ScriptModule module) // метод, для совместимости с ScriptManaging он первый в сгенерированном классе.
+        public void _KrugScriptLoad(ScriptModule module) // метод, для совместимости с ScriptManaging он первый в сгенерированном классе.
         {
             // Module must be set before anything else here, because every binding lookup and
             // subscription below goes through Module.ArgumentEngine.
             this.Module = module; // привязка к Менеджеру оперативной базы
-            this.Client = (global::Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
+            this.Client = (global::Krug.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
             // *************************************************************************
             // * Привязки атрибутов (Value)
             // *************************************************************************
-            this._Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("6a915cf8-ee63-431c-b582-c82ab8a30803")); 
+            this._Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("6a915cf8-ee63-431c-b582-c82ab8a30803")); 
             // *************************************************************************
             // * Привязки атрибутов (Value1)
             // *************************************************************************
-            this._Value1 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("6f538309-d541-446a-91b9-f351ac84cf39")); 
+            this._Value1 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("6f538309-d541-446a-91b9-f351ac84cf39")); 
             // *************************************************************************
             // * Привязки атрибутов (Value2)
             // *************************************************************************
-            this._Value2 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("4c3dd59c-fec8-44dc-a381-6002a8f6b4cf")); 
+            this._Value2 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("4c3dd59c-fec8-44dc-a381-6002a8f6b4cf")); 
             // *************************************************************************
             // * Привязки атрибутов (Value3)
             // *************************************************************************
-            this._Value3 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("0e30c6ae-72f6-4532-bc9f-baed57905704")); 
+            this._Value3 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("0e30c6ae-72f6-4532-bc9f-baed57905704")); 
             // *************************************************************************
             // * Привязки атрибутов (Value4)
             // *************************************************************************
-            this._Value4 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("50cdd84c-0d6d-4f5f-bc17-0b63b933904f")); 
+            this._Value4 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("50cdd84c-0d6d-4f5f-bc17-0b63b933904f")); 
             // *************************************************************************
             // * Привязки атрибутов (Value5)
             // *************************************************************************
-            this._Value5 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("30d846d5-d88f-46e3-a63f-295c5f11e20c")); 
+            this._Value5 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("30d846d5-d88f-46e3-a63f-295c5f11e20c")); 
             // *************************************************************************
             // * Привязки атрибутов (Value6)
             // *************************************************************************
-            this._Value6 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("db773f46-23d6-4979-93a9-24fdd03a0995")); 
+            this._Value6 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("db773f46-23d6-4979-93a9-24fdd03a0995")); 
             // *************************************************************************
             // * Привязки атрибутов (Value7)
             // *************************************************************************
-            this._Value7 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("75d34309-58de-483c-a8d0-e9c723558e7c")); 
+            this._Value7 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("75d34309-58de-483c-a8d0-e9c723558e7c")); 
             // *************************************************************************
             // * Привязки атрибутов (Value8)
             // *************************************************************************
-            this._Value8 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("658ab902-a1a2-4dcd-881e-46c1e034f7cc")); 
+            this._Value8 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("658ab902-a1a2-4dcd-881e-46c1e034f7cc")); 
             // ************************************
             // * Подписка на изменение атрибутов
             // ************************************
@@ -282,7 +282,7 @@ namespace Dramelio
         {
             // User stop code runs first, while the inputs are still subscribed.
             _StopUserCode();
-            // These tests repeat the ones in _RalvatixScriptLoad, so only bindings that were
+            // These tests repeat the ones in _KrugScriptLoad, so only bindings that were
             // advised get unadvised.
             if (Module.ArgumentEngine.GetArgument(new Guid("6a915cf8-ee63-431c-b582-c82ab8a30803")).IsStartScript == true && _Value != null)
                 _Value.Unadvise(this);

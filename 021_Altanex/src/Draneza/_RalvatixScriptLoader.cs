@@ -1,26 +1,26 @@
 using System;
 using System.Windows.Forms;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Metadata;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.Shell;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Metadata;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.Shell;
+using Krug.ObjectModel.AlarmServiceInterfaces;
 using System.Diagnostics;
-using Ralvatix.ObjectModel.Trends;
-using Ralvatix.ObjectModel.Alarms;
-using Ralvatix.ObjectModel.AlarmAggregation;
+using Krug.ObjectModel.Trends;
+using Krug.ObjectModel.Alarms;
+using Krug.ObjectModel.AlarmAggregation;
 
-using Ralvatix.Tools.GED;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Math;
-using Ralvatix.Tools.Recipes;
-using Ralvatix.Tools.Scripting.Library;
-using Ralvatix.Tools.TagQueries;
-using Ralvatix.Tools.Timers;
-using Ralvatix.Tools.DateTimeExtended;
-using Ralvatix.ObjectModel.ScriptManaging;
+using Krug.Tools.GED;
+using Krug.Tools.Logging;
+using Krug.Tools.Math;
+using Krug.Tools.Recipes;
+using Krug.Tools.Scripting.Library;
+using Krug.Tools.TagQueries;
+using Krug.Tools.Timers;
+using Krug.Tools.DateTimeExtended;
+using Krug.ObjectModel.ScriptManaging;
 
 namespace Draneza
 {   			
@@ -28,7 +28,7 @@ namespace Draneza
     /// Sends an alarm-service event for the named sensor each time the Value argument reports a
     /// change.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
     {   		
 	    
         ScriptDescriptor Client;
@@ -76,7 +76,7 @@ namespace Draneza
         }
 
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
             Client = (ScriptDescriptor)module.Client;        

@@ -1,17 +1,17 @@
 using System;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
-using ScriptObjectingTypes = Ralvatix.Tools.Scripting.ScriptObjectingTypes;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.ObjectModel.AlarmServiceInterfaces;
+using ScriptObjectingTypes = Krug.Tools.Scripting.ScriptObjectingTypes;
 
 namespace Dravetor
 {
     /// <summary>
     /// Класс скрипта. 
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
     {
         #region Attributes
         #pragma warning disable 219
@@ -26,7 +26,7 @@ namespace Dravetor
         // **********************************************
         // Описатель скрипта в реализации ScriptManaging
         // Можно было бы не объявлять, но удобно в отладчике смотреть описатель
-        private global::Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client;
+        private global::Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client;
         // Описатель скрипта в модели исполнения общего вида.
         // Тоже можно было бы не объявлять, но удобно в отладчике смотреть на описатель исполняемого экземпляра
         private ScriptModule Module;
@@ -35,9 +35,9 @@ namespace Dravetor
         #region Aliases and boundValues properties
         #region Name
         private BoundValue _Name = null; // Привязка для Name
-        // Описатель атрибута Ralvatix.37fbbb6f08304e18851b2cf341b9e837
+        // Описатель атрибута Krug.37fbbb6f08304e18851b2cf341b9e837
         /// <summary>
-        /// Описатель атрибута Ralvatix.37fbbb6f08304e18851b2cf341b9e837
+        /// Описатель атрибута Krug.37fbbb6f08304e18851b2cf341b9e837
         /// </summary>
         public string Name // Получение значения атрибута по описателю
         {
@@ -80,19 +80,19 @@ namespace Dravetor
         /// Функция, вызываемая в момент загрузки скрипта на сервере в домене объектов
         /// </summary>
         /// <param name='module'>Экземпляр менеджера оперативной базы перед которым создан домен объектов</param>
-        public void _RalvatixScriptLoad(ScriptModule module) // метод, для совместимости с ScriptManaging он первый в сгенерированном классе.
+        public void _KrugScriptLoad(ScriptModule module) // метод, для совместимости с ScriptManaging он первый в сгенерированном классе.
         {
             // Module must be set first, and Client too, because Client is passed to SendEvent.
             this.Module = module; // привязка к Менеджеру оперативной базы
-            this.Client = (global::Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
+            this.Client = (global::Krug.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
             // *************************************************************************
             // * Привязки атрибутов (Name)
             // *************************************************************************
-            this._Name = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("d79128ec-5aa1-41e1-8183-210d4743985d")); 
+            this._Name = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("d79128ec-5aa1-41e1-8183-210d4743985d")); 
             // *************************************************************************
             // * Привязки атрибутов (Value)
             // *************************************************************************
-            this._Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("4ba23cfe-95a6-4e15-b148-a554d31e779f")); 
+            this._Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("4ba23cfe-95a6-4e15-b148-a554d31e779f")); 
             // ************************************
             // * Подписка на изменение атрибутов
             // ************************************

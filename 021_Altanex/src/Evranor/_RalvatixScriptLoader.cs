@@ -4,59 +4,59 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Xml.XPath;
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
-using Ralvatix.ObjectModel.Metadata.Attributes;
-using Ralvatix.ObjectModel.Metadata.Classes;
-using Ralvatix.ObjectModel.Myproject;
-using Ralvatix.ObjectModel.Palettes;
-using Ralvatix.ObjectModel.Projects;
-using Ralvatix.ObjectModel.Projects.ComplexElements;
-using Ralvatix.ObjectModel.Projects.CustomContainers;
-using Ralvatix.ObjectModel.Projects.CustomElements;
-using Ralvatix.ObjectModel.Projects.DAEntries;
-using Ralvatix.ObjectModel.Projects.Singletons;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.ObjectModel.SWTagging;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Barracuda;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Collections;
-using Ralvatix.Tools.CryptoHelper;
-using Ralvatix.Tools.Hostname;
-using Ralvatix.Tools.IOClient;
-using Ralvatix.Tools.IOClient.Tasks;
-using Ralvatix.Tools.Layouts;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Logging.Configuration;
-using Ralvatix.Tools.Lua;
-using Ralvatix.Tools.Procedures;
-using Ralvatix.Tools.Properties;
-using Ralvatix.Tools.Resources;
-using Ralvatix.Tools.RunTime;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.StandardScripts;
-using Ralvatix.Tools.SyncActions;
-using Ralvatix.Tools.Unity;
-using Ralvatix.Tools.Unity.Actions;
-using Ralvatix.Tools.Unity.Dialogs;
-using Ralvatix.Tools.Unity.Exceptions;
-using Ralvatix.Tools.Unity.Notifications;
-using Ralvatix.Tools.Security;
-using Ralvatix.Tools.Smtp;
-using Ralvatix.Tools.Comparer;
-using Ralvatix.Tools.Autofac;
-using Ralvatix.Tools.FileHelper;
-using Ralvatix.Tools.Converters;
-using Ralvatix.Tools.DateExtractor;
-using Ralvatix.Tools.Ftp;
-using Ralvatix.Tools.ProjectItemsCode;
-using Ralvatix.Tools.ProjectItemsCode.CSharpCode;
-using Ralvatix.Tools.ProjectItemsCode.FSharpCode;
-using Ralvatix.Tools.ProjectItemsCode.IntPascalCode;
-using Ralvatix.Tools.ProjectItemsCode.VisualBasicCode;
-using Ralvatix.Tools.Remoting;
+using Krug.ObjectModel;
+using Krug.ObjectModel.AlarmServiceInterfaces;
+using Krug.ObjectModel.Metadata.Attributes;
+using Krug.ObjectModel.Metadata.Classes;
+using Krug.ObjectModel.Myproject;
+using Krug.ObjectModel.Palettes;
+using Krug.ObjectModel.Projects;
+using Krug.ObjectModel.Projects.ComplexElements;
+using Krug.ObjectModel.Projects.CustomContainers;
+using Krug.ObjectModel.Projects.CustomElements;
+using Krug.ObjectModel.Projects.DAEntries;
+using Krug.ObjectModel.Projects.Singletons;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.SWTagging;
+using Krug.Tools;
+using Krug.Tools.Barracuda;
+using Krug.Tools.Binding;
+using Krug.Tools.Collections;
+using Krug.Tools.CryptoHelper;
+using Krug.Tools.Hostname;
+using Krug.Tools.IOClient;
+using Krug.Tools.IOClient.Tasks;
+using Krug.Tools.Layouts;
+using Krug.Tools.Logging;
+using Krug.Tools.Logging.Configuration;
+using Krug.Tools.Lua;
+using Krug.Tools.Procedures;
+using Krug.Tools.Properties;
+using Krug.Tools.Resources;
+using Krug.Tools.RunTime;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.StandardScripts;
+using Krug.Tools.SyncActions;
+using Krug.Tools.Unity;
+using Krug.Tools.Unity.Actions;
+using Krug.Tools.Unity.Dialogs;
+using Krug.Tools.Unity.Exceptions;
+using Krug.Tools.Unity.Notifications;
+using Krug.Tools.Security;
+using Krug.Tools.Smtp;
+using Krug.Tools.Comparer;
+using Krug.Tools.Autofac;
+using Krug.Tools.FileHelper;
+using Krug.Tools.Converters;
+using Krug.Tools.DateExtractor;
+using Krug.Tools.Ftp;
+using Krug.Tools.ProjectItemsCode;
+using Krug.Tools.ProjectItemsCode.CSharpCode;
+using Krug.Tools.ProjectItemsCode.FSharpCode;
+using Krug.Tools.ProjectItemsCode.IntPascalCode;
+using Krug.Tools.ProjectItemsCode.VisualBasicCode;
+using Krug.Tools.Remoting;
 
 namespace Evranor
 {
@@ -64,7 +64,7 @@ namespace Evranor
 	/// Script that sends an alarm event each time Value or Name changes. Which event is sent
 	/// depends on the current Value.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
 	{			
 		#region Declare and init dependences
              private ScriptDescriptor Client;
@@ -88,7 +88,7 @@ namespace Evranor
 
 
         #region Script entry points
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
 			Client = (ScriptDescriptor)module.Client;

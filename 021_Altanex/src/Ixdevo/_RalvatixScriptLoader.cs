@@ -1,9 +1,9 @@
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.ObjectModel.Tags.TagClasses;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.Tags.TagClasses;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
 using System;
 using System.Diagnostics;
 
@@ -13,7 +13,7 @@ namespace Ixdevo
     /// Raises an attention alarm named after Name while Value is true, and clears it when Value
     /// turns false.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript, IValueChangedCallback
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript, IValueChangedCallback
     {
         ScriptDescriptor Client;
         ScriptModule Module;
@@ -31,7 +31,7 @@ namespace Ixdevo
             get { return (_Value == null) ? new AttributeValue(AttributeValue.TypeCode._BOOL).AsBoolean : _Value.GetValue().AsBoolean; }
         }
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
             Client = (ScriptDescriptor)module.Client;
@@ -62,7 +62,7 @@ namespace Ixdevo
             }
             catch (Exception exc)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exc);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exc);
             }
         }
 
@@ -73,7 +73,7 @@ namespace Ixdevo
             }
             catch (Exception exc)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exc);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exc);
             }
         }
 
@@ -85,16 +85,16 @@ namespace Ixdevo
                 // including a change to Name, sends the event again for the flag's current state.
                 if (Value)
                 {
-                    Ralvatix.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendEvent(Client, Name, string.Empty, Ralvatix.ObjectModel.AlarmServiceInterfaces.Chanel.AttentionTobe, new object[] { });
+                    Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendEvent(Client, Name, string.Empty, Krug.ObjectModel.AlarmServiceInterfaces.Chanel.AttentionTobe, new object[] { });
                 }
                 else
                 {
-                    Ralvatix.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendEvent(Client, Name, string.Empty, Ralvatix.ObjectModel.AlarmServiceInterfaces.Chanel.AttentionIsOver, new object[] { });
+                    Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendEvent(Client, Name, string.Empty, Krug.ObjectModel.AlarmServiceInterfaces.Chanel.AttentionIsOver, new object[] { });
                 }
             }
             catch (Exception exc)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exc);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exc);
             }
         }
 

@@ -1,23 +1,23 @@
 using System;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Logging;
 namespace Jalnovex
 {
 /// <summary>
 /// Two-input OR. Value2 is true when Value or Value1 is true, for example false with false gives
 /// false.
 /// </summary>
-public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, IValueChangedCallback, IStandartScript
+public sealed class _KrugScriptLoader : System.MarshalByRefObject, IValueChangedCallback, IStandartScript
 {
 
-        private Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client;
-        private Ralvatix.Tools.Scripting.ScriptModule Module;
-        private Ralvatix.Tools.Binding.BoundValue _Value;
-        private Ralvatix.Tools.Binding.BoundValue _Value1;
-        private Ralvatix.Tools.Binding.BoundValue _Value2;
+        private Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client;
+        private Krug.Tools.Scripting.ScriptModule Module;
+        private Krug.Tools.Binding.BoundValue _Value;
+        private Krug.Tools.Binding.BoundValue _Value1;
+        private Krug.Tools.Binding.BoundValue _Value2;
         
 
         public bool Value
@@ -54,10 +54,10 @@ public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, IValueCha
 
         }
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
-            Client = (Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
+            Client = (Krug.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
 
             _Value = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("d974bcbc-809d-4a44-915c-a61d9fbd5aad"));
             _Value1 = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("8e19f48a-700b-4409-b296-bd66e5527089"));
@@ -109,7 +109,7 @@ public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, IValueCha
         /// Value2 can also be advised, so writing it may bring this method back. The recomputation
         /// gives the same result, which ends the repeat.
         /// </summary>
-        public void OnAttributeChanged(Ralvatix.Tools.Binding.BoundValue sender)
+        public void OnAttributeChanged(Krug.Tools.Binding.BoundValue sender)
         {
             try
             {

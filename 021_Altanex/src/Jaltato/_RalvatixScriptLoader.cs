@@ -1,18 +1,18 @@
 namespace Jaltato
 {
-	using Ralvatix.Components.Oilfield.Equipment.UnitFeatures;
-	using Ralvatix.ObjectModel;
-	using Ralvatix.ObjectModel.ScriptManaging;
-	using Ralvatix.ObjectModel.Trend;
-	using Ralvatix.OilField;
-	using Ralvatix.PublicInterfaces;
-	using Ralvatix.ObjectModel.AlarmServiceInterfaces;
-	using Ralvatix.ObjectModel.AlarmServiceInterfaces.OilGas;
-	using Ralvatix.Tools;
-	using Ralvatix.Tools.Binding;
-	using Ralvatix.Tools.Logging;
-	using Ralvatix.Tools.Scripting;
-	using Ralvatix.Tools.Scripting.Arguments;
+	using Krug.Components.Oilfield.Equipment.UnitFeatures;
+	using Krug.ObjectModel;
+	using Krug.ObjectModel.ScriptManaging;
+	using Krug.ObjectModel.Trend;
+	using Krug.OilField;
+	using Krug.PublicInterfaces;
+	using Krug.ObjectModel.AlarmServiceInterfaces;
+	using Krug.ObjectModel.AlarmServiceInterfaces.OilGas;
+	using Krug.Tools;
+	using Krug.Tools.Binding;
+	using Krug.Tools.Logging;
+	using Krug.Tools.Scripting;
+	using Krug.Tools.Scripting.Arguments;
 	using System;
 	using System.Diagnostics;
 
@@ -20,7 +20,7 @@ namespace Jaltato
 	/// Watches eight boolean inputs (Value to Value7) and writes their OR into Value8, so Value8 is
 	/// true whenever at least one input is true.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
 {
 		private ScriptDescriptor Client;
 		private ScriptModule Module;
@@ -89,7 +89,7 @@ namespace Jaltato
 			}
 		}
 
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 {
 			Module = module;
 			Client = (ScriptDescriptor)module.Client;

@@ -7,23 +7,23 @@ using System.ServiceProcess;
 using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
 using System.Timers;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Data;
-using Ralvatix.Tools.Hardware;
-using Ralvatix.Tools.Properties;
-using Ralvatix.Tools.Device;
-using Ralvatix.Tools.Drawing;
-using Ralvatix.Tools.Geometry;
-using Ralvatix.Tools.Graph;
-using Ralvatix.Tools.InterfaceObjectPlugin;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.CustomerVariables.Events;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces; 
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Data;
+using Krug.Tools.Hardware;
+using Krug.Tools.Properties;
+using Krug.Tools.Device;
+using Krug.Tools.Drawing;
+using Krug.Tools.Geometry;
+using Krug.Tools.Graph;
+using Krug.Tools.InterfaceObjectPlugin;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.ObjectModel;
+using Krug.ObjectModel.CustomerVariables.Events;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.AlarmServiceInterfaces; 
 
 namespace Lorlador {
 #region Script Loader
@@ -31,7 +31,7 @@ namespace Lorlador {
 /// <summary>
 /// Script that sets a general alarm output when any of eight boolean inputs is true.
 /// </summary>
-public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
 {
 
 		#region fields
@@ -49,7 +49,7 @@ public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCal
 		get{
 #line 8812 
 	// An unbound input reads as the default boolean, so it never raises the general alarm.
-	if (_Value == null) return new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+	if (_Value == null) return new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
 	else return _Value.GetValue().AsBoolean;
  
 		}
@@ -62,7 +62,7 @@ public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCal
 	{
 		get{
 #line 8812 
-	if (_Value1 == null) return new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+	if (_Value1 == null) return new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
 	else return _Value1.GetValue().AsBoolean;
  
 		}
@@ -75,7 +75,7 @@ public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCal
 	{
 		get{
 #line 8812 
-	if (_Value2 == null) return new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+	if (_Value2 == null) return new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
 	else return _Value2.GetValue().AsBoolean;
  
 		}
@@ -88,7 +88,7 @@ public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCal
 	{
 		get{
 #line 8812 
-	if (_Value3 == null) return new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+	if (_Value3 == null) return new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
 	else return _Value3.GetValue().AsBoolean;
  
 		}
@@ -101,7 +101,7 @@ public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCal
 	{
 		get{
 #line 8812 
-	if (_Value4 == null) return new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+	if (_Value4 == null) return new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
 	else return _Value4.GetValue().AsBoolean;
  
 		}
@@ -114,7 +114,7 @@ public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCal
 	{
 		get{
 #line 8812 
-	if (_Value5 == null) return new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+	if (_Value5 == null) return new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
 	else return _Value5.GetValue().AsBoolean;
  
 		}
@@ -127,7 +127,7 @@ public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCal
 	{
 		get{
 #line 8812 
-	if (_Value6 == null) return new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+	if (_Value6 == null) return new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
 	else return _Value6.GetValue().AsBoolean;
  
 		}
@@ -140,7 +140,7 @@ public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCal
 	{
 		get{
 #line 8812 
-	if (_Value7 == null) return new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+	if (_Value7 == null) return new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
 	else return _Value7.GetValue().AsBoolean;
  
 		}
@@ -156,7 +156,7 @@ public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCal
 	{
 		get{
 #line 8812 
-	if (_Value8 == null) return new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+	if (_Value8 == null) return new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
 	else return _Value8.GetValue().AsBoolean;
  
 		}
@@ -175,7 +175,7 @@ public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCal
 		/// <summary>
 		/// The module and client are stored before the nine bindings are resolved.
 		/// </summary>
-		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+		public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
 		{
 			Module = module;
 			Client = (ScriptDescriptor)module.Client;
@@ -247,7 +247,7 @@ public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCal
 			catch (Exception ex)
 			{
 #line 8829 
-			 Ralvatix.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0 , ex);
+			 Krug.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0 , ex);
 			}       
 		}
 		
@@ -263,7 +263,7 @@ public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCal
 			catch (Exception ex)
 			{
 #line 8834 
-			 Ralvatix.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0 , ex);
+			 Krug.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0 , ex);
 			}       
 		}
 
@@ -296,7 +296,7 @@ public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCal
 #line 8850 
 			 // Exceptions are logged as warnings and swallowed, so the output keeps its last
 			 // written value.
-			 Ralvatix.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0 , ex);
+			 Krug.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0 , ex);
 			}       
 		}
 }

@@ -6,24 +6,24 @@ namespace Lorsaza {
     /// Script that sends an alarm-service event under the name in Name whenever Value or Name
     /// changes. The event code depends on the current state of Value.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, Ralvatix.Tools.Binding.IValueChangedCallback, Ralvatix.Tools.Scripting.IStandartScript { 
+    public sealed class _KrugScriptLoader : System.MarshalByRefObject, Krug.Tools.Binding.IValueChangedCallback, Krug.Tools.Scripting.IStandartScript { 
         
         // Хост
-        private Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client;
+        private Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client;
         
         // Объекта управления
-        private Ralvatix.Tools.Scripting.ScriptModule Module;
+        private Krug.Tools.Scripting.ScriptModule Module;
         
         // Привязанные аттрибуты
-        private Ralvatix.Tools.Binding.BoundValue _Name;
+        private Krug.Tools.Binding.BoundValue _Name;
         
-        private Ralvatix.Tools.Binding.BoundValue _Value;
+        private Krug.Tools.Binding.BoundValue _Value;
         
         // Доступ к привязанным аттрибутам
         public string Name {
             get {
                 if ((_Name == null)) {
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.String).AsString;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.String).AsString;
                 }
                 else {
                     return _Name.GetValue().AsString;
@@ -31,7 +31,7 @@ namespace Lorsaza {
             }
             set {
                 if ((_Name != null)) {
-                    _Name.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                    _Name.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
         }
@@ -43,7 +43,7 @@ namespace Lorsaza {
         public bool Value {
             get {
                 if ((_Value == null)) {
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 else {
                     return _Value.GetValue().AsBoolean;
@@ -52,14 +52,14 @@ namespace Lorsaza {
         }
         
         // Начало выполнения объекта управления
-        public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module) {
+        public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module) {
             // Client is taken from the module and passed to every SendEvent call, so it must be
             // set before any callback can arrive.
             Module = module;
-            Client = ((Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)(module.Client));
+            Client = ((Krug.ObjectModel.ScriptManaging.ScriptDescriptor)(module.Client));
             // Создать ссылки на привязанные аттрибуты
-            _Name = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("75eb39a7-2023-4572-8180-e053296b80ef"));
-            _Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("1f458215-b2c1-44c5-872f-77e4b0d5b023"));
+            _Name = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("75eb39a7-2023-4572-8180-e053296b80ef"));
+            _Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("1f458215-b2c1-44c5-872f-77e4b0d5b023"));
             // Подключить обработчик изменения привязанных тегов
             if ((Module.ArgumentEngine.GetArgument(new System.Guid("75eb39a7-2023-4572-8180-e053296b80ef")).IsStartScript && (_Name != null))) {
                 _Name.Advise(this);
@@ -88,7 +88,7 @@ namespace Lorsaza {
             try {
             }
             catch (System.Exception e) {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
         
@@ -97,27 +97,27 @@ namespace Lorsaza {
             try {
             }
             catch (System.Exception e) {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
         
         // Обработчик изменения привязанных аттрибутов
-        public void OnAttributeChanged(Ralvatix.Tools.Binding.BoundValue sender) {
+        public void OnAttributeChanged(Krug.Tools.Binding.BoundValue sender) {
             try {
                 // Value is read at call time, not taken from sender, so the event always reflects
                 // the current state.
                 if (Value) {
                     // Event code 29 when Value is true. The message text is empty.
-                    Ralvatix.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendEvent(Client, Name, System.String.Empty, 29);
+                    Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendEvent(Client, Name, System.String.Empty, 29);
                 }
                 else {
                     // Event code 30 when Value is false. This also covers an unbound Value.
-                    Ralvatix.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendEvent(Client, Name, System.String.Empty, 30);
+                    Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendEvent(Client, Name, System.String.Empty, 30);
                 }
             }
             catch (System.Exception e) {
                 // A failing SendEvent is logged as a warning, and no retry is made.
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
     }

@@ -4,17 +4,17 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using Ralvatix.Tools;
-using Ralvatix.ObjectModel;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
+using Krug.Tools;
+using Krug.ObjectModel;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.ObjectModel.AlarmServiceInterfaces;
 
-using PathMacroses = Ralvatix.Tools.PathMacroses;
+using PathMacroses = Krug.Tools.PathMacroses;
 
-using Ralvatix.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.ScriptManaging;
 
 namespace Melsabex
 {
@@ -22,7 +22,7 @@ namespace Melsabex
 	/// Binds one alarm flag and its name, and sends event 63 when the flag is set and event 64 when
 	/// it is clear.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
 	{
 		private ScriptDescriptor Client;
 		
@@ -65,7 +65,7 @@ namespace Melsabex
 		/// Метод вызывается при загрузке модуля скриптов.
 		/// </summary>
 		/// <param name="module">Описатель модуля скриптов, от имени которого выполняется код сценариев.</param>
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			// Получаем ссылки на объекты модели объектов.
 

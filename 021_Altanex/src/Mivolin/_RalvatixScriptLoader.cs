@@ -1,9 +1,9 @@
 using System;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
-using ScriptObjectingTypes = Ralvatix.Tools.Scripting.ScriptObjectingTypes;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using ScriptObjectingTypes = Krug.Tools.Scripting.ScriptObjectingTypes;
 using System.Runtime.InteropServices;
 using System.IO;
 
@@ -12,7 +12,7 @@ namespace Mivolin
     /// <summary>
     /// Класс скрипта. 
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
     {
         /// <summary>
         /// Win32 PlaySound from winmm. The return value is ignored below, so a missing or
@@ -69,7 +69,7 @@ namespace Mivolin
         // **********************************************
         // Описатель скрипта в реализации ScriptManaging
         // Можно было бы не объявлять, но удобно в отладчике смотреть описатель
-        private global::Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client;
+        private global::Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client;
         // Описатель скрипта в модели исполнения общего вида.
         // Тоже можно было бы не объявлять, но удобно в отладчике смотреть на описатель исполняемого экземпляра
         private ScriptModule Module;
@@ -106,14 +106,14 @@ namespace Mivolin
         /// Функция, вызываемая в момент загрузки скрипта на сервере в домене объектов
         /// </summary>
         /// <param name='module'>Экземпляр менеджера оперативной базы перед которым создан домен объектов</param>
-        public void _RalvatixScriptLoad(ScriptModule module) // метод, для совместимости с ScriptManaging он первый в сгенерированном классе.
+        public void _KrugScriptLoad(ScriptModule module) // метод, для совместимости с ScriptManaging он первый в сгенерированном классе.
         {
             this.Module = module; // привязка к Менеджеру оперативной базы
-            this.Client = (global::Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
+            this.Client = (global::Krug.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
             // *************************************************************************
             // * Привязки атрибутов (Value)
             // *************************************************************************
-            this._Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("4034feb0-b36f-4f00-be9b-ed889c234786")); 
+            this._Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("4034feb0-b36f-4f00-be9b-ed889c234786")); 
             // ************************************
             // * Подписка на изменение атрибутов
             // ************************************

@@ -1,16 +1,16 @@
 using System;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
-using ScriptObjectingTypes = Ralvatix.Tools.Scripting.ScriptObjectingTypes;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using ScriptObjectingTypes = Krug.Tools.Scripting.ScriptObjectingTypes;
 
 namespace Peltafen
 {
     /// <summary>
     /// Класс скрипта. 
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
     {
         #region Attributes
         #pragma warning disable 219
@@ -25,7 +25,7 @@ namespace Peltafen
         // **********************************************
         // Описатель скрипта в реализации ScriptManaging
         // Можно было бы не объявлять, но удобно в отладчике смотреть описатель
-        private global::Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client;
+        private global::Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client;
         // Описатель скрипта в модели исполнения общего вида.
         // Тоже можно было бы не объявлять, но удобно в отладчике смотреть на описатель исполняемого экземпляра
         private ScriptModule Module;
@@ -174,9 +174,9 @@ namespace Peltafen
         #endregion
         #region Value8
         private BoundValue _Value8 = null; // Привязка для Value8
-        // Описатель атрибута Ralvatix.a293ddb4d114496f82f0ac688ecdbfa0
+        // Описатель атрибута Krug.a293ddb4d114496f82f0ac688ecdbfa0
         /// <summary>
-        /// Описатель атрибута Ralvatix.a293ddb4d114496f82f0ac688ecdbfa0
+        /// Описатель атрибута Krug.a293ddb4d114496f82f0ac688ecdbfa0
         /// </summary>
         public bool Value8 // Получение значения атрибута по описателю
         {
@@ -201,48 +201,48 @@ namespace Peltafen
         /// Функция, вызываемая в момент загрузки скрипта на сервере в домене объектов
         /// </summary>
         /// <param name='module'>Экземпляр менеджера оперативной базы перед которым создан домен объектов</param>
-        public void _RalvatixScriptLoad(ScriptModule module) // метод, для совместимости с ScriptManaging он первый в сгенерированном классе.
+        public void _KrugScriptLoad(ScriptModule module) // метод, для совместимости с ScriptManaging он первый в сгенерированном классе.
         {
             // Module must be set first, because all lookups below go through
             // Module.ArgumentEngine.
             this.Module = module; // привязка к Менеджеру оперативной базы
-            this.Client = (global::Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
+            this.Client = (global::Krug.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
             // *************************************************************************
             // * Привязки атрибутов (Value)
             // *************************************************************************
-            this._Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("5eb3d23e-f2c8-4e2c-af43-91c67698f8ed")); 
+            this._Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("5eb3d23e-f2c8-4e2c-af43-91c67698f8ed")); 
             // *************************************************************************
             // * Привязки атрибутов (Value1)
             // *************************************************************************
-            this._Value1 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("cb76fbd3-fc70-478b-9ff7-b70828700d18")); 
+            this._Value1 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("cb76fbd3-fc70-478b-9ff7-b70828700d18")); 
             // *************************************************************************
             // * Привязки атрибутов (Value2)
             // *************************************************************************
-            this._Value2 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("e7639aa9-ff74-4a28-a3b6-579e71bdb075")); 
+            this._Value2 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("e7639aa9-ff74-4a28-a3b6-579e71bdb075")); 
             // *************************************************************************
             // * Привязки атрибутов (Value3)
             // *************************************************************************
-            this._Value3 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("8015a5d3-7e90-42eb-b492-2ad14e074add")); 
+            this._Value3 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("8015a5d3-7e90-42eb-b492-2ad14e074add")); 
             // *************************************************************************
             // * Привязки атрибутов (Value4)
             // *************************************************************************
-            this._Value4 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("16518aed-8acb-44e8-8019-c67a7c6f23f7")); 
+            this._Value4 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("16518aed-8acb-44e8-8019-c67a7c6f23f7")); 
             // *************************************************************************
             // * Привязки атрибутов (Value5)
             // *************************************************************************
-            this._Value5 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("6cafa7c1-d9b6-47a0-b940-828a2538ecfd")); 
+            this._Value5 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("6cafa7c1-d9b6-47a0-b940-828a2538ecfd")); 
             // *************************************************************************
             // * Привязки атрибутов (Value6)
             // *************************************************************************
-            this._Value6 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("285ea9c5-2982-4445-a48a-6ca842b000f7")); 
+            this._Value6 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("285ea9c5-2982-4445-a48a-6ca842b000f7")); 
             // *************************************************************************
             // * Привязки атрибутов (Value7)
             // *************************************************************************
-            this._Value7 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("f7379454-843f-431c-9ace-8302bd6e418e")); 
+            this._Value7 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("f7379454-843f-431c-9ace-8302bd6e418e")); 
             // *************************************************************************
             // * Привязки атрибутов (Value8)
             // *************************************************************************
-            this._Value8 = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("bdbfa97a-ea62-431e-8af4-8d7cd961a3b8")); 
+            this._Value8 = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("bdbfa97a-ea62-431e-8af4-8d7cd961a3b8")); 
             // ************************************
             // * Подписка на изменение атрибутов
             // ************************************

@@ -7,23 +7,23 @@ using System.ServiceProcess;
 using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
 using System.Timers;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Data;
-using Ralvatix.Tools.Hardware;
-using Ralvatix.Tools.Properties;
-using Ralvatix.Tools.Device;
-using Ralvatix.Tools.Drawing;
-using Ralvatix.Tools.Geometry;
-using Ralvatix.Tools.Graph;
-using Ralvatix.Tools.InterfaceObjectPlugin;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.CustomerVariables.Events;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces; 
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Data;
+using Krug.Tools.Hardware;
+using Krug.Tools.Properties;
+using Krug.Tools.Device;
+using Krug.Tools.Drawing;
+using Krug.Tools.Geometry;
+using Krug.Tools.Graph;
+using Krug.Tools.InterfaceObjectPlugin;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.ObjectModel;
+using Krug.ObjectModel.CustomerVariables.Events;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.AlarmServiceInterfaces; 
 
 namespace Quararia {
 #region Script Loader
@@ -32,7 +32,7 @@ namespace Quararia {
 /// Script bound to a name and a flag; sends one alarm event when the flag is true and another when
 /// it is false.
 /// </summary>
-public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
 {
 
 		#region fields
@@ -51,7 +51,7 @@ public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCal
 #line 5795 
 	// With no binding, the getter returns a freshly built default string value, so callers never
 	// see a null binding.
-	if (_Name == null) return new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.String).AsString;
+	if (_Name == null) return new AttributeValue(Krug.Tools.AttributeValue.TypeCode.String).AsString;
 	else return _Name.GetValue().AsString;
  
 		}
@@ -71,7 +71,7 @@ public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCal
 #line 5795 
 	// An unbound flag reads as the default boolean, so a change handler would take the clearing
 	// branch.
-	if (_Value == null) return new AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+	if (_Value == null) return new AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
 	else return _Value.GetValue().AsBoolean;
  
 		}
@@ -86,7 +86,7 @@ public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCal
 		/// The module and client must be stored before the bindings are resolved, because the
 		/// change handler reads Client.
 		/// </summary>
-		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+		public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
 		{
 			Module = module;
 			Client = (ScriptDescriptor)module.Client;
@@ -136,7 +136,7 @@ public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCal
 			{
 #line 5809 
 			 // Exceptions are logged as warnings and swallowed, so a failure never stops the host.
-			 Ralvatix.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0 , ex);
+			 Krug.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0 , ex);
 			}       
 		}
 		
@@ -152,7 +152,7 @@ public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCal
 			catch (Exception ex)
 			{
 #line 5814 
-			 Ralvatix.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0 , ex);
+			 Krug.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0 , ex);
 			}       
 		}
 
@@ -181,7 +181,7 @@ else
 			catch (Exception ex)
 			{
 #line 5830 
-			 Ralvatix.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0 , ex);
+			 Krug.Tools.Logging.Log.System.TraceData( System.Diagnostics.TraceEventType.Warning, 0 , ex);
 			}       
 		}
 }

@@ -2,18 +2,18 @@
 namespace Quarotro
 { 
 	using System;
-	using Ralvatix.Tools;
-	using Ralvatix.Tools.Collections;
-	using Ralvatix.Tools.Logging;
-	using Ralvatix.Tools.Binding;
-	using Ralvatix.Tools.Scripting;
-	using Ralvatix.Tools.Scripting.Arguments;
-	using Ralvatix.Tools.GraphLayout;
-	using Ralvatix.ObjectModel;
-	using Ralvatix.ObjectModel.ScriptManaging;
-	using Ralvatix.Objects.Oilstore;
-	using Ralvatix.Client.Scripting;
-	using Ralvatix.Client.Oilstore;
+	using Krug.Tools;
+	using Krug.Tools.Collections;
+	using Krug.Tools.Logging;
+	using Krug.Tools.Binding;
+	using Krug.Tools.Scripting;
+	using Krug.Tools.Scripting.Arguments;
+	using Krug.Tools.GraphLayout;
+	using Krug.ObjectModel;
+	using Krug.ObjectModel.ScriptManaging;
+	using Krug.Objects.Oilstore;
+	using Krug.Client.Scripting;
+	using Krug.Client.Oilstore;
 			
 	using System.Runtime.InteropServices;
 	using System.Timers;
@@ -24,10 +24,10 @@ namespace Quarotro
 	/// Script that plays a sound file once a second while Value is true and stops when it turns
 	/// false.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
 	{
 		private ScriptDescriptor Client;
-		private Ralvatix.Tools.Scripting.ScriptModule Module;
+		private Krug.Tools.Scripting.ScriptModule Module;
 		private BoundValue _Value;
 		public bool Value
 		{
@@ -70,13 +70,13 @@ namespace Quarotro
 		/// </summary>
 		private void OnSoundTimer(object sender, ElapsedEventArgs e)
 		{
-			var path = Ralvatix.Tools.PathMacroses.ProcessPathMacroses("%SharedProjectItems%");
+			var path = Krug.Tools.PathMacroses.ProcessPathMacroses("%SharedProjectItems%");
 			path = System.IO.Path.Combine(path, fileName);
 			// SND_ASYNC returns at once, so a tick never blocks; a sound longer than the one
 			// second interval is cut off by the next call.
 			PlaySound(path, UIntPtr.Zero,(uint) (SoundFlags.SND_FILENAME|SoundFlags.SND_ASYNC));
 		}
-		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+		public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
 		{
 			this.Module = module;
 			Client = (ScriptDescriptor)module.Client;

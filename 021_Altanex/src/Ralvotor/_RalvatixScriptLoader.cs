@@ -1,8 +1,8 @@
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
 using System;
 using System.Diagnostics;
 
@@ -11,7 +11,7 @@ namespace Ralvotor
     /// <summary>
     /// Clears the seventeen flags Value1 to Value17 whenever any subscribed bound value changes.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript, IValueChangedCallback
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript, IValueChangedCallback
     {
         ScriptDescriptor Client;
         ScriptModule Module;
@@ -128,7 +128,7 @@ namespace Ralvotor
             set { if (_Value17 != null) _Value17.SetValue(new AttributeValue(value)); }
         }
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
             Client = (ScriptDescriptor)module.Client;
@@ -216,7 +216,7 @@ namespace Ralvotor
             }
             catch (Exception exc)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exc);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exc);
             }
         }
 
@@ -231,7 +231,7 @@ namespace Ralvotor
             }
             catch (Exception exc)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exc);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exc);
             }
         }
 
@@ -264,7 +264,7 @@ namespace Ralvotor
             }
             catch (Exception exc)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exc);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, exc);
             }
         }
 

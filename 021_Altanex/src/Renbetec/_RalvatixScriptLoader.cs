@@ -1,13 +1,13 @@
 using System;
 using System.Windows.Automation;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Defines;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
+using Krug.Tools;
+using Krug.Tools.Logging;
+using Krug.Tools.Binding;
+using Krug.Tools.Defines;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.AlarmServiceInterfaces;
 
 namespace Renbetec
 {
@@ -15,7 +15,7 @@ namespace Renbetec
 	/// Forwards each change of Value to the alarm service as event 0x47 when true or 0x48 when
 	/// false, tagged with the alarm Name.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
 	{
 		private ScriptDescriptor				Client;
 		private ScriptModule					Module;
@@ -53,7 +53,7 @@ namespace Renbetec
 			}
 		}
 
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
 			Client = (ScriptDescriptor)module.Client;

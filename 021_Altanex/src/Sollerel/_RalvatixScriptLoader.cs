@@ -1,23 +1,23 @@
 namespace Sollerel
 {
-	using Ralvatix.Tools;
-	using Ralvatix.Tools.Binding;
-	using Ralvatix.Tools.Logging;
-	using Ralvatix.Tools.Scripting;
-	using Ralvatix.Tools.Scripting.Arguments;
+	using Krug.Tools;
+	using Krug.Tools.Binding;
+	using Krug.Tools.Logging;
+	using Krug.Tools.Scripting;
+	using Krug.Tools.Scripting.Arguments;
 	using System;
 	using System.Diagnostics;
 	using System.IO;
 	using System.Runtime.InteropServices;
 	using System.Timers;
-	using Ralvatix.ObjectModel;
-	using Ralvatix.ObjectModel.ScriptManaging;
+	using Krug.ObjectModel;
+	using Krug.ObjectModel.ScriptManaging;
 
 	/// <summary>
 	/// Plays a wave file from the shared project folder once a second for as long as the bound
 	/// signal stays true.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
 {
 		private ScriptDescriptor Client;
 		private ScriptModule Module;
@@ -65,7 +65,7 @@ private void OnSoundTimer(object sender, ElapsedEventArgs e)
 			get { return  _Value == null ? new AttributeValue(AttributeValue.TypeCode.BooleanType).AsBoolean : _Value.GetValue().AsBoolean; }
 		}
 
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 {
 			Module = module;
 			Client = (ScriptDescriptor)module.Client;

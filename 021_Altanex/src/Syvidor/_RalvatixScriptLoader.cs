@@ -1,27 +1,27 @@
 using System;
 using System.Windows.Forms;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Metadata;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.Shell;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Metadata;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.Shell;
 using System.Threading;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
+using Krug.ObjectModel.AlarmServiceInterfaces;
 using System.Diagnostics;
-using Ralvatix.ObjectModel.Trends;
-using Ralvatix.ObjectModel.Alarms;
-using Ralvatix.ObjectModel.AlarmAggregation;
+using Krug.ObjectModel.Trends;
+using Krug.ObjectModel.Alarms;
+using Krug.ObjectModel.AlarmAggregation;
 
-using Ralvatix.Tools.GED;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Math;
-using Ralvatix.Tools.Recipes;
-using Ralvatix.Tools.Scripting.Library;
-using Ralvatix.Tools.TagQueries;
-using Ralvatix.Tools.Timers;
-using Ralvatix.Tools.DateTimeExtended;
-using Ralvatix.ObjectModel.ScriptManaging;
+using Krug.Tools.GED;
+using Krug.Tools.Logging;
+using Krug.Tools.Math;
+using Krug.Tools.Recipes;
+using Krug.Tools.Scripting.Library;
+using Krug.Tools.TagQueries;
+using Krug.Tools.Timers;
+using Krug.Tools.DateTimeExtended;
+using Krug.ObjectModel.ScriptManaging;
 using System.Runtime.InteropServices;
 using System.Reflection;
 using System.IO;
@@ -33,7 +33,7 @@ namespace Syvidor
     /// Script that replays a sound file once a second while the bound Value is true; the timer is
     /// created with the instance and only started or stopped from value changes.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
     {   		
 		///<summary>
 		///Флаги воспроизведения звука
@@ -133,7 +133,7 @@ namespace Syvidor
         }
 
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
             Client = (ScriptDescriptor)module.Client;        

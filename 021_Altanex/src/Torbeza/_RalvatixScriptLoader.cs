@@ -6,44 +6,44 @@ namespace Torbeza
     
     using System.Runtime.CompilerServices;
 
-    using Ralvatix.Tools;
-    using Ralvatix.Tools.Scripting;
-    using Ralvatix.Tools.Scripting.Arguments;
-    using Ralvatix.Tools.Binding;
-    using Ralvatix.Tools.Logging;
-    using Ralvatix.ObjectModel.ScriptManaging;
+    using Krug.Tools;
+    using Krug.Tools.Scripting;
+    using Krug.Tools.Scripting.Arguments;
+    using Krug.Tools.Binding;
+    using Krug.Tools.Logging;
+    using Krug.ObjectModel.ScriptManaging;
 
     /// <summary>
     /// Script bound to three arguments by Guid. Value and Value1 are inputs and Value2 is the
     /// output.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject,
-        Ralvatix.Tools.Binding.IValueChangedCallback,
-        Ralvatix.Tools.Scripting.IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject,
+        Krug.Tools.Binding.IValueChangedCallback,
+        Krug.Tools.Scripting.IStandartScript
     {
-        private Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client;
-        private Ralvatix.Tools.Scripting.ScriptModule Module;
+        private Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client;
+        private Krug.Tools.Scripting.ScriptModule Module;
 	
-        private Ralvatix.Tools.Binding.BoundValue _Value, _Value1, _Value2;
+        private Krug.Tools.Binding.BoundValue _Value, _Value1, _Value2;
         public System.Boolean Value
         {
             // An unbound input reads as the default of a fresh Boolean AttributeValue.
-            get { return _Value == null ? new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value.GetValue().AsBoolean; }
+            get { return _Value == null ? new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value.GetValue().AsBoolean; }
         }
 		
         public System.Boolean Value1
         {
-            get { return _Value1 == null ? new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value1.GetValue().AsBoolean; }
+            get { return _Value1 == null ? new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value1.GetValue().AsBoolean; }
         }
 		
         public System.Boolean Value2
         {
-            get { return _Value2 == null ? new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value2.GetValue().AsBoolean; }
+            get { return _Value2 == null ? new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value2.GetValue().AsBoolean; }
             // Writing does nothing when the output is unbound.
             set { if(_Value2 != null) _Value2.SetValue(new AttributeValue(value)); }
         }
 		
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             this.Module = module;
             this.Client = ((ScriptDescriptor)(module.Client));
@@ -99,7 +99,7 @@ namespace Torbeza
         /// <summary>
         /// sender is ignored, and both inputs are re-read on every change.
         /// </summary>
-        public void OnAttributeChanged(Ralvatix.Tools.Binding.BoundValue sender)
+        public void OnAttributeChanged(Krug.Tools.Binding.BoundValue sender)
         {
             try
             {

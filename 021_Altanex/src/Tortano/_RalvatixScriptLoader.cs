@@ -1,13 +1,13 @@
 using System;
 using System.Windows.Automation;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Defines;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
+using Krug.Tools;
+using Krug.Tools.Logging;
+using Krug.Tools.Binding;
+using Krug.Tools.Defines;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.AlarmServiceInterfaces;
 
 namespace Tortano
 {
@@ -15,7 +15,7 @@ namespace Tortano
 	/// Raises the output flag Value8 whenever any of the eight inputs Value to Value7 is true. It
 	/// never clears the flag; something else has to reset it.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
 	{
 		private ScriptDescriptor				Client;
 		private ScriptModule					Module;
@@ -139,7 +139,7 @@ namespace Tortano
 			}
 		}
 
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
 			Client = (ScriptDescriptor)module.Client;
@@ -182,7 +182,7 @@ namespace Tortano
 
 		/// <summary>
 		/// User code stops first. Then each binding is unadvised under the same IsStartScript and
-		/// null conditions used in _RalvatixScriptLoad, so only callbacks that were registered are
+		/// null conditions used in _KrugScriptLoad, so only callbacks that were registered are
 		/// removed.
 		/// </summary>
 		public void _Stop()

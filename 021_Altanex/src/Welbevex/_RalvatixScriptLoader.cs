@@ -5,17 +5,17 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using Ralvatix.Tools;
-using Ralvatix.ObjectModel;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
+using Krug.Tools;
+using Krug.ObjectModel;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.ObjectModel.AlarmServiceInterfaces;
 
-using PathMacroses = Ralvatix.Tools.PathMacroses;
+using PathMacroses = Krug.Tools.PathMacroses;
 
-using Ralvatix.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.ScriptManaging;
 
 namespace Welbevex
 {
@@ -23,7 +23,7 @@ namespace Welbevex
 	/// Plays a wave file every second for as long as the bound flag is set, and stops when the flag
 	/// clears.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
 	{
 		/// <summary>
 		/// Flag values passed to the winmm PlaySound call. They can be combined with bitwise or.
@@ -98,7 +98,7 @@ namespace Welbevex
 		/// Метод вызывается при загрузке модуля скриптов.
 		/// </summary>
 		/// <param name="module">Описатель модуля скриптов, от имени которого выполняется код сценариев.</param>
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			// Получаем ссылки на объекты модели объектов.
 

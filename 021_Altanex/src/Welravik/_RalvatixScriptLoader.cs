@@ -1,19 +1,19 @@
 namespace Welravik
 {
-	using Ralvatix.Tools;
-	using Ralvatix.Tools.Binding;
-	using Ralvatix.Tools.Logging;
-	using Ralvatix.Tools.Scripting;
-	using Ralvatix.Tools.Scripting.Arguments;
+	using Krug.Tools;
+	using Krug.Tools.Binding;
+	using Krug.Tools.Logging;
+	using Krug.Tools.Scripting;
+	using Krug.Tools.Scripting.Arguments;
 	using System;
 	using System.Diagnostics;
-	using Ralvatix.ObjectModel;
-	using Ralvatix.ObjectModel.ScriptManaging;
+	using Krug.ObjectModel;
+	using Krug.ObjectModel.ScriptManaging;
 
 	/// <summary>
 	/// Sets Value2 to true when Value or Value1 is true and to false only when both are false.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
 {
 		private ScriptDescriptor Client;
 		private ScriptModule Module;
@@ -45,7 +45,7 @@ namespace Welravik
 			}
 		}
 
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 {
 			Module = module;
 			Client = (ScriptDescriptor)module.Client;

@@ -6,80 +6,80 @@ namespace Zaltara
     
     using System.Runtime.CompilerServices;
 
-    using Ralvatix.Tools;
-    using Ralvatix.Tools.Scripting;
-    using Ralvatix.Tools.Scripting.Arguments;
-    using Ralvatix.Tools.Binding;
-    using Ralvatix.Tools.Logging;
-    using Ralvatix.ObjectModel.ScriptManaging;
+    using Krug.Tools;
+    using Krug.Tools.Scripting;
+    using Krug.Tools.Scripting.Arguments;
+    using Krug.Tools.Binding;
+    using Krug.Tools.Logging;
+    using Krug.ObjectModel.ScriptManaging;
 
     /// <summary>
     /// Script bound to nine arguments by Guid. Value to Value7 are read-only inputs and Value8 is
     /// the output, which is written on every input change.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject,
-        Ralvatix.Tools.Binding.IValueChangedCallback,
-        Ralvatix.Tools.Scripting.IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject,
+        Krug.Tools.Binding.IValueChangedCallback,
+        Krug.Tools.Scripting.IStandartScript
     {
         /// <summary>
-        /// Both fields are set only in _RalvatixScriptLoad. Any member that uses Module before that
+        /// Both fields are set only in _KrugScriptLoad. Any member that uses Module before that
         /// call will throw.
         /// </summary>
-        private Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client;
-        private Ralvatix.Tools.Scripting.ScriptModule Module;
+        private Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client;
+        private Krug.Tools.Scripting.ScriptModule Module;
 	
-        private Ralvatix.Tools.Binding.BoundValue _Value, _Value1, _Value2, _Value3, _Value4, _Value5, _Value6, _Value7, _Value8;
+        private Krug.Tools.Binding.BoundValue _Value, _Value1, _Value2, _Value3, _Value4, _Value5, _Value6, _Value7, _Value8;
         public System.Boolean Value
         {
             // An unbound input reads as the default of a fresh Boolean AttributeValue rather than
             // throwing. A missing binding therefore counts as that default in the OR below.
-            get { return _Value == null ? new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value.GetValue().AsBoolean; }
+            get { return _Value == null ? new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value.GetValue().AsBoolean; }
         }
 		
         public System.Boolean Value1
         {
-            get { return _Value1 == null ? new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value1.GetValue().AsBoolean; }
+            get { return _Value1 == null ? new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value1.GetValue().AsBoolean; }
         }
 		
         public System.Boolean Value2
         {
-            get { return _Value2 == null ? new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value2.GetValue().AsBoolean; }
+            get { return _Value2 == null ? new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value2.GetValue().AsBoolean; }
         }
 		
         public System.Boolean Value3
         {
-            get { return _Value3 == null ? new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value3.GetValue().AsBoolean; }
+            get { return _Value3 == null ? new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value3.GetValue().AsBoolean; }
         }
 		
         public System.Boolean Value4
         {
-            get { return _Value4 == null ? new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value4.GetValue().AsBoolean; }
+            get { return _Value4 == null ? new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value4.GetValue().AsBoolean; }
         }
 		
         public System.Boolean Value5
         {
-            get { return _Value5 == null ? new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value5.GetValue().AsBoolean; }
+            get { return _Value5 == null ? new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value5.GetValue().AsBoolean; }
         }
 		
         public System.Boolean Value6
         {
-            get { return _Value6 == null ? new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value6.GetValue().AsBoolean; }
+            get { return _Value6 == null ? new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value6.GetValue().AsBoolean; }
         }
 		
         public System.Boolean Value7
         {
-            get { return _Value7 == null ? new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value7.GetValue().AsBoolean; }
+            get { return _Value7 == null ? new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value7.GetValue().AsBoolean; }
         }
 		
         public System.Boolean Value8
         {
-            get { return _Value8 == null ? new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value8.GetValue().AsBoolean; }
+            get { return _Value8 == null ? new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean : _Value8.GetValue().AsBoolean; }
             // Writing does nothing when the output is unbound, so OnAttributeChanged can run
             // without a null check.
             set { if(_Value8 != null) _Value8.SetValue(new AttributeValue(value)); }
         }
 		
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             this.Module = module;
             this.Client = ((ScriptDescriptor)(module.Client));
@@ -115,7 +115,7 @@ namespace Zaltara
             // The stop code runs while the subscriptions are still active. Callbacks can
             // interleave with it until the Unadvise calls below.
             this._StopUserCode();
-            // These conditions must match those in _RalvatixScriptLoad exactly. Otherwise an
+            // These conditions must match those in _KrugScriptLoad exactly. Otherwise an
             // Unadvise would be paired with no Advise, or a subscription would be left behind.
             if(Module.ArgumentEngine.GetArgument(new Guid("35657f81-71d9-4415-bf09-0a4cb21b26a2")).IsStartScript && _Value != null) _Value.Unadvise(this);
             if(Module.ArgumentEngine.GetArgument(new Guid("3f58c757-5a53-45cb-a341-91206aeeb7c1")).IsStartScript && _Value1 != null) _Value1.Unadvise(this);
@@ -163,7 +163,7 @@ namespace Zaltara
         /// sender is ignored. Every input is re-read on each change, so the output does not depend
         /// on which input fired.
         /// </summary>
-        public void OnAttributeChanged(Ralvatix.Tools.Binding.BoundValue sender)
+        public void OnAttributeChanged(Krug.Tools.Binding.BoundValue sender)
         {
             try
             {

@@ -1,14 +1,14 @@
 using System;
 using System.Diagnostics;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.ObjectModel;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.Tools.Scripting.FunctionBlocks;
-using Ralvatix.ObjectModel.FunctionBlocks;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.ObjectModel;
+using Krug.Tools.Scripting.Arguments;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.Tools.Scripting.FunctionBlocks;
+using Krug.ObjectModel.FunctionBlocks;
 
 
 
@@ -17,7 +17,7 @@ namespace Zenlaren
 {
     // { EndOfUsingNamespace }
 
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, Ralvatix.Tools.Binding.IValueChangedCallback, Ralvatix.Tools.Scripting.IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, Krug.Tools.Binding.IValueChangedCallback, Krug.Tools.Scripting.IStandartScript
     {
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace Zenlaren
         /// Called once by the host. Bound values must be fetched before subscribing, because the
         /// subscription checks each one for null.
         /// </summary>
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
             Client = (ScriptDescriptor)module.Client;

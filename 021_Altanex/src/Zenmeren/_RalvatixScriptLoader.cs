@@ -1,29 +1,29 @@
 using System;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Logging;
 namespace Zenmeren
 {
 /// <summary>
 /// Combines eight boolean inputs into one summary output. Value through Value7 are read, and Value8
 /// is the only value this script writes.
 /// </summary>
-public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, IValueChangedCallback, IStandartScript
+public sealed class _KrugScriptLoader : System.MarshalByRefObject, IValueChangedCallback, IStandartScript
 {
 
-        private Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client;
-        private Ralvatix.Tools.Scripting.ScriptModule Module;
-        private Ralvatix.Tools.Binding.BoundValue _Value;
-        private Ralvatix.Tools.Binding.BoundValue _Value1;
-        private Ralvatix.Tools.Binding.BoundValue _Value2;
-        private Ralvatix.Tools.Binding.BoundValue _Value3;
-        private Ralvatix.Tools.Binding.BoundValue _Value4;
-        private Ralvatix.Tools.Binding.BoundValue _Value5;
-        private Ralvatix.Tools.Binding.BoundValue _Value6;
-        private Ralvatix.Tools.Binding.BoundValue _Value7;
-        private Ralvatix.Tools.Binding.BoundValue _Value8;
+        private Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client;
+        private Krug.Tools.Scripting.ScriptModule Module;
+        private Krug.Tools.Binding.BoundValue _Value;
+        private Krug.Tools.Binding.BoundValue _Value1;
+        private Krug.Tools.Binding.BoundValue _Value2;
+        private Krug.Tools.Binding.BoundValue _Value3;
+        private Krug.Tools.Binding.BoundValue _Value4;
+        private Krug.Tools.Binding.BoundValue _Value5;
+        private Krug.Tools.Binding.BoundValue _Value6;
+        private Krug.Tools.Binding.BoundValue _Value7;
+        private Krug.Tools.Binding.BoundValue _Value8;
         
 
         public bool Value
@@ -116,10 +116,10 @@ public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, IValueCha
 
         }
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
-            Client = (Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
+            Client = (Krug.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
 
             _Value = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("82d41b77-1f98-4c59-88a9-2e5eba18550d"));
             _Value1 = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("b989d289-82bb-4118-81ef-23a0cdca0c3f"));
@@ -195,7 +195,7 @@ public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, IValueCha
         /// also be advised, writing Value8 may call back into this method. The recomputed result is
         /// the same, so a repeated write stores the same value again.
         /// </summary>
-        public void OnAttributeChanged(Ralvatix.Tools.Binding.BoundValue sender)
+        public void OnAttributeChanged(Krug.Tools.Binding.BoundValue sender)
         {
             try
             {

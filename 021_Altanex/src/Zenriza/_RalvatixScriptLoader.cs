@@ -2,13 +2,13 @@
 using System;
 using System.Reflection;
 using System.Diagnostics;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.ScriptManaging;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.ObjectModel;
+using Krug.ObjectModel.ScriptManaging;
 
 
 namespace Zenriza
@@ -18,28 +18,28 @@ namespace Zenriza
     /// change callbacks for those flagged as start triggers. Deriving from MarshalByRefObject lets
     /// the host reach the instance by reference across an application domain boundary.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
     {
-        private Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client;
-        private Ralvatix.Tools.Scripting.ScriptModule Module;
-        private Ralvatix.Tools.Binding.BoundValue _Value;
-        private Ralvatix.Tools.Binding.BoundValue _Value1;
-        private Ralvatix.Tools.Binding.BoundValue _Value2;
-        private Ralvatix.Tools.Binding.BoundValue _Value3;
-        private Ralvatix.Tools.Binding.BoundValue _Value4;
-        private Ralvatix.Tools.Binding.BoundValue _Value5;
-        private Ralvatix.Tools.Binding.BoundValue _Value6;
-        private Ralvatix.Tools.Binding.BoundValue _Value7;
-        private Ralvatix.Tools.Binding.BoundValue _Value8;
-        private Ralvatix.Tools.Binding.BoundValue _Value9;
-        private Ralvatix.Tools.Binding.BoundValue _Value10;
-        private Ralvatix.Tools.Binding.BoundValue _Value11;
-        private Ralvatix.Tools.Binding.BoundValue _Value12;
-        private Ralvatix.Tools.Binding.BoundValue _Value13;
-        private Ralvatix.Tools.Binding.BoundValue _Value14;
-        private Ralvatix.Tools.Binding.BoundValue _Value15;
-        private Ralvatix.Tools.Binding.BoundValue _Value16;
-        private Ralvatix.Tools.Binding.BoundValue _Value17;
+        private Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client;
+        private Krug.Tools.Scripting.ScriptModule Module;
+        private Krug.Tools.Binding.BoundValue _Value;
+        private Krug.Tools.Binding.BoundValue _Value1;
+        private Krug.Tools.Binding.BoundValue _Value2;
+        private Krug.Tools.Binding.BoundValue _Value3;
+        private Krug.Tools.Binding.BoundValue _Value4;
+        private Krug.Tools.Binding.BoundValue _Value5;
+        private Krug.Tools.Binding.BoundValue _Value6;
+        private Krug.Tools.Binding.BoundValue _Value7;
+        private Krug.Tools.Binding.BoundValue _Value8;
+        private Krug.Tools.Binding.BoundValue _Value9;
+        private Krug.Tools.Binding.BoundValue _Value10;
+        private Krug.Tools.Binding.BoundValue _Value11;
+        private Krug.Tools.Binding.BoundValue _Value12;
+        private Krug.Tools.Binding.BoundValue _Value13;
+        private Krug.Tools.Binding.BoundValue _Value14;
+        private Krug.Tools.Binding.BoundValue _Value15;
+        private Krug.Tools.Binding.BoundValue _Value16;
+        private Krug.Tools.Binding.BoundValue _Value17;
 		
 
         public bool Value
@@ -163,12 +163,12 @@ namespace Zenriza
 		/// Entry point called with the hosting module. It stores the module and its client, binds
 		/// all eighteen signals, subscribes the trigger ones, then runs the user start code.
 		/// </summary>
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
-			this.Client = (Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
+			this.Client = (Krug.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
 			// Each Guid fixes which engine argument a field is bound to. The same Guid must appear
-			// again in the matching IsStartScript checks in both _RalvatixScriptLoad and _Stop.
+			// again in the matching IsStartScript checks in both _KrugScriptLoad and _Stop.
 			// The cast assumes the module's argument engine is an ArgumentEngineWithBoundValues;
 			// any other engine type throws InvalidCastException here, before anything is
 			// subscribed.
@@ -237,7 +237,7 @@ namespace Zenriza
 		}
 
 		/// <summary>
-		/// Reverses _RalvatixScriptLoad. It runs the user stop code first, then removes this object
+		/// Reverses _KrugScriptLoad. It runs the user stop code first, then removes this object
 		/// from every binding it subscribed to.
 		/// </summary>
 		public void _Stop()
@@ -245,7 +245,7 @@ namespace Zenriza
 			// User stop code runs while the subscriptions are still active, so a change can still
 			// reach OnAttributeChanged during it.
 			_StopUserCode();
-			// Each condition here must match the one used to subscribe in _RalvatixScriptLoad,
+			// Each condition here must match the one used to subscribe in _KrugScriptLoad,
 			// with the same Guid, the same IsStartScript test and the same null check.
 			// Unsubscribing then reaches the same set of bindings that were subscribed.
 			// IsStartScript is read again here rather than stored, so the two lists agree only if

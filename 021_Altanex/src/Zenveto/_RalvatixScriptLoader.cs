@@ -6,24 +6,24 @@ namespace Zenveto {
     /// Same pattern as the script using codes 29 and 30, with the same argument identifiers, but it
     /// sends event codes 31 and 32.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, Ralvatix.Tools.Binding.IValueChangedCallback, Ralvatix.Tools.Scripting.IStandartScript { 
+    public sealed class _KrugScriptLoader : System.MarshalByRefObject, Krug.Tools.Binding.IValueChangedCallback, Krug.Tools.Scripting.IStandartScript { 
         
         // Хост
-        private Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client;
+        private Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client;
         
         // Объекта управления
-        private Ralvatix.Tools.Scripting.ScriptModule Module;
+        private Krug.Tools.Scripting.ScriptModule Module;
         
         // Привязанные аттрибуты
-        private Ralvatix.Tools.Binding.BoundValue _Name;
+        private Krug.Tools.Binding.BoundValue _Name;
         
-        private Ralvatix.Tools.Binding.BoundValue _Value;
+        private Krug.Tools.Binding.BoundValue _Value;
         
         // Доступ к привязанным аттрибутам
         public string Name {
             get {
                 if ((_Name == null)) {
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.String).AsString;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.String).AsString;
                 }
                 else {
                     return _Name.GetValue().AsString;
@@ -31,7 +31,7 @@ namespace Zenveto {
             }
             set {
                 if ((_Name != null)) {
-                    _Name.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                    _Name.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
         }
@@ -39,7 +39,7 @@ namespace Zenveto {
         public bool Value {
             get {
                 if ((_Value == null)) {
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 else {
                     return _Value.GetValue().AsBoolean;
@@ -48,13 +48,13 @@ namespace Zenveto {
         }
         
         // Начало выполнения объекта управления
-        public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module) {
+        public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module) {
             // Client must be set before any callback, because SendEvent receives it.
             Module = module;
-            Client = ((Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)(module.Client));
+            Client = ((Krug.ObjectModel.ScriptManaging.ScriptDescriptor)(module.Client));
             // Создать ссылки на привязанные аттрибуты
-            _Name = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("75eb39a7-2023-4572-8180-e053296b80ef"));
-            _Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("1f458215-b2c1-44c5-872f-77e4b0d5b023"));
+            _Name = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("75eb39a7-2023-4572-8180-e053296b80ef"));
+            _Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new System.Guid("1f458215-b2c1-44c5-872f-77e4b0d5b023"));
             // Подключить обработчик изменения привязанных тегов
             if ((Module.ArgumentEngine.GetArgument(new System.Guid("75eb39a7-2023-4572-8180-e053296b80ef")).IsStartScript && (_Name != null))) {
                 _Name.Advise(this);
@@ -82,7 +82,7 @@ namespace Zenveto {
             try {
             }
             catch (System.Exception e) {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
         
@@ -91,27 +91,27 @@ namespace Zenveto {
             try {
             }
             catch (System.Exception e) {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
         
         // Обработчик изменения привязанных аттрибутов
-        public void OnAttributeChanged(Ralvatix.Tools.Binding.BoundValue sender) {
+        public void OnAttributeChanged(Krug.Tools.Binding.BoundValue sender) {
             try {
                 // Value is read at call time. An unbound Value reads as false and takes the else
                 // branch.
                 if (Value) {
                     // Event code 31 when Value is true, with empty message text.
-                    Ralvatix.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendEvent(Client, Name, System.String.Empty, 31);
+                    Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendEvent(Client, Name, System.String.Empty, 31);
                 }
                 else {
                     // Event code 32 when Value is false.
-                    Ralvatix.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendEvent(Client, Name, System.String.Empty, 32);
+                    Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendEvent(Client, Name, System.String.Empty, 32);
                 }
             }
             catch (System.Exception e) {
                 // Exceptions from SendEvent are logged as warnings and swallowed.
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
     }
