@@ -1,0 +1,57 @@
+// Stand-in for the Krug host's alarm service: it records every event a script sends and prints it.
+using System.Collections.Generic;
+using Krug.Host;
+using Krug.ObjectModel.ScriptManaging;
+
+namespace Krug.ObjectModel.AlarmServiceInterfaces
+{
+    public enum NotificationCategoryType
+    {
+        SystemEvent, SystemDeviation, MultistateSystemFault, RecoveredOffScaleSystemFault,
+    }
+
+    /// <summary>One event as the alarm service received it.</summary>
+    public sealed class AlarmEvent
+    {
+        public AlarmEvent(string source, string attribute, object code, int? priority, string text)
+        {
+            Source = source; Attribute = attribute; Code = code; Priority = priority; Text = text;
+        }
+
+        public string Source { get; }
+        public string Attribute { get; }
+        public object Code { get; }
+        public int? Priority { get; }
+        public string Text { get; }
+
+        public override string ToString()
+        {
+            return "source=" + Source + (Attribute == null ? "" : " attribute=" + Attribute) + " code=" + Code
+                + (Priority == null ? "" : " priority=" + Priority) + " text=\"" + Text + "\"";
+        }
+    }
+
+    public static class AlarmServiceHelper
+    {
+        private static readonly List<AlarmEvent> events = new List<AlarmEvent>();
+
+        /// <summary>Every event received so far, in order.</summary>
+        public static AlarmEvent[] Events { get { lock (events) return events.ToArray(); } }
+
+        public static void SendUserEvent(ScriptDescriptor client, string tag, string attribute, int category, int priority, string text)
+        {
+            Record("SendUserEvent", new AlarmEvent(tag, attribute, category, priority, text));
+        }
+
+        public static void SendUserEvent(ScriptDescriptor client, string tag, string attribute, NotificationCategoryType category, int priority, string text)
+        {
+            Record("SendUserEvent", new AlarmEvent(tag, attribute, category, priority, text));
+        }
+
+        private static void Record(string method, AlarmEvent alarmEvent)
+        {
+            lock (events) events.Add(alarmEvent);
+            HostOutput.Print("event " + method + " " + alarmEvent);
+        }
+    }
+}
