@@ -1,4 +1,5 @@
 // Stand-in for the Krug host's alarm service: it records every event a script sends and prints it.
+using System;
 using System.Collections.Generic;
 using Krug.Host;
 using Krug.ObjectModel.ScriptManaging;
@@ -9,6 +10,14 @@ namespace Krug.ObjectModel.AlarmServiceInterfaces
     {
         SystemEvent, SystemDeviation, MultistateSystemFault, RecoveredOffScaleSystemFault,
     }
+
+    public enum AlarmEventType { AlarmSetupAtVariable, AlarmResetAtVariable, ErrorReading, EventPushCAB, KeyAP, NormalState }
+
+    public enum AlarmStates { Normal, Alarm }
+
+    public enum EventTypeCode { Start, Stop }
+
+    public enum Chanel { AttentionTobe, AttentionIsOver }
 
     /// <summary>One event as the alarm service received it.</summary>
     public sealed class AlarmEvent
@@ -33,6 +42,8 @@ namespace Krug.ObjectModel.AlarmServiceInterfaces
 
     public static class AlarmServiceHelper
     {
+        public enum EventCode { Chosen, Fulfilled }
+
         private static readonly List<AlarmEvent> events = new List<AlarmEvent>();
 
         /// <summary>Every event received so far, in order.</summary>
@@ -46,6 +57,16 @@ namespace Krug.ObjectModel.AlarmServiceInterfaces
         public static void SendUserEvent(ScriptDescriptor client, string tag, string attribute, NotificationCategoryType category, int priority, string text)
         {
             Record("SendUserEvent", new AlarmEvent(tag, attribute, category, priority, text));
+        }
+
+        public static void SendEvent(ScriptDescriptor client, string source, string text, int code, params object[] args)
+        {
+            Record("SendEvent", new AlarmEvent(source, null, code, null, text));
+        }
+
+        public static void SendEvent(ScriptDescriptor client, string source, string text, Enum code, params object[] args)
+        {
+            Record("SendEvent", new AlarmEvent(source, null, code, null, text));
         }
 
         private static void Record(string method, AlarmEvent alarmEvent)

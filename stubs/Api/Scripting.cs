@@ -42,25 +42,32 @@ namespace Krug.Tools.Scripting.EventsBasedScripting
 
 namespace Krug.Tools.Scripting.Arguments
 {
-    public class ScriptArgument
+    public class Argument
     {
         public bool IsStartScript { get; set; }
     }
 
+    /// <summary>Names the tag that a script property is bound to; the host reads nothing from it.</summary>
+    [AttributeUsage(AttributeTargets.Property)]
+    public class ScriptArgumentAttribute : Attribute
+    {
+        public ScriptArgumentAttribute(int index, string tag) { }
+    }
+
     public class ArgumentEngine
     {
-        private readonly Dictionary<Guid, ScriptArgument> arguments = new Dictionary<Guid, ScriptArgument>();
+        private readonly Dictionary<Guid, Argument> arguments = new Dictionary<Guid, Argument>();
         private readonly Dictionary<Guid, BoundValue> values = new Dictionary<Guid, BoundValue>();
         private readonly Func<BoundValue, string> name;
 
         /// <param name="name">how the host names a bound value in what it prints</param>
         public ArgumentEngine(Func<BoundValue, string> name) { this.name = name; }
 
-        public ScriptArgument GetArgument(Guid id)
+        public Argument GetArgument(Guid id)
         {
             lock (arguments)
             {
-                if (!arguments.TryGetValue(id, out var argument)) arguments[id] = argument = new ScriptArgument();
+                if (!arguments.TryGetValue(id, out var argument)) arguments[id] = argument = new Argument();
                 return argument;
             }
         }

@@ -7,6 +7,8 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.Trees;
 using Krug.Tools;
 using Krug.Tools.Binding;
 using Krug.Tools.Scripting;
@@ -30,7 +32,7 @@ namespace Krug.Host
     /// <summary>One script as the host runs it.</summary>
     public sealed class ScriptRun
     {
-        private static readonly string[] preLoadSteps = { "start:" };
+        private static readonly string[] preLoadSteps = { "start:", "node:", "owner:" };
 
         private ScriptRun(object script)
         {
@@ -43,6 +45,7 @@ namespace Krug.Host
         public object Script { get; }
         public IScriptModuleClient Client { get; }
         public ArgumentEngineWithBoundValues Arguments { get; }
+        public ObjectTree Tree { get; } = new ObjectTree();
         public bool Loaded { get; private set; }
 
         /// <summary>Every entry of every ScriptAssembly in Scripts.dll.</summary>
@@ -70,16 +73,20 @@ namespace Krug.Host
         public static ScriptRun Run(string key, params string[] steps)
         {
             var run = Create(key);
+            // start:, node:, owner: and palette: only make sense before load, wherever they stand.
+            foreach (var step in steps.Where(IsPreLoad)) run.Step(step);
             bool explicitLoad = steps.Contains("load");
-            foreach (var step in steps)
+            foreach (var step in steps.Where(s => !IsPreLoad(s)))
             {
-                if (!run.Loaded && !explicitLoad && !preLoadSteps.Any(step.StartsWith)) run.Load();
+                if (!run.Loaded && !explicitLoad) run.Load();
                 run.Step(step);
             }
             if (!run.Loaded) run.Load();
             run.Stop();
             return run;
         }
+
+        private static bool IsPreLoad(string step) { return preLoadSteps.Any(step.StartsWith); }
 
         public void Load()
         {
@@ -104,6 +111,8 @@ namespace Krug.Host
             {
                 case "load": Load(); break;
                 case "start": Arguments.GetArgument(Guid.Parse(rest)).IsStartScript = true; break;
+                case "node": Tree.Add(rest); break;
+                case "owner": ((ScriptDescriptor)Client).Owner = new ScriptDescriptorCollection(Tree.Add(rest)); break;
                 case "wait": Thread.Sleep(TimeSpan.FromSeconds(double.Parse(rest, CultureInfo.InvariantCulture))); break;
                 case "show": Show(); break;
                 default:
