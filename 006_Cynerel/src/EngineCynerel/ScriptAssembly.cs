@@ -1,0 +1,100 @@
+using System.Collections.Generic;
+using Krug.Tools;
+namespace EngineCynerel
+{
+ public static class ScriptAssembly
+ {
+   private static CreateAction<object> _Module1Factory;
+   private static CreateAction<object> _Module2Factory;
+   private static CreateAction<object> _Module3Factory;
+   private static CreateAction<object> _Module4Factory;
+   private static CreateAction<object> _Module5Factory;
+   private static CreateAction<object> _Module6Factory;
+   private static CreateAction<object> _Module7Factory;
+   private static CreateAction<object> _Module8Factory;
+   private static CreateAction<object> _Module9Factory;
+   private static CreateAction<object> _Module10Factory;
+   private static CreateAction<object> _Module11Factory;
+   private static CreateAction<object> _Module12Factory;
+   private static CreateAction<object> _Module13Factory;
+   private static CreateAction<object> _Module14Factory;
+   private static CreateAction<object> _Module15Factory;
+   private static CreateAction<object> _Module16Factory;
+   private static CreateAction<object> _Module17Factory;
+   private static CreateAction<object> _Module18Factory;
+   private static CreateAction<object> _Module19Factory;
+   private static CreateAction<object> _Module20Factory;
+   private static CreateAction<object> _Module21Factory;
+   private static CreateAction<object> _Module22Factory;
+   private static CreateAction<object> _Module23Factory;
+   private static CreateAction<object> _Module24Factory;
+   private static CreateAction<object> _Module25Factory;
+   private static CreateAction<object> _Module26Factory;
+   private static CreateAction<object> _Module27Factory;
+   private static CreateAction<object> _Module28Factory;
+   private static CreateAction<object> _Module29Factory;
+   private static CreateAction<object> _Module30Factory;
+   private static CreateAction<object> _Module31Factory;
+   private static CreateAction<object> _Module32Factory;
+   private static CreateAction<object> _Module33Factory;
+   private static CreateAction<object> _Module34Factory;
+   private static CreateAction<object> _Module35Factory;
+   private static CreateAction<object> _Module36Factory;
+   private static CreateAction<object> _Module37Factory;
+   private static CreateAction<object> _Module38Factory;
+   private static CreateAction<object> _Module39Factory;
+   private static CreateAction<object> _Module40Factory;
+   private static CreateAction<object> _Module41Factory;
+   private static CreateAction<object> _Module42Factory;
+   private static CreateAction<object> _Module43Factory;
+   private static CreateAction<object> _Module44Factory;
+   static ScriptAssembly()
+   {
+     ModuleFactories[@"Cynerel"] = _Module1Factory?? (_Module1Factory = (CreateAction<object>)(()=>new Cynerel._KrugScriptLoader()));
+     ModuleFactories[@"Krug0e00b44a36d945d0bf49c14c105a4c41"] = _Module2Factory?? (_Module2Factory = (CreateAction<object>)(()=>new Krug0e00b44a36d945d0bf49c14c105a4c41._KrugScriptLoader()));
+     ModuleFactories[@"Krug0e546ec7788c425aba6e7d97665743cc"] = _Module3Factory?? (_Module3Factory = (CreateAction<object>)(()=>new Krug0e546ec7788c425aba6e7d97665743cc._KrugScriptLoader()));
+     ModuleFactories[@"Krug236305881b144bbf8181b55620be1858"] = _Module4Factory?? (_Module4Factory = (CreateAction<object>)(()=>new Krug236305881b144bbf8181b55620be1858._KrugScriptLoader()));
+     ModuleFactories[@"Krug245042ab980b42f1b2d6e15b6bb9b65e"] = _Module5Factory?? (_Module5Factory = (CreateAction<object>)(()=>new Krug245042ab980b42f1b2d6e15b6bb9b65e._KrugScriptLoader()));
+     ModuleFactories[@"Krug2eba518be2d649bb8d85bc2d962b4b8c"] = _Module6Factory?? (_Module6Factory = (CreateAction<object>)(()=>new Krug2eba518be2d649bb8d85bc2d962b4b8c._KrugScriptLoader()));
+     ModuleFactories[@"Krug40497a495da54cbaac15742ea1806339"] = _Module7Factory?? (_Module7Factory = (CreateAction<object>)(()=>new Krug40497a495da54cbaac15742ea1806339._KrugScriptLoader()));
+     ModuleFactories[@"Krug4393da6d80a84059bd88bb6796fecf60"] = _Module8Factory?? (_Module8Factory = (CreateAction<object>)(()=>new Krug4393da6d80a84059bd88bb6796fecf60._KrugScriptLoader()));
+     ModuleFactories[@"Krug4633608ae5e44d04862b6550f833b1a4"] = _Module9Factory?? (_Module9Factory = (CreateAction<object>)(()=>new Krug4633608ae5e44d04862b6550f833b1a4._KrugScriptLoader()));
+     ModuleFactories[@"Krug48d78f3476714c07a8c58fe31884a7ca"] = _Module10Factory?? (_Module10Factory = (CreateAction<object>)(()=>new Krug48d78f3476714c07a8c58fe31884a7ca._KrugScriptLoader()));
+     ModuleFactories[@"Krug4c45826265504256af39f9a58ef3c8b9"] = _Module11Factory?? (_Module11Factory = (CreateAction<object>)(()=>new Krug4c45826265504256af39f9a58ef3c8b9._KrugScriptLoader()));
+     ModuleFactories[@"Krug4d7e539da3074e9c9a6bfd22ccc1e707"] = _Module12Factory?? (_Module12Factory = (CreateAction<object>)(()=>new Krug4d7e539da3074e9c9a6bfd22ccc1e707._KrugScriptLoader()));
+     ModuleFactories[@"Krug4f02dafb27f64f4193972ca61e07d0b0"] = _Module13Factory?? (_Module13Factory = (CreateAction<object>)(()=>new Krug4f02dafb27f64f4193972ca61e07d0b0._KrugScriptLoader()));
+     ModuleFactories[@"Krug5b21c6dd590242538b5a26255b64731e"] = _Module14Factory?? (_Module14Factory = (CreateAction<object>)(()=>new Krug5b21c6dd590242538b5a26255b64731e._KrugScriptLoader()));
+     ModuleFactories[@"Krug5b4befed87084500bd391e86626caf1e"] = _Module15Factory?? (_Module15Factory = (CreateAction<object>)(()=>new Krug5b4befed87084500bd391e86626caf1e._KrugScriptLoader()));
+     ModuleFactories[@"Krug5b737c395e6441f6becd328f82a2bc89"] = _Module16Factory?? (_Module16Factory = (CreateAction<object>)(()=>new Krug5b737c395e6441f6becd328f82a2bc89._KrugScriptLoader()));
+     ModuleFactories[@"Krug5e2043a544cb4e9c8b1f99229a256e4e"] = _Module17Factory?? (_Module17Factory = (CreateAction<object>)(()=>new Krug5e2043a544cb4e9c8b1f99229a256e4e._KrugScriptLoader()));
+     ModuleFactories[@"Krug62ea19abf79e403da7a0fe76639ed014"] = _Module18Factory?? (_Module18Factory = (CreateAction<object>)(()=>new Krug62ea19abf79e403da7a0fe76639ed014._KrugScriptLoader()));
+     ModuleFactories[@"Krug673f1aa027c94fbd85ab12383b0e19cd"] = _Module19Factory?? (_Module19Factory = (CreateAction<object>)(()=>new Krug673f1aa027c94fbd85ab12383b0e19cd._KrugScriptLoader()));
+     ModuleFactories[@"Krug69a4bcb92240416aabe53240c3e03bba"] = _Module20Factory?? (_Module20Factory = (CreateAction<object>)(()=>new Krug69a4bcb92240416aabe53240c3e03bba._KrugScriptLoader()));
+     ModuleFactories[@"Krug72696267f7914827a598852dea381f97"] = _Module21Factory?? (_Module21Factory = (CreateAction<object>)(()=>new Krug72696267f7914827a598852dea381f97._KrugScriptLoader()));
+     ModuleFactories[@"Krug7924e40d603e4e32a2d3175d9950cd1e"] = _Module22Factory?? (_Module22Factory = (CreateAction<object>)(()=>new Krug7924e40d603e4e32a2d3175d9950cd1e._KrugScriptLoader()));
+     ModuleFactories[@"Krug81fa4ef1085342b9b7efee40c8d3ca60"] = _Module23Factory?? (_Module23Factory = (CreateAction<object>)(()=>new Krug81fa4ef1085342b9b7efee40c8d3ca60._KrugScriptLoader()));
+     ModuleFactories[@"Krug848779ae94fe450b83c616f79c9b5c0d"] = _Module24Factory?? (_Module24Factory = (CreateAction<object>)(()=>new Krug848779ae94fe450b83c616f79c9b5c0d._KrugScriptLoader()));
+     ModuleFactories[@"Krug96b9e565b06944a5af7c43b0031e7f23"] = _Module25Factory?? (_Module25Factory = (CreateAction<object>)(()=>new Krug96b9e565b06944a5af7c43b0031e7f23._KrugScriptLoader()));
+     ModuleFactories[@"Krug975266d6350d4a7f9929adf209d9ff24"] = _Module26Factory?? (_Module26Factory = (CreateAction<object>)(()=>new Krug975266d6350d4a7f9929adf209d9ff24._KrugScriptLoader()));
+     ModuleFactories[@"Krug9ae7746c0b0244c3a7de0123f5f43fe1"] = _Module27Factory?? (_Module27Factory = (CreateAction<object>)(()=>new Krug9ae7746c0b0244c3a7de0123f5f43fe1._KrugScriptLoader()));
+     ModuleFactories[@"Kruga5df150e6704419990598b5e95daca5b"] = _Module28Factory?? (_Module28Factory = (CreateAction<object>)(()=>new Kruga5df150e6704419990598b5e95daca5b._KrugScriptLoader()));
+     ModuleFactories[@"Kruga8b93889b3334b1691c17a4a1fa1a7ff"] = _Module29Factory?? (_Module29Factory = (CreateAction<object>)(()=>new Kruga8b93889b3334b1691c17a4a1fa1a7ff._KrugScriptLoader()));
+     ModuleFactories[@"Kruga936da2893384bdabd95a6aa9cc1da0a"] = _Module30Factory?? (_Module30Factory = (CreateAction<object>)(()=>new Kruga936da2893384bdabd95a6aa9cc1da0a._KrugScriptLoader()));
+     ModuleFactories[@"Krugab056379460b4f4bbeeb2f9b2c887b22"] = _Module31Factory?? (_Module31Factory = (CreateAction<object>)(()=>new Krugab056379460b4f4bbeeb2f9b2c887b22._KrugScriptLoader()));
+     ModuleFactories[@"Krugaf70ba29c3a7469fb7e6df3ebf795daa"] = _Module32Factory?? (_Module32Factory = (CreateAction<object>)(()=>new Krugaf70ba29c3a7469fb7e6df3ebf795daa._KrugScriptLoader()));
+     ModuleFactories[@"Krugafef66cab5114d73abe313568e4522ec"] = _Module33Factory?? (_Module33Factory = (CreateAction<object>)(()=>new Krugafef66cab5114d73abe313568e4522ec._KrugScriptLoader()));
+     ModuleFactories[@"Krugb2d585d321a14940ba392fc6935b23f0"] = _Module34Factory?? (_Module34Factory = (CreateAction<object>)(()=>new Krugb2d585d321a14940ba392fc6935b23f0._KrugScriptLoader()));
+     ModuleFactories[@"Krugb36a539228ac49d3bf77555ff2f63026"] = _Module35Factory?? (_Module35Factory = (CreateAction<object>)(()=>new Krugb36a539228ac49d3bf77555ff2f63026._KrugScriptLoader()));
+     ModuleFactories[@"Krugb707611188eb431084e730f3ecbd79bd"] = _Module36Factory?? (_Module36Factory = (CreateAction<object>)(()=>new Krugb707611188eb431084e730f3ecbd79bd._KrugScriptLoader()));
+     ModuleFactories[@"Krugc00210a02bb44d5fa1bdfc558b3de286"] = _Module37Factory?? (_Module37Factory = (CreateAction<object>)(()=>new Krugc00210a02bb44d5fa1bdfc558b3de286._KrugScriptLoader()));
+     ModuleFactories[@"Krugc12ed89b8c2a48b59be3d2bc0eaa73d3"] = _Module38Factory?? (_Module38Factory = (CreateAction<object>)(()=>new Krugc12ed89b8c2a48b59be3d2bc0eaa73d3._KrugScriptLoader()));
+     ModuleFactories[@"Krugce06e04373a74f96b8a17bc80e1c30dc"] = _Module39Factory?? (_Module39Factory = (CreateAction<object>)(()=>new Krugce06e04373a74f96b8a17bc80e1c30dc._KrugScriptLoader()));
+     ModuleFactories[@"Krugd1093f26dd1742179fbc84a82ba856d8"] = _Module40Factory?? (_Module40Factory = (CreateAction<object>)(()=>new Krugd1093f26dd1742179fbc84a82ba856d8._KrugScriptLoader()));
+     ModuleFactories[@"Krugeb2668484e9f4f04af8f26bda488ae86"] = _Module41Factory?? (_Module41Factory = (CreateAction<object>)(()=>new Krugeb2668484e9f4f04af8f26bda488ae86._KrugScriptLoader()));
+     ModuleFactories[@"Krugf124931a089b49539fd5faa79bb8285e"] = _Module42Factory?? (_Module42Factory = (CreateAction<object>)(()=>new Krugf124931a089b49539fd5faa79bb8285e._KrugScriptLoader()));
+     ModuleFactories[@"Krugf23dd9e6b5e24de0bc64a0291a4a6703"] = _Module43Factory?? (_Module43Factory = (CreateAction<object>)(()=>new Krugf23dd9e6b5e24de0bc64a0291a4a6703._KrugScriptLoader()));
+     ModuleFactories[@"Krugfd78a8b3395e4eb0b89a3a549f4831fc"] = _Module44Factory?? (_Module44Factory = (CreateAction<object>)(()=>new Krugfd78a8b3395e4eb0b89a3a549f4831fc._KrugScriptLoader()));
+   }
+  public static readonly Dictionary<string, CreateAction<object>> ModuleFactories = new Dictionary<string, CreateAction<object>>();
+ }
+}
