@@ -17,7 +17,7 @@ namespace Krug.Tools
             VtBool = 7, Discrete = 7, BooleanDefault = 7, System_Boolean = 7, tBool = 7,
             String = 10, STRING = 10, _STRING = 10, NAME = 10,
             Object = 11, OBJECT = 11, Class = 11, System_Object = 11, Type = 11, tObject = 11,
-            Byte = 12, SByte = 13, Int64 = 14, Single = 15, Double = 16, Numeric = 16, TimeSpan = 17, Color = 18, VISIBILITY = 19,
+            Byte = 12, BYTE = 12, SByte = 13, Int64 = 14, Single = 15, Double = 16, Numeric = 16, TimeSpan = 17, Color = 18, VISIBILITY = 19,
         }
 
         private object value;

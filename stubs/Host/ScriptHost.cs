@@ -2,11 +2,15 @@
 // gives it its client and bound values, runs the steps of the command line and stops it.
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Algorithms;
+using Krug.GraphicEngine.Algorithms.Reactions;
 using Krug.ObjectModel.ScriptManaging;
 using Krug.ObjectModel.Trees;
 using Krug.Tools;
@@ -32,7 +36,7 @@ namespace Krug.Host
     /// <summary>One script as the host runs it.</summary>
     public sealed class ScriptRun
     {
-        private static readonly string[] preLoadSteps = { "start:", "node:", "owner:" };
+        private static readonly string[] preLoadSteps = { "start:", "node:", "owner:", "palette:" };
 
         private ScriptRun(object script)
         {
@@ -66,6 +70,7 @@ namespace Krug.Host
         {
             var entry = Factories().FirstOrDefault(f => f.Key == key);
             if (entry == null) throw new KeyNotFoundException("unknown script key '" + key + "'");
+            AlgorithmPalettes.Clear();
             return new ScriptRun(entry.Create());
         }
 
@@ -111,6 +116,11 @@ namespace Krug.Host
             {
                 case "load": Load(); break;
                 case "start": Arguments.GetArgument(Guid.Parse(rest)).IsStartScript = true; break;
+                case "palette":
+                    int eq = rest.IndexOf('=');
+                    AlgorithmPalettes.Set(Guid.Parse(rest.Substring(0, eq)), rest.Substring(eq + 1).Split(',').Select(Color.FromName).ToArray());
+                    break;
+                case "fire": Fire(rest); break;
                 case "node": Tree.Add(rest); break;
                 case "owner": ((ScriptDescriptor)Client).Owner = new ScriptDescriptorCollection(Tree.Add(rest)); break;
                 case "wait": Thread.Sleep(TimeSpan.FromSeconds(double.Parse(rest, CultureInfo.InvariantCulture))); break;
@@ -120,6 +130,15 @@ namespace Krug.Host
                     Arguments.GetBoundValue(Guid.Parse(step.Substring(0, equals))).SetValue(new AttributeValue(Parse(step.Substring(equals + 1))));
                     break;
             }
+        }
+
+        /// <summary>Raises Transformation_*.OnTransformation or Reaction*.ReactionStart of the client.</summary>
+        private void Fire(string name)
+        {
+            var source = Client.GetEventSourceInstance(name);
+            if (source is Transformation transformation) transformation.Raise();
+            else if (source is Reaction reaction) reaction.Raise();
+            else throw new ArgumentException("no event source '" + name + "'");
         }
 
         /// <summary>true/false, an integer, a decimal number, else text.</summary>

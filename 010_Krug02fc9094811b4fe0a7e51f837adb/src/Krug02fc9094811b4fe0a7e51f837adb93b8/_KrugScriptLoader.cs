@@ -2,8 +2,6 @@ namespace Krug02fc9094811b4fe0a7e51f837adb93b8 {
     using Krug.GraphicEngine;
     using Krug.GraphicEngine.Algorithms;
     using Krug.GraphicEngine.Datasources;
-    using Krug.GraphicEngine.Mnemoscheme.Report;
-    using Krug.GraphicEngine.Mnemoscheme.TransformationEffectScripts;
     using Krug.GraphicEngine.Primitives;
     using Krug.Tools;
     using Krug.Tools.Binding;

@@ -2,8 +2,6 @@ namespace Krug1f5a64ffaeeb48399d876a7f18a9b1d2 {
     using Krug.GraphicEngine;
     using Krug.GraphicEngine.Algorithms;
     using Krug.GraphicEngine.Datasources;
-    using Krug.GraphicEngine.Mnemoscheme.Report;
-    using Krug.GraphicEngine.Mnemoscheme.TransformationEffectScripts;
     using Krug.GraphicEngine.Primitives;
     using Krug.Tools;
     using Krug.Tools.Binding;

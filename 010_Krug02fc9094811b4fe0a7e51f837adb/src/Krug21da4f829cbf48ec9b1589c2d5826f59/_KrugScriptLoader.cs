@@ -2,8 +2,6 @@ namespace Krug21da4f829cbf48ec9b1589c2d5826f59 {
     using Krug.GraphicEngine;
     using Krug.GraphicEngine.Algorithms;
     using Krug.GraphicEngine.Datasources;
-    using Krug.GraphicEngine.Mnemoscheme.Report;
-    using Krug.GraphicEngine.Mnemoscheme.TransformationEffectScripts;
     using Krug.GraphicEngine.Primitives;
     using Krug.Tools;
     using Krug.Tools.Binding;

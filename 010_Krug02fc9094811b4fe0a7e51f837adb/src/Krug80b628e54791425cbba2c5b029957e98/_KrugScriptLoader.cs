@@ -1,8 +1,6 @@
 namespace Krug80b628e54791425cbba2c5b029957e98 {
     using Krug.GraphicEngine;
     using Krug.GraphicEngine.Datasources;
-    using Krug.GraphicEngine.Mnemoscheme;
-    using Krug.GraphicEngine.Mnemoscheme.Report;
     using Krug.Tools;
     using Krug.Tools.Binding;
     using Krug.Tools.Configuration;

@@ -15,6 +15,7 @@ using Krug.GraphicEngine.Finders ;
 using Krug.GraphicEngine.Primitives;
 using Krug.GraphicEngine.Services;
 using Krug.Tools.Binding;
+using Rectangle = Krug.GraphicEngine.Primitives.Rectangle;
 
 namespace Enginea807d3bc0f6a4225a73d7bea340eae4a 
 {
