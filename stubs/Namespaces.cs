@@ -13,6 +13,9 @@ namespace Krug.Components.Oilfield.Equipment.UnitFeatures { }
 namespace Krug.Coordinates { }
 namespace Krug.GraphicEngine.Acceleration { }
 namespace Krug.GraphicEngine.Algorithms.Actions.ColorSetActions { }
+namespace Krug.GraphicEngine.Algorithms.Reactions.CopyMove { }
+namespace Krug.GraphicEngine.Algorithms.Reactions.EventAction { }
+namespace Krug.GraphicEngine.Algorithms.Reactions.Reactions { }
 namespace Krug.GraphicEngine.AlgorithmsBasicTransformation { }
 namespace Krug.GraphicEngine.AlgorithmsModuling { }
 namespace Krug.GraphicEngine.Animation { }
@@ -20,8 +23,11 @@ namespace Krug.GraphicEngine.Base { }
 namespace Krug.GraphicEngine.Binding { }
 namespace Krug.GraphicEngine.Canvas3D { }
 namespace Krug.GraphicEngine.Canvas3D.CameraTracker { }
+namespace Krug.GraphicEngine.Canvases { }
+namespace Krug.GraphicEngine.Chart { }
 namespace Krug.GraphicEngine.Compilers { }
 namespace Krug.GraphicEngine.ContourEditing { }
+namespace Krug.GraphicEngine.Controls { }
 namespace Krug.GraphicEngine.Controls.Client { }
 namespace Krug.GraphicEngine.Controls.Commands { }
 namespace Krug.GraphicEngine.Controls.Reactions { }
@@ -82,6 +88,7 @@ namespace Krug.GraphicEngine.Template.Reactions { }
 namespace Krug.GraphicEngine.Template.Validation { }
 namespace Krug.GraphicEngine.TimeStepper { }
 namespace Krug.GraphicEngine.Tools { }
+namespace Krug.GraphicEngine.Transform { }
 namespace Krug.GraphicEngine.Transform.Helper { }
 namespace Krug.GraphicEngine.Transformations { }
 namespace Krug.GraphicEngine.Transversal { }
@@ -104,7 +111,10 @@ namespace Krug.ObjectModel.AlarmAggregation { }
 namespace Krug.ObjectModel.AlarmObjects { }
 namespace Krug.ObjectModel.AlarmServiceInterfaces.OilGas { }
 namespace Krug.ObjectModel.Alarms { }
+namespace Krug.ObjectModel.Application { }
+namespace Krug.ObjectModel.Application.Display { }
 namespace Krug.ObjectModel.Assets { }
+namespace Krug.ObjectModel.Attachments { }
 namespace Krug.ObjectModel.AttributeAccess { }
 namespace Krug.ObjectModel.Attributes { }
 namespace Krug.ObjectModel.Automatization { }
@@ -122,6 +132,7 @@ namespace Krug.ObjectModel.Devices { }
 namespace Krug.ObjectModel.Enums { }
 namespace Krug.ObjectModel.Environment { }
 namespace Krug.ObjectModel.FunctionBlocks { }
+namespace Krug.ObjectModel.Geometry { }
 namespace Krug.ObjectModel.Graphics { }
 namespace Krug.ObjectModel.Interfaces { }
 namespace Krug.ObjectModel.Licensing { }
@@ -201,6 +212,7 @@ namespace Krug.Tools.Aplication { }
 namespace Krug.Tools.ArraysAlgorithms { }
 namespace Krug.Tools.Autofac { }
 namespace Krug.Tools.Barracuda { }
+namespace Krug.Tools.BaseObjects { }
 namespace Krug.Tools.Binding.ArgumentEngine { }
 namespace Krug.Tools.Calculation { }
 namespace Krug.Tools.Calculator { }
@@ -219,6 +231,7 @@ namespace Krug.Tools.Config { }
 namespace Krug.Tools.Configuration { }
 namespace Krug.Tools.Configurations { }
 namespace Krug.Tools.Connections { }
+namespace Krug.Tools.Context { }
 namespace Krug.Tools.Controls { }
 namespace Krug.Tools.Conversion { }
 namespace Krug.Tools.Converters { }
@@ -248,6 +261,7 @@ namespace Krug.Tools.Drawing { }
 namespace Krug.Tools.Entity { }
 namespace Krug.Tools.Enums { }
 namespace Krug.Tools.Errors { }
+namespace Krug.Tools.EventsBasedScripting { }
 namespace Krug.Tools.EventsManagement { }
 namespace Krug.Tools.Expression { }
 namespace Krug.Tools.Expression.Expressions { }
@@ -286,13 +300,16 @@ namespace Krug.Tools.Logging.StackTraceSupport { }
 namespace Krug.Tools.Lua { }
 namespace Krug.Tools.Math { }
 namespace Krug.Tools.MathExpressions { }
+namespace Krug.Tools.MathHelpers { }
 namespace Krug.Tools.Mathematical { }
 namespace Krug.Tools.Maths { }
 namespace Krug.Tools.Maths.SystemOfCoordinates { }
+namespace Krug.Tools.Measures { }
 namespace Krug.Tools.Memory { }
 namespace Krug.Tools.Messages { }
 namespace Krug.Tools.Metadata { }
 namespace Krug.Tools.Network { }
+namespace Krug.Tools.Network.Web { }
 namespace Krug.Tools.Operators { }
 namespace Krug.Tools.Parsing { }
 namespace Krug.Tools.Placement { }
@@ -307,6 +324,7 @@ namespace Krug.Tools.ProjectItemsCode.FSharpCode { }
 namespace Krug.Tools.ProjectItemsCode.IntPascalCode { }
 namespace Krug.Tools.ProjectItemsCode.VisualBasicCode { }
 namespace Krug.Tools.Properties { }
+namespace Krug.Tools.PropertySerialization { }
 namespace Krug.Tools.Recipes { }
 namespace Krug.Tools.Remoting { }
 namespace Krug.Tools.Reporting { }
@@ -323,6 +341,7 @@ namespace Krug.Tools.Scripting.AuxObjects { }
 namespace Krug.Tools.Scripting.Binding { }
 namespace Krug.Tools.Scripting.BoundScripting { }
 namespace Krug.Tools.Scripting.ClientServerBasedScripting { }
+namespace Krug.Tools.Scripting.CodeDomScripting { }
 namespace Krug.Tools.Scripting.CompilationScripts { }
 namespace Krug.Tools.Scripting.Context { }
 namespace Krug.Tools.Scripting.ContextBasedScripting { }

@@ -280,7 +280,7 @@ namespace Krugf7f8977ba54c49a4ab58de5898ec4159
             this.Client = (Krug.GraphicEngine.Group)module.Client;
             // The proxy is created before any subscription so that the same instance is used for
             // both adding and removing the handler in _Stop.
-            _OnReaction82faa88b15e34f9caa048e45d8f4d113_Proxy = new EventsBasedScripting.EventProxy(this.OnReaction82faa88b15e34f9caa048e45d8f4d113);
+            _OnReaction82faa88b15e34f9caa048e45d8f4d113_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(this.OnReaction82faa88b15e34f9caa048e45d8f4d113);
 
             _primitive = (Krug.GraphicEngine.Group)Module.Client.GetEventSourceInstance("_primitive");
             // The reaction is found by its event-source name. If it cannot be cast to Reaction,
@@ -370,7 +370,7 @@ namespace Krugf7f8977ba54c49a4ab58de5898ec4159
 
         Krug.GraphicEngine.Group Client;
         ScriptModule Module;
-        private EventsBasedScripting.EventProxy _OnReaction82faa88b15e34f9caa048e45d8f4d113_Proxy;
+        private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnReaction82faa88b15e34f9caa048e45d8f4d113_Proxy;
         # region Компоненты
         Krug.GraphicEngine.Group _primitive;
         Krug.GraphicEngine.Algorithms.Reactions.Reaction Reaction82faa88b15e34f9caa048e45d8f4d113;
