@@ -13,11 +13,13 @@ namespace Krug.ObjectModel.AlarmServiceInterfaces
     /// <summary>One event as the alarm service received it.</summary>
     public sealed class AlarmEvent
     {
-        public AlarmEvent(string source, string attribute, object code, int? priority, string text)
+        public AlarmEvent(object client, string source, string attribute, object code, int? priority, string text)
         {
-            Source = source; Attribute = attribute; Code = code; Priority = priority; Text = text;
+            Client = client; Source = source; Attribute = attribute; Code = code; Priority = priority; Text = text;
         }
 
+        /// <summary>The script's client (descriptor) that sent the event.</summary>
+        public object Client { get; }
         public string Source { get; }
         public string Attribute { get; }
         public object Code { get; }
@@ -40,12 +42,12 @@ namespace Krug.ObjectModel.AlarmServiceInterfaces
 
         public static void SendUserEvent(ScriptDescriptor client, string tag, string attribute, int category, int priority, string text)
         {
-            Record("SendUserEvent", new AlarmEvent(tag, attribute, category, priority, text));
+            Record("SendUserEvent", new AlarmEvent(client, tag, attribute, category, priority, text));
         }
 
         public static void SendUserEvent(ScriptDescriptor client, string tag, string attribute, NotificationCategoryType category, int priority, string text)
         {
-            Record("SendUserEvent", new AlarmEvent(tag, attribute, category, priority, text));
+            Record("SendUserEvent", new AlarmEvent(client, tag, attribute, category, priority, text));
         }
 
         private static void Record(string method, AlarmEvent alarmEvent)

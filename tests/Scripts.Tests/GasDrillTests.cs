@@ -13,11 +13,10 @@ namespace Scripts.Tests
         [Fact]
         public void DetectionRunSendsItsEventsInOrderAndCountsOneRun()
         {
-            int before = AlarmServiceHelper.Events.Length;
             var run = ScriptRun.Run("Krug558508162c644406a35453ea1d919d4f",
                 "start:" + Start, "fd563673-1e52-4c3c-92e2-87c17e805723=1", Start + "=true", "wait:11.5");
 
-            var events = AlarmServiceHelper.Events.Skip(before).Select(e => e.Code + " " + e.Priority + " " + e.Text);
+            var events = AlarmServiceHelper.Events.Where(e => e.Client == run.Client).Select(e => e.Code + " " + e.Priority + " " + e.Text);
             Assert.Equal(new[] {
                 "3 500 Сработал BGB1", "4 700 Включено табло BIAL1.3", "2 200 BGB1 в норме",
                 "4 700 BGS1 ВКЛ", "3 500 Табло BIAL1.3 отключено" }, events);
