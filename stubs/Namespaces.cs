@@ -100,7 +100,6 @@ namespace Krug.GraphicEngine.Viewer.WinFormsBinder { }
 namespace Krug.GraphicEngine.ViewerExtension { }
 namespace Krug.GraphicEngine.VisualTextures { }
 namespace Krug.GraphicEngine.Widgets { }
-namespace Krug.InterfaceProvider { }
 namespace Krug.InterfaceProvider.ApplicationInterfaces.Services.Interfaces.AccessControl { }
 namespace Krug.InterfaceProvider.ApplicationInterfaces.Services.Interfaces.CommandInterpretator { }
 namespace Krug.InterfaceProvider.ApplicationInterfaces.Services.Interfaces.Tags { }
@@ -113,6 +112,7 @@ namespace Krug.ObjectModel.AlarmServiceInterfaces.OilGas { }
 namespace Krug.ObjectModel.Alarms { }
 namespace Krug.ObjectModel.Application { }
 namespace Krug.ObjectModel.Application.Display { }
+namespace Krug.ObjectModel.Archives { }
 namespace Krug.ObjectModel.Assets { }
 namespace Krug.ObjectModel.Attachments { }
 namespace Krug.ObjectModel.AttributeAccess { }
@@ -126,11 +126,13 @@ namespace Krug.ObjectModel.Core { }
 namespace Krug.ObjectModel.Custom { }
 namespace Krug.ObjectModel.CustomerVariables.Events { }
 namespace Krug.ObjectModel.Data { }
+namespace Krug.ObjectModel.DataGroups { }
 namespace Krug.ObjectModel.DataHistory { }
 namespace Krug.ObjectModel.DataHistory.Interfaces { }
 namespace Krug.ObjectModel.Devices { }
 namespace Krug.ObjectModel.Enums { }
 namespace Krug.ObjectModel.Environment { }
+namespace Krug.ObjectModel.EventsJournalService { }
 namespace Krug.ObjectModel.FunctionBlocks { }
 namespace Krug.ObjectModel.Geometry { }
 namespace Krug.ObjectModel.Graphics { }
@@ -183,11 +185,13 @@ namespace Krug.ObjectModel.Protocols.Exchanging.Specific { }
 namespace Krug.ObjectModel.Protocols.Exchanging.Values { }
 namespace Krug.ObjectModel.Reports { }
 namespace Krug.ObjectModel.Repository.Interface { }
+namespace Krug.ObjectModel.Resources { }
 namespace Krug.ObjectModel.RuntimeManaging { }
 namespace Krug.ObjectModel.SWTagging { }
 namespace Krug.ObjectModel.Security { }
 namespace Krug.ObjectModel.Services { }
 namespace Krug.ObjectModel.Shell { }
+namespace Krug.ObjectModel.Status { }
 namespace Krug.ObjectModel.Structure { }
 namespace Krug.ObjectModel.Tags.TagClasses { }
 namespace Krug.ObjectModel.Trend { }
@@ -208,12 +212,15 @@ namespace Krug.Tools.Algorithms { }
 namespace Krug.Tools.AlgorithmsExtensions { }
 namespace Krug.Tools.Analysis { }
 namespace Krug.Tools.Animation { }
+namespace Krug.Tools.Annotations { }
 namespace Krug.Tools.Aplication { }
+namespace Krug.Tools.ArchiveData.Core { }
 namespace Krug.Tools.ArraysAlgorithms { }
 namespace Krug.Tools.Autofac { }
 namespace Krug.Tools.Barracuda { }
 namespace Krug.Tools.BaseObjects { }
 namespace Krug.Tools.Binding.ArgumentEngine { }
+namespace Krug.Tools.Binding.Path { }
 namespace Krug.Tools.Calculation { }
 namespace Krug.Tools.Calculator { }
 namespace Krug.Tools.Calculator.Expression { }
@@ -238,6 +245,7 @@ namespace Krug.Tools.Converters { }
 namespace Krug.Tools.Converting.To { }
 namespace Krug.Tools.CryptoHelper { }
 namespace Krug.Tools.Cyrillic { }
+namespace Krug.Tools.DRX { }
 namespace Krug.Tools.Data { }
 namespace Krug.Tools.Data.Querying.Criterions { }
 namespace Krug.Tools.Data.Xml { }
@@ -289,6 +297,7 @@ namespace Krug.Tools.Hostname { }
 namespace Krug.Tools.IO { }
 namespace Krug.Tools.IOClient { }
 namespace Krug.Tools.IOClient.Tasks { }
+namespace Krug.Tools.Initialization { }
 namespace Krug.Tools.InterfaceObjectPlugin { }
 namespace Krug.Tools.Interfaces { }
 namespace Krug.Tools.Iterative { }
@@ -296,6 +305,7 @@ namespace Krug.Tools.Layouts { }
 namespace Krug.Tools.Library { }
 namespace Krug.Tools.Loader { }
 namespace Krug.Tools.Logging.Configuration { }
+namespace Krug.Tools.Logging.Expression { }
 namespace Krug.Tools.Logging.StackTraceSupport { }
 namespace Krug.Tools.Lua { }
 namespace Krug.Tools.Math { }
@@ -394,6 +404,7 @@ namespace Krug.Tools.Serialization { }
 namespace Krug.Tools.Servers { }
 namespace Krug.Tools.Services { }
 namespace Krug.Tools.Smtp { }
+namespace Krug.Tools.Sql { }
 namespace Krug.Tools.StringSplitOptions { }
 namespace Krug.Tools.SyncActions { }
 namespace Krug.Tools.TagQueries { }

@@ -22,11 +22,13 @@ namespace Krug.ObjectModel.AlarmServiceInterfaces
     /// <summary>One event as the alarm service received it.</summary>
     public sealed class AlarmEvent
     {
-        public AlarmEvent(string source, string attribute, object code, int? priority, string text)
+        public AlarmEvent(object client, string source, string attribute, object code, int? priority, string text)
         {
-            Source = source; Attribute = attribute; Code = code; Priority = priority; Text = text;
+            Client = client; Source = source; Attribute = attribute; Code = code; Priority = priority; Text = text;
         }
 
+        /// <summary>The script's client (descriptor) that sent the event.</summary>
+        public object Client { get; }
         public string Source { get; }
         public string Attribute { get; }
         public object Code { get; }
@@ -51,22 +53,22 @@ namespace Krug.ObjectModel.AlarmServiceInterfaces
 
         public static void SendUserEvent(ScriptDescriptor client, string tag, string attribute, int category, int priority, string text)
         {
-            Record("SendUserEvent", new AlarmEvent(tag, attribute, category, priority, text));
+            Record("SendUserEvent", new AlarmEvent(client, tag, attribute, category, priority, text));
         }
 
         public static void SendUserEvent(ScriptDescriptor client, string tag, string attribute, NotificationCategoryType category, int priority, string text)
         {
-            Record("SendUserEvent", new AlarmEvent(tag, attribute, category, priority, text));
+            Record("SendUserEvent", new AlarmEvent(client, tag, attribute, category, priority, text));
         }
 
         public static void SendEvent(ScriptDescriptor client, string source, string text, int code, params object[] args)
         {
-            Record("SendEvent", new AlarmEvent(source, null, code, null, text));
+            Record("SendEvent", new AlarmEvent(client, source, null, code, null, text));
         }
 
         public static void SendEvent(ScriptDescriptor client, string source, string text, Enum code, params object[] args)
         {
-            Record("SendEvent", new AlarmEvent(source, null, code, null, text));
+            Record("SendEvent", new AlarmEvent(client, source, null, code, null, text));
         }
 
         private static void Record(string method, AlarmEvent alarmEvent)

@@ -11,11 +11,9 @@ namespace Scripts.Tests
     // Part 021: server-side scripts on a ScriptDescriptor.
     public class Part021Tests
     {
-        static string[] EventsOf(Action run)
+        static string[] EventsOf(ScriptRun run)
         {
-            int before = AlarmServiceHelper.Events.Length;
-            run();
-            return AlarmServiceHelper.Events.Skip(before).Select(e => e.Source + "|" + e.Text + "|" + e.Code).ToArray();
+            return AlarmServiceHelper.Events.Where(e => e.Client == run.Client).Select(e => e.Source + "|" + e.Text + "|" + e.Code).ToArray();
         }
 
         // J18: a change of the started flag forwards an alarm event with the name's value.
@@ -23,7 +21,7 @@ namespace Scripts.Tests
         public void AlarmForwardingSendsTheIntCodeOfTheFlagState()
         {
             const string Value = "3bb7c769-ba96-47dc-a29c-5c92fb567a72";
-            var events = EventsOf(() => ScriptRun.Run("Krug0441af3b6db641ae85a40906f6dc06fd",
+            var events = EventsOf(ScriptRun.Run("Krug0441af3b6db641ae85a40906f6dc06fd",
                 "b09afdb0-7b2a-4d20-b4a6-f79c20ec02e0=Pump1", "start:" + Value, Value + "=true", Value + "=false"));
             Assert.Equal(new[] { "Pump1||45", "Pump1||46" }, events);
         }
@@ -32,7 +30,7 @@ namespace Scripts.Tests
         public void AlarmForwardingSendsTheEnumCodeOfTheFlagState()
         {
             const string Value = "bf0c963d-0007-436c-8df2-9fd6351d6cfa";
-            var events = EventsOf(() => ScriptRun.Run("Galtario",
+            var events = EventsOf(ScriptRun.Run("Galtario",
                 "65e6f543-a332-4abb-8304-a9bcb30183f3=Pump2", "start:" + Value, Value + "=true", Value + "=false"));
             Assert.Equal(new[] { "Pump2||Start", "Pump2||Stop" }, events);
         }
