@@ -142,7 +142,7 @@ namespace Krug.Host
         }
 
         /// <summary>true/false, an integer, a decimal number, else text.</summary>
-        public static object Parse(string text)
+        private static object Parse(string text)
         {
             if (bool.TryParse(text, out bool flag)) return flag;
             if (int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out int integer)) return integer;
