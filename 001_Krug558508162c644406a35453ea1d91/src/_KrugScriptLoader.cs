@@ -407,6 +407,7 @@ namespace Krug558508162c644406a35453ea1d919d4f
             EM1 = 0;
             YV = 0;
             BTH = false;
+            BIALS = false;
             // If any write in this block throws, the remaining resets are skipped and only a
             // warning is logged.
             FIER = 0;
@@ -452,8 +453,8 @@ namespace Krug558508162c644406a35453ea1d919d4f
               // sleeping. Overlapping runs write the same outputs and the same FIER. The thread is
               // a foreground thread by default, so it keeps running to its end or to its next stop
               // check. The try only covers creating and starting the thread. An exception thrown
-              // inside Process is not caught here.
-              Thread working = new Thread(Process);
+              // inside Process is caught and logged on the thread itself.
+              Thread working = new Thread(() => { try { Process(); } catch(Exception ex) { Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex); } });
 
                 working.Start();
 
