@@ -38,7 +38,7 @@ namespace Krug04302280eb4c4b56ac114a1c0dbf5bed {
         public bool Value {
             get {
                 if ((_Value == null)) {
-                    return new AttributeValue(AttributeValue.TypeCode.@bool).AsBoolean;
+                    return new AttributeValue(AttributeValue.TypeCode.boolean).AsBoolean;
                 }
                 else {
                     return _Value.GetValue().AsBoolean;
