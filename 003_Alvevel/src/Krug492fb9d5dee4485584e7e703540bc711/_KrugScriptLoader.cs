@@ -38,7 +38,7 @@ namespace Krug492fb9d5dee4485584e7e703540bc711 {
         public bool Value {
             get {
                 if ((_Value == null)) {
-                    return new AttributeValue(AttributeValue.TypeCode.@bool).AsBoolean;
+                    return new AttributeValue(AttributeValue.TypeCode.boolean).AsBoolean;
                 }
                 else {
                     return _Value.GetValue().AsBoolean;
