@@ -38,7 +38,7 @@ namespace Krugde8c409a5dfb429eac554b9481856276 {
         public bool Value {
             get {
                 if ((_Value == null)) {
-                    return new AttributeValue(AttributeValue.TypeCode.@bool).AsBoolean;
+                    return new AttributeValue(AttributeValue.TypeCode.boolean).AsBoolean;
                 }
                 else {
                     return _Value.GetValue().AsBoolean;
