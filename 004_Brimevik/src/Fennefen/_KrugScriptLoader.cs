@@ -26,7 +26,7 @@ namespace Fennefen
 {
 	/// <summary>
 	/// Script host class: binds eleven signals by GUID, resets the outputs on load and runs the
-	/// fire scenario on a new thread each time an advised signal changes.
+	/// fire scenario on a new thread when an advised signal changes and no scenario is running.
 	/// </summary>
 	[Serializable]
 	public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
@@ -112,6 +112,7 @@ namespace Fennefen
 		/// </summary>
 		private bool isRun = false;
 		private bool isStop = false;
+		private readonly object _runLock = new object();
 		/// <summary>
 		/// Runs on its own thread and blocks with Thread.Sleep; the full sequence takes roughly
 		/// 1+3+1+3+2+1+5+1+30+3 = 50 seconds if not stopped.
@@ -334,18 +335,25 @@ namespace Fennefen
 			}
 		}
 		/// <summary>
-		/// Every change on any advised signal starts another independent Process thread; nothing
-		/// prevents several sequences running at once and interleaving their writes.
+		/// A change on any advised signal starts a Process thread only when no sequence is
+		/// already running; changes during a running sequence are ignored.
 		/// </summary>
 		public void OnAttributeChanged(BoundValue sender)
 		{
 			try
 			{
-                Thread tr = new Thread(Process);
+                lock (_runLock)
+                {
+                    if (isRun)
+                        return;
+                    isRun = true;
+                }
+                Thread tr = new Thread(() => { try { Process(); } catch(Exception ex) { Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex); } finally { lock (_runLock) { isRun = false; } } });
                 tr.Start();
 			}
 			catch(Exception ex)
 			{
+				lock (_runLock) { isRun = false; }
 				Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
 			}
 		}
