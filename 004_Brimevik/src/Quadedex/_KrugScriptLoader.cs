@@ -212,6 +212,27 @@ namespace Quadedex
         /// </summary>
         bool isStop = false;
 
+        /// <summary>
+        /// 1 while a sequence is running, 0 otherwise. Only one sequence runs at a time.
+        /// </summary>
+        int isRunning = 0;
+
+        private void RunProcess()
+        {
+            try
+            {
+                Process();
+            }
+            catch (Exception exception)
+            {
+                Log.System.TraceData(TraceEventType.Warning, 0, exception);
+            }
+            finally
+            {
+                System.Threading.Interlocked.Exchange(ref isRunning, 0);
+            }
+        }
+
         #region _KrugScript
         /// <summary>
         /// Binding order matters: all bound values are fetched before any Advise, so a change
@@ -328,15 +349,18 @@ namespace Quadedex
         {
             try
             {
-                // Each attribute change starts a fresh sequence on its own thread, so the Sleep
-                // calls never block the caller that delivers change notifications.
-                System.Threading.Thread T = new System.Threading.Thread(Process);
+                // An attribute change starts a fresh sequence on its own thread unless one is
+                // already running, so the Sleep calls never block the caller that delivers change
+                // notifications.
+                if (System.Threading.Interlocked.CompareExchange(ref isRunning, 1, 0) != 0) return;
+                System.Threading.Thread T = new System.Threading.Thread(RunProcess);
                 T.Start();
             }
             catch (Exception exception)
             {
                 // If the thread cannot be started, the failure is logged and that change is
                 // ignored.
+                System.Threading.Interlocked.Exchange(ref isRunning, 0);
                 Log.System.TraceData(TraceEventType.Warning, 0, exception);
             }
         }
