@@ -81,7 +81,7 @@ namespace Gartera
 		private Timer timer = new Timer();
 		
 		/// <summary>
-		/// Each tick makes one step of 1 toward Value and then disarms the timer, so a single
+		/// Each tick makes one step of at most 1 toward Value and then disarms the timer, so a single
 		/// change produces at most one step.
 		/// </summary>
 		private void OnTimedEvent(Object source, ElapsedEventArgs e)
@@ -96,12 +96,12 @@ namespace Gartera
 			if (!Value2)
 			{
 				if (Value1 < Value)
-				    Value1 = Value1 + 1;
+				    Value1 = Math.Min(Value1 + 1, Value);
 			}
 			// This check is outside the Value2 branch on purpose, so a falling target is always
 			// followed.
 			if (Value1 > Value)
-			    Value1 = Value1 - 1; 
+			    Value1 = Math.Max(Value1 - 1, Value); 
 			
 		}
 		/// <summary>
