@@ -183,10 +183,14 @@ namespace Krug9006bd874cb4408885f266e779c016b2
 		{
 			// R.Next(0, A.Count) gives an index from 0 to A.Count - 1; with 3 paths it is 0, 1 or
 			// 2. With an empty A it returns 0 and A[0] throws.
-			Number = R.Next(0, A.Count);
+			do
+			{
+				Number = R.Next(0, A.Count);
+			}
+			while (A[Number].ToString().IndexOf("BTH") == -1 && A[Number].ToString().IndexOf("BTM") == -1 && A[Number].ToString().IndexOf("BTK") == -1);
 
-			// Only BTH, BTM and BTK are chosen here. If none matches, Tag keeps whatever Reset or
-			// the previous call left.
+			// Only BTH, BTM and BTK are chosen here. An index whose path matches none of them is
+			// drawn again.
 			if (A[Number].ToString().IndexOf("BTH") != -1) Tag = "BTH";
 			if (A[Number].ToString().IndexOf("BTM") != -1) Tag = "BTM";
 			if (A[Number].ToString().IndexOf("BTK") != -1) Tag = "BTK";
