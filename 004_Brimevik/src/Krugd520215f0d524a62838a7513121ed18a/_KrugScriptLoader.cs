@@ -426,7 +426,7 @@ namespace Krugd520215f0d524a62838a7513121ed18a
 			{
 				//Код будет выполнятся в отдельном потоке
 				//чтобы не блокировать выполнение скрипта
-				System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(Rand));
+				System.Threading.Thread t = new System.Threading.Thread(() => { try { Rand(); } catch (System.Exception ex) { Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex); } });
 				// The thread is started as a foreground thread and no reference to it is kept, so
 				// it cannot be joined. If the flag is never set, it keeps running after the script
 				// stops.
@@ -435,7 +435,7 @@ namespace Krugd520215f0d524a62838a7513121ed18a
 			catch (System.Exception ex)
 			{
 				// Only a failure to create or start the thread is caught here. An exception inside
-				// Rand itself is not caught by this block.
+				// Rand itself is caught and logged on the thread.
 				Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
 			}
 

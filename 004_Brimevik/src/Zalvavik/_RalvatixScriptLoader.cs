@@ -231,9 +231,9 @@ void  Gns()
               // The flag is cleared before the threads start, so a reload after a stop is not
               // exited at once.
               isStop=false;
-                Thread thlev = new Thread(Level);
+                Thread thlev = new Thread(() => { try { Level(); } catch (Exception ex) { Log.System.TraceData(TraceEventType.Warning, 0, ex); } });
                 thlev.Start();
-                Thread thGns = new Thread(Gns);
+                Thread thGns = new Thread(() => { try { Gns(); } catch (Exception ex) { Log.System.TraceData(TraceEventType.Warning, 0, ex); } });
                 thGns.Start();
 
             // These initial values are written after both threads have already started, so the

@@ -276,7 +276,7 @@ namespace Krug9006bd874cb4408885f266e779c016b2
 
 				// Reset runs on a separate thread so script load returns without waiting out the 3
 				// s sleep.
-				Start = new Thread(new ThreadStart(Reset));
+				Start = new Thread(() => { try { Reset(); } catch (Exception ex) { Log.System.TraceData(TraceEventType.Warning, 0, ex); } });
 				Start.Start();
 			}
 			catch (Exception ex)
