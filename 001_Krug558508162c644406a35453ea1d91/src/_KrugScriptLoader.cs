@@ -440,27 +440,34 @@ namespace Krug558508162c644406a35453ea1d919d4f
       /// no lock guards it.
       /// </summary>
       private bool isStop = false;
+      private bool isRun = false;
+      private readonly object _runLock = new object();
             
       /// <summary>
       /// The sender and its new value are ignored. A change on any subscribed argument starts a
-      /// full run.
+      /// full run unless one is already running.
       /// </summary>
       public void OnAttributeChanged(Krug.Tools.Binding.BoundValue sender) 
       {
             try 
             {
-              // Nothing here prevents a second run from starting while an earlier one is still
-              // sleeping. Overlapping runs write the same outputs and the same FIER. The thread is
+              // A change while a run is still sleeping is ignored, so runs never overlap. The thread is
               // a foreground thread by default, so it keeps running to its end or to its next stop
-              // check. The try only covers creating and starting the thread. An exception thrown
-              // inside Process is caught and logged on the thread itself.
-              Thread working = new Thread(() => { try { Process(); } catch(Exception ex) { Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex); } });
+              // check. An exception thrown inside Process is caught and logged on the thread itself.
+              lock (_runLock)
+              {
+                  if (isRun)
+                      return;
+                  isRun = true;
+              }
+              Thread working = new Thread(() => { try { Process(); } catch(Exception ex) { Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex); } finally { lock (_runLock) { isRun = false; } } });
 
                 working.Start();
 
             }
             catch(Exception x)
             {
+                lock (_runLock) { isRun = false; }
                 Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, x);
             }
       }
