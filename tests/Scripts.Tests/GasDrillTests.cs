@@ -24,6 +24,15 @@ namespace Scripts.Tests
             Assert.False(Value(run, "1f3778b6-25cf-40c2-bd1f-35d4d1866807").AsBoolean); // BIAL
         }
 
+        // BIALS left on by a drill that was stopped is cleared by the next load, like every other output.
+        [Fact]
+        public void LoadClearsTheWarningLeftOnByAStoppedDrill()
+        {
+            const string BIALS = "b342812f-2736-4de1-af01-58377383f012";
+            var run = ScriptRun.Run("Krug558508162c644406a35453ea1d919d4f", BIALS + "=true", "load");
+            Assert.False(Value(run, BIALS).AsBoolean);
+        }
+
         internal static Krug.Tools.AttributeValue Value(ScriptRun run, string guid)
         {
             return run.Arguments.GetBoundValue(new System.Guid(guid)).GetValue();

@@ -25,6 +25,16 @@ namespace Scripts.Tests
                 HostOutput.Lines.Where(l => new[] { "FIRE", "SP", "HF", "YV1" }.Any(n => l == "write " + n + " = True (Boolean)")));
         }
 
+        // Start falling back during a drill is a change too, but it starts no second drill beside the first.
+        [Fact]
+        public void FirePumpDrillRunsOnceWhenStartFallsDuringIt()
+        {
+            const string Start = "16981709-3012-41aa-b7fc-695e763464f9";
+            var run = ScriptRun.Run("Quadedex", "start:" + Start, "fd563673-1e52-4c3c-92e2-87c17e805723=1", Start + "=true", "wait:0.5", Start + "=false", "wait:5.5");
+
+            Assert.Single(AlarmServiceHelper.Events, e => e.Client == run.Client);
+        }
+
         [Fact]
         public void DrainagePumpSwitchesOnAbove60AndOffBelow30()
         {

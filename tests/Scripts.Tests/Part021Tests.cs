@@ -86,6 +86,15 @@ namespace Scripts.Tests
             Assert.Equal(1f, GasDrillTests.Value(run, Current).AsSingle);
         }
 
+        // A step never passes the target: 2 toward 2.5 ends at 2.5, not at 3 and back to 2.
+        [Fact]
+        public void RampStopsAtATargetLessThanOneStepAway()
+        {
+            const string Target = "c6328afd-1c50-4216-9538-64663110988f", Current = "cb7a0a13-88eb-45a2-8c85-e61fdb593dc6";
+            var run = ScriptRun.Run("Gartera", "start:" + Target, Current + "=2", Target + "=2.5", "wait:1.4");
+            Assert.Equal(2.5f, GasDrillTests.Value(run, Current).AsSingle);
+        }
+
         // J22: Pik.wav about once a second while the flag is true, none after it falls.
         [Fact]
         public void AudibleAlarmPlaysWhileTheFlagIsTrue()
