@@ -17,14 +17,14 @@ namespace Scripts.Tests
             return HostOutput.Lines;
         }
 
-        // J8: a float shown as the text.
+        // A float shown as the text.
         [Fact]
         public void TextShowsAFloatValue()
         {
             Assert.Contains("set Text = 12.5", Printed("Zenlero", "f1758615-3952-4c44-a198-825316277657=12.5", "fire:Transformation_Text"));
         }
 
-        // J9: a click asks for a numeric input field on the element.
+        // A click asks for a numeric input field on the element.
         [Fact]
         public void ClickAsksForTheInputField()
         {
@@ -32,7 +32,7 @@ namespace Scripts.Tests
                 Printed("Zenlero", "fire:Reaction7c645cf412fd43e4aa8d3c9e60083ab4"));
         }
 
-        // J10: a click opens the floor's screen.
+        // A click opens the floor's screen.
         [Fact]
         public void ClickOpensTheSixthFloor()
         {
@@ -60,7 +60,7 @@ namespace Scripts.Tests
             Assert.Contains(" name=" + floor + " ", opened[0]);
         }
 
-        // J11: a click opens the events journal.
+        // A click opens the events journal.
         [Fact]
         public void ClickOpensTheEventsJournal()
         {
@@ -68,7 +68,7 @@ namespace Scripts.Tests
                 Printed("Krug6c01779a4d024b8f80e1912db98570bd", "fire:Reaction6f71ba2262d04e65afcb9461d3716052"));
         }
 
-        // J12: command buttons write bound values; the inversion follows the bool table.
+        // Command buttons write bound values; the inversion follows the bool table.
         [Fact]
         public void SetAllButtonSetsEveryValueAndSwapsTheInversions()
         {
@@ -91,7 +91,7 @@ namespace Scripts.Tests
             Assert.Equal(9f, GasDrillTests.Value(run, "be8f9310-4563-4ca7-8db5-4f9478be23b1").AsSingle);
         }
 
-        // J6: red/blue outline and visibility on one element.
+        // Red/blue outline and visibility on one element.
         [Fact]
         public void OutlineAndVisibilityFollowTheValue()
         {

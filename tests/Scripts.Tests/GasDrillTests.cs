@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Scripts.Tests
 {
-    // J15: part 001, the gas fire-extinguishing drill.
+    // Part 001, the gas fire-extinguishing drill.
     public class GasDrillTests
     {
         const string Start = "16981709-3012-41aa-b7fc-695e763464f9";

@@ -21,7 +21,7 @@ namespace Scripts.Tests
 
         static T Client<T>(ScriptRun run) { return (T)(object)run.Client; }
 
-        // J2: a bool through a 2-row table.
+        // A bool through a 2-row table.
         [Fact]
         public void VisibilityFollowsABool()
         {
@@ -46,7 +46,7 @@ namespace Scripts.Tests
             run.Stop();
         }
 
-        // J3: a byte through a 3-row table; no matching row keeps the state, a byte matches int keys.
+        // A byte through a 3-row table; no matching row keeps the state, a byte matches int keys.
         [Fact]
         public void ThreeStatesAndNoMatchKeepsTheState()
         {
@@ -72,7 +72,7 @@ namespace Scripts.Tests
             run.Stop();
         }
 
-        // J4: the colour of the matched row comes from the algorithm's palette.
+        // The colour of the matched row comes from the algorithm's palette.
         [Fact]
         public void LineColorIsThePaletteEntryOfTheMatchedRow()
         {
@@ -94,7 +94,7 @@ namespace Scripts.Tests
             run.Stop();
         }
 
-        // J5: a solid brush of the palette entry.
+        // A solid brush of the palette entry.
         [Fact]
         public void FillBrushIsASolidBrushOfThePaletteEntry()
         {
@@ -105,7 +105,7 @@ namespace Scripts.Tests
             run.Stop();
         }
 
-        // J6: red/blue set on the element.
+        // Red/blue set on the element.
         [Fact]
         public void OutlineIsRedWhenTrueAndBlueWhenFalse()
         {
@@ -118,7 +118,7 @@ namespace Scripts.Tests
             run.Stop();
         }
 
-        // J7: red/blue written to the LineColor argument.
+        // Red/blue written to the LineColor argument.
         [Fact]
         public void RedOrBlueIsWrittenToTheLineColorArgument()
         {
@@ -126,7 +126,7 @@ namespace Scripts.Tests
             Assert.Equal(Color.Red, GasDrillTests.Value(run, "d11220f6-06d6-4071-b2e9-d2cf5c673bbf").AsObject);
         }
 
-        // J8: with no rows, the text shows the value.
+        // With no rows, the text shows the value.
         [Fact]
         public void TextShowsTheValue()
         {
@@ -134,7 +134,7 @@ namespace Scripts.Tests
             Assert.Equal("True", Client<RtfText>(run).Text);
         }
 
-        // J13: analog table, interpolated between its points.
+        // Analog table, interpolated between its points.
         [Fact]
         public void BarHeightIsInterpolated()
         {
@@ -142,7 +142,7 @@ namespace Scripts.Tests
             Assert.Equal(308f, Client<Krug.GraphicEngine.Primitives.Rectangle>(run).Height);
         }
 
-        // J14: analog table onto the fill level, clamped at its end points.
+        // Analog table onto the fill level, clamped at its end points.
         [Fact]
         public void FillLevelIsClampedAtTheEndPoints()
         {

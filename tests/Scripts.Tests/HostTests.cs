@@ -12,7 +12,7 @@ namespace Scripts.Tests
 {
     public class HostTests
     {
-        // J1: every key of every ScriptAssembly loads on a client of its Client type and stops.
+        // Every key of every ScriptAssembly loads on a client of its Client type and stops.
         [Fact]
         public void EveryKeyLoadsOnItsClientAndStops()
         {
@@ -26,7 +26,7 @@ namespace Scripts.Tests
                 var primitive = run.Script.GetType().GetField("_primitive", BindingFlags.Instance | BindingFlags.NonPublic);
                 if (primitive != null) Assert.Same(run.Client, primitive.GetValue(run.Script));
                 run.Stop();
-                // The lift-fault simulator needs its object tree (J23).
+                // The lift-fault simulator needs its object tree.
                 if (key != "Krug9006bd874cb4408885f266e779c016b2") Assert.DoesNotContain(HostOutput.Lines, l => l.StartsWith("log "));
             }
         }

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Scripts.Tests
 {
-    // J16 and J17: part 004, the fire-pump drill, the drainage pump, the random drill driver and the main-window flash.
+    // Part 004, the fire-pump drill, the drainage pump, the random drill driver and the main-window flash.
     public class Part004Tests
     {
         [Fact]
@@ -56,7 +56,7 @@ namespace Scripts.Tests
             Assert.Equal(new[] { "Start" + GasDrillTests.Value(run, "77d4254e-ed03-4a3c-9544-6b8081ce1b69").AsInt32 }, flipped);
         }
 
-        // J17: a change of FlashProp flashes the main frame three times through its message loop.
+        // A change of FlashProp flashes the main frame three times through its message loop.
         [Fact]
         public void FlashPropChangeFlashesTheMainFrameThreeTimes()
         {

@@ -16,7 +16,7 @@ namespace Scripts.Tests
             return AlarmServiceHelper.Events.Where(e => e.Client == run.Client).Select(e => e.Source + "|" + e.Text + "|" + e.Code).ToArray();
         }
 
-        // J18: a change of the started flag forwards an alarm event with the name's value.
+        // A change of the started flag forwards an alarm event with the name's value.
         [Fact]
         public void AlarmForwardingSendsTheIntCodeOfTheFlagState()
         {
@@ -35,7 +35,7 @@ namespace Scripts.Tests
             Assert.Equal(new[] { "Pump2||Start", "Pump2||Stop" }, events);
         }
 
-        // J19: the gates follow their inputs.
+        // The gates follow their inputs.
         [Fact]
         public void OrGateFollowsEitherInput()
         {
@@ -64,7 +64,7 @@ namespace Scripts.Tests
             run.Stop();
         }
 
-        // J20: the trigger clears Value1..Value9.
+        // The trigger clears Value1..Value9.
         [Fact]
         public void TriggerClearsEveryFlag()
         {
@@ -77,7 +77,7 @@ namespace Scripts.Tests
             Assert.All(flags, f => Assert.False(GasDrillTests.Value(run, f).AsBoolean));
         }
 
-        // J21: one step of 1 toward the target about a second after a change.
+        // One step of 1 toward the target about a second after a change.
         [Fact]
         public void RampStepsTheCurrentValueTowardTheTarget()
         {
@@ -95,7 +95,7 @@ namespace Scripts.Tests
             Assert.Equal(2.5f, GasDrillTests.Value(run, Current).AsSingle);
         }
 
-        // J22: Pik.wav about once a second while the flag is true, none after it falls.
+        // Pik.wav about once a second while the flag is true, none after it falls.
         [Fact]
         public void AudibleAlarmPlaysWhileTheFlagIsTrue()
         {
@@ -125,7 +125,7 @@ namespace Scripts.Tests
             }
         }
 
-        // J23: the lift-fault simulator clears its tags after 3 s, then sets one random child tag.
+        // The lift-fault simulator clears its tags after 3 s, then sets one random child tag.
         [Fact]
         public void LiftFaultSimulatorClearsThenSetsOneTag()
         {
