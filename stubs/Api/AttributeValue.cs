@@ -8,16 +8,15 @@ namespace Krug.Tools
     /// <summary>One value of a given kind; an empty value reads false, 0, "" or null.</summary>
     public class AttributeValue
     {
-        /// <summary>Every kind name the scripts spell; names of one kind share a value.</summary>
+        /// <summary>Every kind name the scripts use; names of one kind share a value.</summary>
         public enum TypeCode
         {
             EmptyValue = 0, AttributeValue = 0,
-            Int32 = 3, Int = 3, INT32 = 3, i32 = 3, System_Int32 = 3, Int32Default = 3, INTEGER = 3, tInt32 = 3,
-            Boolean = 7, Bool = 7, BOOL = 7, @bool = 7, boolean = 7, _BOOL = 7, BOOLEAN = 7, BooleanType = 7,
-            VtBool = 7, Discrete = 7, BooleanDefault = 7, System_Boolean = 7, tBool = 7,
-            String = 10, STRING = 10, _STRING = 10, NAME = 10,
-            Object = 11, OBJECT = 11, Class = 11, System_Object = 11, Type = 11, tObject = 11,
-            Byte = 12, BYTE = 12, SByte = 13, Int64 = 14, Single = 15, Double = 16, Numeric = 16, TimeSpan = 17, Color = 18, VISIBILITY = 19,
+            Int32 = 3,
+            Boolean = 7, Discrete = 7,
+            String = 10, NAME = 10,
+            Object = 11, Class = 11, Type = 11,
+            Byte = 12, SByte = 13, Int64 = 14, Single = 15, Double = 16, Numeric = 16, TimeSpan = 17, Color = 18, VISIBILITY = 19,
         }
 
         private object value;

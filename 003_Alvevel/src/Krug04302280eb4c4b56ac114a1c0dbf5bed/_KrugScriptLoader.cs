@@ -38,7 +38,7 @@ namespace Krug04302280eb4c4b56ac114a1c0dbf5bed {
         public bool Value {
             get {
                 if ((_Value == null)) {
-                    return new AttributeValue(AttributeValue.TypeCode.boolean).AsBoolean;
+                    return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 else {
                     return _Value.GetValue().AsBoolean;
@@ -88,14 +88,14 @@ namespace Krug04302280eb4c4b56ac114a1c0dbf5bed {
         private void OnOnTransformationVisibility(object sender, System.EventArgs e) {
             try {
                 Krug.GraphicEngine.Algorithms.InOutValuePairCollection value = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
-                Krug.Tools.AttributeValue value1 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.boolean);
+                Krug.Tools.AttributeValue value1 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean);
                 value1.AsObject = true;
-                Krug.Tools.AttributeValue value2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.i32);
+                Krug.Tools.AttributeValue value2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
                 value2.AsInt32 = 0;
                 value.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(value1, value2));
-                Krug.Tools.AttributeValue value3 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.boolean);
+                Krug.Tools.AttributeValue value3 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean);
                 value3.AsObject = false;
-                Krug.Tools.AttributeValue value4 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.i32);
+                Krug.Tools.AttributeValue value4 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
                 value4.AsInt32 = 1;
                 value.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(value3, value4));
                 // The pair order is kept as added: true first, then false.

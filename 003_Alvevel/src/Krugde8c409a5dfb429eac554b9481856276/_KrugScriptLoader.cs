@@ -38,7 +38,7 @@ namespace Krugde8c409a5dfb429eac554b9481856276 {
         public bool Value {
             get {
                 if ((_Value == null)) {
-                    return new AttributeValue(AttributeValue.TypeCode.boolean).AsBoolean;
+                    return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 else {
                     return _Value.GetValue().AsBoolean;
@@ -86,14 +86,14 @@ namespace Krugde8c409a5dfb429eac554b9481856276 {
         private void OnOnTransformationVisibility(object sender, System.EventArgs e) {
             try {
                 Krug.GraphicEngine.Algorithms.InOutValuePairCollection value = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
-                Krug.Tools.AttributeValue value1 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.boolean);
+                Krug.Tools.AttributeValue value1 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean);
                 value1.AsObject = true;
-                Krug.Tools.AttributeValue value2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.i32);
+                Krug.Tools.AttributeValue value2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
                 value2.AsInt32 = 0;
                 value.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(value1, value2));
-                Krug.Tools.AttributeValue value3 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.boolean);
+                Krug.Tools.AttributeValue value3 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean);
                 value3.AsObject = false;
-                Krug.Tools.AttributeValue value4 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.i32);
+                Krug.Tools.AttributeValue value4 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
                 value4.AsInt32 = 1;
                 value.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(value3, value4));
                 Krug.GraphicEngine.VisibilityX visibilityX = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformVisibilityX.FunctionExpression(Client.Visibility, _Value, value, Client, new System.Guid("3e44f592-b371-4a91-9373-309fe62b4882"));

@@ -53,72 +53,72 @@ namespace Krugd520215f0d524a62838a7513121ed18a
 		{
 			// Each accessor checks for an unbound value. Reading an unbound attribute gives the
 			// default of its type rather than throwing, and writing to one is ignored.
-			get {  return this._Start1 != null ? _Start1.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean; }set {if (this._Start1 != null) this._Start1.SetValue(new AttributeValue(value)); }
+			get {  return this._Start1 != null ? _Start1.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean; }set {if (this._Start1 != null) this._Start1.SetValue(new AttributeValue(value)); }
 		}
 	
 		public bool Start2
 		{
-			get {  return this._Start2 != null ? _Start2.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean; }set {if (this._Start2 != null) this._Start2.SetValue(new AttributeValue(value)); }
+			get {  return this._Start2 != null ? _Start2.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean; }set {if (this._Start2 != null) this._Start2.SetValue(new AttributeValue(value)); }
 		}
 	
 		public bool Start3
 		{
-			get {  return this._Start3 != null ? _Start3.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean; }set {if (this._Start3 != null) this._Start3.SetValue(new AttributeValue(value)); }
+			get {  return this._Start3 != null ? _Start3.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean; }set {if (this._Start3 != null) this._Start3.SetValue(new AttributeValue(value)); }
 		}
 	
 		public bool Start4
 		{
-			get {  return this._Start4 != null ? _Start4.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean; }set {if (this._Start4 != null) this._Start4.SetValue(new AttributeValue(value)); }
+			get {  return this._Start4 != null ? _Start4.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean; }set {if (this._Start4 != null) this._Start4.SetValue(new AttributeValue(value)); }
 		}
 	
 		public bool Start5
 		{
-			get {  return this._Start5 != null ? _Start5.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean; }set {if (this._Start5 != null) this._Start5.SetValue(new AttributeValue(value)); }
+			get {  return this._Start5 != null ? _Start5.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean; }set {if (this._Start5 != null) this._Start5.SetValue(new AttributeValue(value)); }
 		}
 	
 		public bool Start6
 		{
-			get {  return this._Start6 != null ? _Start6.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean; }set {if (this._Start6 != null) this._Start6.SetValue(new AttributeValue(value)); }
+			get {  return this._Start6 != null ? _Start6.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean; }set {if (this._Start6 != null) this._Start6.SetValue(new AttributeValue(value)); }
 		}
 	
 		public bool Start7
 		{
-			get {  return this._Start7 != null ? _Start7.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean; }set {if (this._Start7 != null) this._Start7.SetValue(new AttributeValue(value)); }
+			get {  return this._Start7 != null ? _Start7.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean; }set {if (this._Start7 != null) this._Start7.SetValue(new AttributeValue(value)); }
 		}
 	
 		public bool Start8
 		{
-			get {  return this._Start8 != null ? _Start8.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean; }set {if (this._Start8 != null) this._Start8.SetValue(new AttributeValue(value)); }
+			get {  return this._Start8 != null ? _Start8.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean; }set {if (this._Start8 != null) this._Start8.SetValue(new AttributeValue(value)); }
 		}
 	
 		public bool Start9
 		{
-			get {  return this._Start9 != null ? _Start9.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean; }set {if (this._Start9 != null) this._Start9.SetValue(new AttributeValue(value)); }
+			get {  return this._Start9 != null ? _Start9.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean; }set {if (this._Start9 != null) this._Start9.SetValue(new AttributeValue(value)); }
 		}
 	
 		public bool Start10
 		{
-			get {  return this._Start10 != null ? _Start10.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean; }set {if (this._Start10 != null) this._Start10.SetValue(new AttributeValue(value)); }
+			get {  return this._Start10 != null ? _Start10.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean; }set {if (this._Start10 != null) this._Start10.SetValue(new AttributeValue(value)); }
 		}
 	
 		public bool Start11
 		{
-			get {  return this._Start11 != null ? _Start11.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean; }set {if (this._Start11 != null) this._Start11.SetValue(new AttributeValue(value)); }
+			get {  return this._Start11 != null ? _Start11.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean; }set {if (this._Start11 != null) this._Start11.SetValue(new AttributeValue(value)); }
 		}
 	
 		public bool Start12
 		{
-			get {  return this._Start12 != null ? _Start12.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean; }set {if (this._Start12 != null) this._Start12.SetValue(new AttributeValue(value)); }
+			get {  return this._Start12 != null ? _Start12.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean; }set {if (this._Start12 != null) this._Start12.SetValue(new AttributeValue(value)); }
 		}
 	
 		public bool Start13
 		{
-			get {  return this._Start13 != null ? _Start13.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean; }set {if (this._Start13 != null) this._Start13.SetValue(new AttributeValue(value)); }
+			get {  return this._Start13 != null ? _Start13.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean; }set {if (this._Start13 != null) this._Start13.SetValue(new AttributeValue(value)); }
 		}
 	
 		public bool Start14
 		{
-			get {  return this._Start14 != null ? _Start14.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean; }set {if (this._Start14 != null) this._Start14.SetValue(new AttributeValue(value)); }
+			get {  return this._Start14 != null ? _Start14.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean; }set {if (this._Start14 != null) this._Start14.SetValue(new AttributeValue(value)); }
 		}
 	
 		public byte Level
@@ -129,7 +129,7 @@ namespace Krugd520215f0d524a62838a7513121ed18a
 	
 		public bool Flash
 		{
-			get {  return this._Flash != null ? _Flash.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean; }set {if (this._Flash != null) this._Flash.SetValue(new AttributeValue(value)); }
+			get {  return this._Flash != null ? _Flash.GetValue().AsBoolean : new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean; }set {if (this._Flash != null) this._Flash.SetValue(new AttributeValue(value)); }
 		}
 	
 		#endregion

@@ -38,7 +38,7 @@ namespace Krug4277e44bd1be4fbba6f13b7f739ec57d
 		{
 			get
 			{	if(_Value == null)
-					return new Krug.Tools.AttributeValue(AttributeValue.TypeCode.BOOLEAN).AsBoolean;
+					return new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				else
 				return _Value.GetValue().AsBoolean;
 			}
@@ -95,7 +95,7 @@ namespace Krug4277e44bd1be4fbba6f13b7f739ec57d
 		{
 			try
 			{
-			AttributeValue value1 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.BOOLEAN);
+			AttributeValue value1 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
 			value1.AsBoolean = true;
 			Value = value1.AsBoolean;
 			}
@@ -115,14 +115,14 @@ namespace Krug4277e44bd1be4fbba6f13b7f739ec57d
 			try
 			{
 			Krug.GraphicEngine.Algorithms.InOutValuePairCollection collection1 = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();									
-			Krug.Tools.AttributeValue AttributeValue1 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.OBJECT);
+			Krug.Tools.AttributeValue AttributeValue1 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object);
 			AttributeValue1.AsObject = true;
-			Krug.Tools.AttributeValue AttributeValue2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.INTEGER);
+			Krug.Tools.AttributeValue AttributeValue2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 			AttributeValue2.AsInt32 = 0;
 			collection1.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(AttributeValue1, AttributeValue2));														
-			Krug.Tools.AttributeValue AttributeValue3 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.OBJECT);
+			Krug.Tools.AttributeValue AttributeValue3 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object);
 			AttributeValue3.AsObject = false;
-			Krug.Tools.AttributeValue AttributeValue4 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.INTEGER);
+			Krug.Tools.AttributeValue AttributeValue4 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 			AttributeValue4.AsInt32 = 1;
 			collection1.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(AttributeValue3, AttributeValue4));														
 			// The result replaces IsInversion. On an exception the flag keeps its previous state,

@@ -37,7 +37,7 @@ namespace Krug94d107298ac8443f93bdd3b4ed263f4e
 		{
 			get
 			{	if(_Value == null)
-					return new Krug.Tools.AttributeValue(AttributeValue.TypeCode.BOOLEAN).AsBoolean;
+					return new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				else
 				return _Value.GetValue().AsBoolean;
 			}
@@ -94,7 +94,7 @@ namespace Krug94d107298ac8443f93bdd3b4ed263f4e
 		{
 			try
 			{
-			AttributeValue value1 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.BOOLEAN);
+			AttributeValue value1 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Boolean);
 			value1.AsBoolean = false;
 			Value = value1.AsBoolean;
 			}
@@ -113,14 +113,14 @@ namespace Krug94d107298ac8443f93bdd3b4ed263f4e
 			try
 			{
 			Krug.GraphicEngine.Algorithms.InOutValuePairCollection collection1 = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();									
-			Krug.Tools.AttributeValue AttributeValue1 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.OBJECT);
+			Krug.Tools.AttributeValue AttributeValue1 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object);
 			AttributeValue1.AsObject = false;
-			Krug.Tools.AttributeValue AttributeValue2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.INTEGER);
+			Krug.Tools.AttributeValue AttributeValue2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 			AttributeValue2.AsInt32 = 0;
 			collection1.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(AttributeValue1, AttributeValue2));														
-			Krug.Tools.AttributeValue AttributeValue3 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.OBJECT);
+			Krug.Tools.AttributeValue AttributeValue3 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object);
 			AttributeValue3.AsObject = true;
-			Krug.Tools.AttributeValue AttributeValue4 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.INTEGER);
+			Krug.Tools.AttributeValue AttributeValue4 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 			AttributeValue4.AsInt32 = 1;
 			collection1.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(AttributeValue3, AttributeValue4));														
 			// The result replaces IsInversion. If anything throws, the flag is left unchanged and

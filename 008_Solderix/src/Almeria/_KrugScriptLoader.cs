@@ -42,7 +42,7 @@ namespace Almeria
                 // Without a binding the getter returns a fresh Boolean AttributeValue's AsBoolean
                 // rather than throwing.
                 if (_Value == null)
-                return new AttributeValue(AttributeValue.TypeCode.@Boolean).AsBoolean;
+                return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
                 return _Value.GetValue().AsBoolean;
             }
             // Writes are dropped silently when no binding exists.
@@ -98,15 +98,15 @@ namespace Almeria
             try
             {
                 InOutValuePairCollection InOutValuePairCollection_1 = new InOutValuePairCollection();
-                AttributeValue AttributeValue_1 = new AttributeValue(AttributeValue.TypeCode.@Object);
+                AttributeValue AttributeValue_1 = new AttributeValue(AttributeValue.TypeCode.Object);
                 AttributeValue_1.AsObject = false;
-                AttributeValue AttributeValue_2 = new AttributeValue(AttributeValue.TypeCode.@Int32);
+                AttributeValue AttributeValue_2 = new AttributeValue(AttributeValue.TypeCode.Int32);
                 AttributeValue_2.AsInt32 = 0;
                 // Table entry: input false gives output 0.
                 InOutValuePairCollection_1.Add(new InOutValuePair(AttributeValue_1, AttributeValue_2));
-                AttributeValue AttributeValue_3 = new AttributeValue(AttributeValue.TypeCode.@Object);
+                AttributeValue AttributeValue_3 = new AttributeValue(AttributeValue.TypeCode.Object);
                 AttributeValue_3.AsObject = true;
-                AttributeValue AttributeValue_4 = new AttributeValue(AttributeValue.TypeCode.@Int32);
+                AttributeValue AttributeValue_4 = new AttributeValue(AttributeValue.TypeCode.Int32);
                 AttributeValue_4.AsInt32 = 1;
                 // Table entry: input true gives output 1.
                 InOutValuePairCollection_1.Add(new InOutValuePair(AttributeValue_3, AttributeValue_4));
@@ -127,14 +127,14 @@ namespace Almeria
             try
             {
                 InOutValuePairCollection InOutValuePairCollection_1 = new InOutValuePairCollection();
-                AttributeValue AttributeValue_1 = new AttributeValue(AttributeValue.TypeCode.@Object);
+                AttributeValue AttributeValue_1 = new AttributeValue(AttributeValue.TypeCode.Object);
                 AttributeValue_1.AsObject = false;
-                AttributeValue AttributeValue_2 = new AttributeValue(AttributeValue.TypeCode.@Int32);
+                AttributeValue AttributeValue_2 = new AttributeValue(AttributeValue.TypeCode.Int32);
                 AttributeValue_2.AsInt32 = 0;
                 InOutValuePairCollection_1.Add(new InOutValuePair(AttributeValue_1, AttributeValue_2));
-                AttributeValue AttributeValue_3 = new AttributeValue(AttributeValue.TypeCode.@Object);
+                AttributeValue AttributeValue_3 = new AttributeValue(AttributeValue.TypeCode.Object);
                 AttributeValue_3.AsObject = true;
-                AttributeValue AttributeValue_4 = new AttributeValue(AttributeValue.TypeCode.@Int32);
+                AttributeValue AttributeValue_4 = new AttributeValue(AttributeValue.TypeCode.Int32);
                 AttributeValue_4.AsInt32 = 1;
                 InOutValuePairCollection_1.Add(new InOutValuePair(AttributeValue_3, AttributeValue_4));
                 // The current Visibility goes in as the base value, and the GUID selects this

@@ -30,7 +30,7 @@ namespace Krug2c48abc1b8054ffebbbbb4f9efad0a40
                 // With no bound value, the getter returns the default of a new bool attribute
                 // rather than failing; the setter then writes nothing.
                 if(_Value == null)
-                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.tBool).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 return _Value.GetValue().AsBoolean;
             }
             set
@@ -74,16 +74,16 @@ namespace Krug2c48abc1b8054ffebbbbb4f9efad0a40
             // 1. A bound value of true therefore maps to output 1.
             Krug.GraphicEngine.Algorithms.InOutValuePairCollection in_out_pairs = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
             {
-            Krug.Tools.AttributeValue in0=new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.tObject);
+            Krug.Tools.AttributeValue in0=new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object);
             in0.AsObject=false;
-            Krug.Tools.AttributeValue out0=new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.tInt32);
+            Krug.Tools.AttributeValue out0=new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
             out0.AsInt32=0;
             in_out_pairs.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(in0,out0));
             }
             {
-            Krug.Tools.AttributeValue in1=new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.tObject);
+            Krug.Tools.AttributeValue in1=new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object);
             in1.AsObject=true;
-            Krug.Tools.AttributeValue out1=new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.tInt32);
+            Krug.Tools.AttributeValue out1=new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
             out1.AsInt32=1;
             in_out_pairs.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(in1,out1));
             }

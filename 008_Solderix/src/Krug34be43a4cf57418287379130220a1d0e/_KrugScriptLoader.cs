@@ -32,7 +32,7 @@ namespace Krug34be43a4cf57418287379130220a1d0e
                 // With no bound value, the getter yields a new bool attribute's default and the
                 // setter does nothing.
                 if(_Value == null)
-                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.tBool).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 return _Value.GetValue().AsBoolean;
             }
             set
@@ -47,7 +47,7 @@ namespace Krug34be43a4cf57418287379130220a1d0e
             {
                 // Visible is bound and exposed here, but the colour handler never reads it.
                 if(_Visible == null)
-                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.tInt32).AsInt32;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32).AsInt32;
                 return _Visible.GetValue().AsInt32;
             }
             set

@@ -31,7 +31,7 @@ namespace Krug397c83dc6b1a4891ae97470161d2c245
             {
                 // Unbound reads return a new bool attribute's default; unbound writes do nothing.
                 if(_Value == null)
-                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.tBool).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 return _Value.GetValue().AsBoolean;
             }
             set
@@ -46,7 +46,7 @@ namespace Krug397c83dc6b1a4891ae97470161d2c245
             {
                 // Visible is bound and exposed here, but it is not used for the colour.
                 if(_Visible == null)
-                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.tInt32).AsInt32;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32).AsInt32;
                 return _Visible.GetValue().AsInt32;
             }
             set

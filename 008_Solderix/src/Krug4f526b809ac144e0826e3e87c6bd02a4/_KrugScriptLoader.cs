@@ -32,7 +32,7 @@ namespace Krug4f526b809ac144e0826e3e87c6bd02a4
                 // If unbound, the getter returns a new bool attribute's default and the setter is
                 // a no-op.
                 if(_Value == null)
-                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.tBool).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 return _Value.GetValue().AsBoolean;
             }
             set
@@ -47,7 +47,7 @@ namespace Krug4f526b809ac144e0826e3e87c6bd02a4
             {
                 // Visible is bound and exposed here, but the handler ignores it.
                 if(_Visible == null)
-                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.tInt32).AsInt32;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32).AsInt32;
                 return _Visible.GetValue().AsInt32;
             }
             set

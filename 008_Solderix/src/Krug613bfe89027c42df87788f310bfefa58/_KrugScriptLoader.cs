@@ -62,7 +62,7 @@ namespace Krug613bfe89027c42df87788f310bfefa58
       {
         // An unbound value reads as the default of a fresh Bool attribute, so the line takes the
         // false colour.
-        if (_Value == null) return new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean;
+        if (_Value == null) return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
         else
         return this._Value.GetValue().AsBoolean;
       }

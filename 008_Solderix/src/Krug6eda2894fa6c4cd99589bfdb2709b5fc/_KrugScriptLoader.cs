@@ -32,7 +32,7 @@ namespace Krug6eda2894fa6c4cd99589bfdb2709b5fc
                 // Falls back to a new bool attribute's default when unbound; the setter writes
                 // only when a binding exists.
                 if(_Value == null)
-                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.tBool).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 return _Value.GetValue().AsBoolean;
             }
             set
@@ -47,7 +47,7 @@ namespace Krug6eda2894fa6c4cd99589bfdb2709b5fc
             {
                 // Visible is bound and exposed here, but the colour handler never uses it.
                 if(_Visible == null)
-                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.tInt32).AsInt32;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32).AsInt32;
                 return _Visible.GetValue().AsInt32;
             }
             set

@@ -62,7 +62,7 @@ namespace Krug8cd2652194f847daa3585e396127658e
       {
         // An unbound value reads as the default of a fresh Bool attribute, so the arc takes the
         // false colour.
-        if (_Value == null) return new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean;
+        if (_Value == null) return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
         else
         return this._Value.GetValue().AsBoolean;
       }

@@ -62,7 +62,7 @@ namespace Krug94af728706e24174aa48d8ff99e29917
       {
         // An unbound value reads as the default of a fresh Bool attribute, so the line takes the
         // false colour.
-        if (_Value == null) return new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean;
+        if (_Value == null) return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
         else
         return this._Value.GetValue().AsBoolean;
       }

@@ -42,7 +42,7 @@ namespace Krugab97fa73c84e4948a81e7ef4716903c0
       {
         // An unbound value reads as the default of a fresh Bool attribute, and writes to it are
         // ignored.
-        if (_Value == null) return new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean;
+        if (_Value == null) return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
         else
         return this._Value.GetValue().AsBoolean;
       }

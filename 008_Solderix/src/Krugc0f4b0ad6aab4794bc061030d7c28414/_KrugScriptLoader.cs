@@ -31,7 +31,7 @@ namespace Krugc0f4b0ad6aab4794bc061030d7c28414
             {
                 // Unbound reads give a new bool attribute's default; unbound writes are ignored.
                 if(_Value == null)
-                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.tBool).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 return _Value.GetValue().AsBoolean;
             }
             set
@@ -46,7 +46,7 @@ namespace Krugc0f4b0ad6aab4794bc061030d7c28414
             {
                 // Visible is bound and exposed here, but the colour logic does not read it.
                 if(_Visible == null)
-                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.tInt32).AsInt32;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32).AsInt32;
                 return _Visible.GetValue().AsInt32;
             }
             set

@@ -62,7 +62,7 @@ namespace Kruge040ae40b74641aabc64b1f57a60ebe7
       {
         // An unbound value reads as the default of a fresh Bool attribute, so the line then takes
         // the false colour.
-        if (_Value == null) return new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean;
+        if (_Value == null) return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
         else
         return this._Value.GetValue().AsBoolean;
       }

@@ -31,7 +31,7 @@ namespace Kruge10536fd408641d9a750fa8a4b37a9f7
             {
                 // An unbound value reads as a new bool attribute's default; writes are dropped.
                 if(_Value == null)
-                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.tBool).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 return _Value.GetValue().AsBoolean;
             }
             set
@@ -46,7 +46,7 @@ namespace Kruge10536fd408641d9a750fa8a4b37a9f7
             {
                 // Visible is bound and exposed here, but it has no effect on the colour.
                 if(_Visible == null)
-                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.tInt32).AsInt32;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32).AsInt32;
                 return _Visible.GetValue().AsInt32;
             }
             set

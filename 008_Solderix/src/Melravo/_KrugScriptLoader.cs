@@ -38,7 +38,7 @@ namespace Melravo
             get
             {
                 if (_Visible == null)
-                return new AttributeValue(AttributeValue.TypeCode.@Int32).AsInt32;
+                return new AttributeValue(AttributeValue.TypeCode.Int32).AsInt32;
                 return _Visible.GetValue().AsInt32;
             }
             set
@@ -56,7 +56,7 @@ namespace Melravo
             {
                 // Without a binding the getter returns a fresh Boolean AttributeValue's AsBoolean.
                 if (_Value == null)
-                return new AttributeValue(AttributeValue.TypeCode.@Boolean).AsBoolean;
+                return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
                 return _Value.GetValue().AsBoolean;
             }
             set

@@ -39,7 +39,7 @@ namespace Sellano
             {
                 // Without a binding the getter returns a fresh Boolean AttributeValue's AsBoolean.
                 if (_Value == null)
-                return new AttributeValue(AttributeValue.TypeCode.@Boolean).AsBoolean;
+                return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
                 return _Value.GetValue().AsBoolean;
             }
             set
@@ -56,7 +56,7 @@ namespace Sellano
             get
             {
                 if (_Visible == null)
-                return new AttributeValue(AttributeValue.TypeCode.@Int32).AsInt32;
+                return new AttributeValue(AttributeValue.TypeCode.Int32).AsInt32;
                 return _Visible.GetValue().AsInt32;
             }
             set

@@ -31,7 +31,7 @@ namespace Krug0b7524eafbcb4bf59d8a02dc6ee52d9b
       {
         // An unbound argument reads as a fresh default value and writes to it are dropped, so the
         // script never throws for a missing binding.
-        if (_LineColor == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.System_Object).AsObject;
+        if (_LineColor == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object).AsObject;
         else return _LineColor.GetValue().AsObject;
       }
       set
@@ -45,7 +45,7 @@ namespace Krug0b7524eafbcb4bf59d8a02dc6ee52d9b
     {
       get
       {
-        if (_Visible == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.System_Int32).AsInt32;
+        if (_Visible == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32).AsInt32;
         else return _Visible.GetValue().AsInt32;
       }
       set
@@ -59,7 +59,7 @@ namespace Krug0b7524eafbcb4bf59d8a02dc6ee52d9b
     {
       get
       {
-        if (_Value == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.System_Boolean).AsBoolean;
+        if (_Value == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
         else return _Value.GetValue().AsBoolean;
       }
       set
@@ -129,14 +129,14 @@ else
 // Builds a two-entry lookup, false to 0 and true to 1, which the visibility algorithm uses to turn
 // the bound value into a hidden or shown state.
 Krug.GraphicEngine.Algorithms.InOutValuePairCollection InOutValuePairCollection2 = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
-Krug.Tools.AttributeValue Object3 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.System_Object);
+Krug.Tools.AttributeValue Object3 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object);
 Object3.AsObject = false;
-Krug.Tools.AttributeValue Int324 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.System_Int32);
+Krug.Tools.AttributeValue Int324 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 Int324.AsInt32 = 0;
 InOutValuePairCollection2.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(Object3, Int324));
-Krug.Tools.AttributeValue Object5 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.System_Object);
+Krug.Tools.AttributeValue Object5 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object);
 Object5.AsObject = true;
-Krug.Tools.AttributeValue Int326 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.System_Int32);
+Krug.Tools.AttributeValue Int326 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 Int326.AsInt32 = 1;
 InOutValuePairCollection2.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(Object5, Int326));
 // The current visibility is passed in and the result written back, so a failure inside the call

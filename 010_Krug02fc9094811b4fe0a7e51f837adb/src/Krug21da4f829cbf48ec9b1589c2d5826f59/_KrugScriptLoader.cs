@@ -59,7 +59,7 @@ namespace Krug21da4f829cbf48ec9b1589c2d5826f59 {
         public bool Value {
             get {
                 if ((this._Value == null)) {
-                    return new AttributeValue(AttributeValue.TypeCode.BOOLEAN).AsBoolean;
+                    return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 else {
                     return this._Value.GetValue().AsBoolean;
@@ -79,7 +79,7 @@ namespace Krug21da4f829cbf48ec9b1589c2d5826f59 {
         public object LineColor {
             get {
                 if ((this._LineColor == null)) {
-                    return new AttributeValue(AttributeValue.TypeCode.OBJECT).AsObject;
+                    return new AttributeValue(AttributeValue.TypeCode.Object).AsObject;
                 }
                 else {
                     return this._LineColor.GetValue().AsObject;
@@ -99,7 +99,7 @@ namespace Krug21da4f829cbf48ec9b1589c2d5826f59 {
         public int Visible {
             get {
                 if ((this._Visible == null)) {
-                    return new AttributeValue(AttributeValue.TypeCode.INT32).AsInt32;
+                    return new AttributeValue(AttributeValue.TypeCode.Int32).AsInt32;
                 }
                 else {
                     return this._Visible.GetValue().AsInt32;
@@ -172,14 +172,14 @@ namespace Krug21da4f829cbf48ec9b1589c2d5826f59 {
                 // Maps the signal to visibility: false to 0 and true to 1; for example an on
                 // signal gives 1.
                 Krug.GraphicEngine.Algorithms.InOutValuePairCollection _Pairs = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
-                Krug.Tools.AttributeValue Value0 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.OBJECT);
+                Krug.Tools.AttributeValue Value0 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Object);
                 Value0.AsObject = false;
-                Krug.Tools.AttributeValue Value1 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.INT32);
+                Krug.Tools.AttributeValue Value1 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Int32);
                 Value1.AsInt32 = 0;
                 _Pairs.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(Value0, Value1));
-                Krug.Tools.AttributeValue Value2 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.OBJECT);
+                Krug.Tools.AttributeValue Value2 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Object);
                 Value2.AsObject = true;
-                Krug.Tools.AttributeValue Value3 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.INT32);
+                Krug.Tools.AttributeValue Value3 = new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Int32);
                 Value3.AsInt32 = 1;
                 _Pairs.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(Value2, Value3));
                 // Builds on the current visibility and the bound signal itself, not on the Value

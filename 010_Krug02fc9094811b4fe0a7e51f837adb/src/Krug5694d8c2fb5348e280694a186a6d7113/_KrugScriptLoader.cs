@@ -28,7 +28,7 @@ namespace Krug5694d8c2fb5348e280694a186a6d7113
     {
       get
       {
-        if (_Value == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.System_Boolean).AsBoolean;
+        if (_Value == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
         else return _Value.GetValue().AsBoolean;
       }
       set
@@ -43,7 +43,7 @@ namespace Krug5694d8c2fb5348e280694a186a6d7113
       get
       {
         // An unbound argument gives a fresh default on read and ignores writes.
-        if (_LineColor == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.System_Object).AsObject;
+        if (_LineColor == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object).AsObject;
         else return _LineColor.GetValue().AsObject;
       }
       set
@@ -57,7 +57,7 @@ namespace Krug5694d8c2fb5348e280694a186a6d7113
     {
       get
       {
-        if (_Visible == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.System_Int32).AsInt32;
+        if (_Visible == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32).AsInt32;
         else return _Visible.GetValue().AsInt32;
       }
       set
@@ -125,14 +125,14 @@ else
       {
 // Lookup pairs false to 0 and true to 1 so the algorithm can map the bound value onto visibility.
 Krug.GraphicEngine.Algorithms.InOutValuePairCollection InOutValuePairCollection2 = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
-Krug.Tools.AttributeValue Object3 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.System_Object);
+Krug.Tools.AttributeValue Object3 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object);
 Object3.AsObject = false;
-Krug.Tools.AttributeValue Int324 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.System_Int32);
+Krug.Tools.AttributeValue Int324 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 Int324.AsInt32 = 0;
 InOutValuePairCollection2.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(Object3, Int324));
-Krug.Tools.AttributeValue Object5 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.System_Object);
+Krug.Tools.AttributeValue Object5 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object);
 Object5.AsObject = true;
-Krug.Tools.AttributeValue Int326 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.System_Int32);
+Krug.Tools.AttributeValue Int326 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 Int326.AsInt32 = 1;
 InOutValuePairCollection2.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(Object5, Int326));
 // The result is written back only if the call succeeds; any exception is logged and the previous

@@ -29,7 +29,7 @@ namespace Krug9726b7672fbc45b58b26082a43a70ca7
     {
       get
       {
-        if (_Value == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.System_Boolean).AsBoolean;
+        if (_Value == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
         else return _Value.GetValue().AsBoolean;
       }
       set
@@ -44,7 +44,7 @@ namespace Krug9726b7672fbc45b58b26082a43a70ca7
       get
       {
         // When unbound, reads give a fresh default value and writes are ignored.
-        if (_LineColor == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.System_Object).AsObject;
+        if (_LineColor == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object).AsObject;
         else return _LineColor.GetValue().AsObject;
       }
       set
@@ -58,7 +58,7 @@ namespace Krug9726b7672fbc45b58b26082a43a70ca7
     {
       get
       {
-        if (_Visible == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.System_Int32).AsInt32;
+        if (_Visible == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32).AsInt32;
         else return _Visible.GetValue().AsInt32;
       }
       set
@@ -127,14 +127,14 @@ else
 // Two-entry lookup, false to 0 and true to 1, used to turn the bound value into a hidden or shown
 // state.
 Krug.GraphicEngine.Algorithms.InOutValuePairCollection InOutValuePairCollection2 = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
-Krug.Tools.AttributeValue Object3 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.System_Object);
+Krug.Tools.AttributeValue Object3 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object);
 Object3.AsObject = false;
-Krug.Tools.AttributeValue Int324 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.System_Int32);
+Krug.Tools.AttributeValue Int324 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 Int324.AsInt32 = 0;
 InOutValuePairCollection2.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(Object3, Int324));
-Krug.Tools.AttributeValue Object5 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.System_Object);
+Krug.Tools.AttributeValue Object5 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Object);
 Object5.AsObject = true;
-Krug.Tools.AttributeValue Int326 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.System_Int32);
+Krug.Tools.AttributeValue Int326 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 Int326.AsInt32 = 1;
 InOutValuePairCollection2.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(Object5, Int326));
 // The result replaces the shape's visibility only if the call returns; an exception is logged as a

@@ -35,7 +35,7 @@ namespace Telretra
                 // With no bound value, the getter returns the default of a new BYTE attribute
                 // value and the setter drops writes without error.
                 if( this._Value == null )
-                    return new AttributeValue( AttributeValue.TypeCode.BYTE ).AsByte;
+                    return new AttributeValue( AttributeValue.TypeCode.Byte ).AsByte;
                 else
                     return this._Value.GetValue().AsByte;
             }
@@ -93,9 +93,9 @@ namespace Telretra
                 // The table is rebuilt on every event. Each pair maps visibility state 0, 1 or 2
                 // to the same integer, so a bound value of 2 gives state 2.
                 InOutValuePairCollection visibilityMappingTable = new InOutValuePairCollection();
-                visibilityMappingTable.Add( new InOutValuePair( new AttributeValue( AttributeValue.TypeCode.VISIBILITY ) { AsObject = 0 }, new AttributeValue( AttributeValue.TypeCode.INTEGER ) { AsInt32 = 0 } ) );
-                visibilityMappingTable.Add( new InOutValuePair( new AttributeValue( AttributeValue.TypeCode.VISIBILITY ) { AsObject = 1 }, new AttributeValue( AttributeValue.TypeCode.INTEGER ) { AsInt32 = 1 } ) );
-                visibilityMappingTable.Add( new InOutValuePair( new AttributeValue( AttributeValue.TypeCode.VISIBILITY ) { AsObject = 2 }, new AttributeValue( AttributeValue.TypeCode.INTEGER ) { AsInt32 = 2 } ) );
+                visibilityMappingTable.Add( new InOutValuePair( new AttributeValue( AttributeValue.TypeCode.VISIBILITY ) { AsObject = 0 }, new AttributeValue( AttributeValue.TypeCode.Int32 ) { AsInt32 = 0 } ) );
+                visibilityMappingTable.Add( new InOutValuePair( new AttributeValue( AttributeValue.TypeCode.VISIBILITY ) { AsObject = 1 }, new AttributeValue( AttributeValue.TypeCode.Int32 ) { AsInt32 = 1 } ) );
+                visibilityMappingTable.Add( new InOutValuePair( new AttributeValue( AttributeValue.TypeCode.VISIBILITY ) { AsObject = 2 }, new AttributeValue( AttributeValue.TypeCode.Int32 ) { AsInt32 = 2 } ) );
                 VisibilityX visibility = AlgorithmBasicTransformVisibilityX.FunctionExpression( this.Client.Visibility, this._Value, visibilityMappingTable, this.Client, new Guid( "03d58bca-8f7e-4a13-bd5d-b6a4912343ce" ) );
                 // This is reached only if FunctionExpression returns without throwing. Otherwise
                 // the visibility keeps its previous state and the exception is logged.

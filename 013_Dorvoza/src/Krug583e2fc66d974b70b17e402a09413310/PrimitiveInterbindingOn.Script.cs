@@ -61,12 +61,12 @@ namespace Krug583e2fc66d974b70b17e402a09413310 {
 					// The table maps false to 0 and true to 1; the engine uses that index to pick
 					// the discrete colour for the current value.
 					Krug.GraphicEngine.Algorithms.InOutValuePairCollection InOutValue = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
-					Krug.Tools.AttributeValue Bool = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Bool);
+					Krug.Tools.AttributeValue Bool = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean);
 					Bool.AsObject = false;
 					Krug.Tools.AttributeValue Int32 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 					Int32.AsInt32 = 0;
 					InOutValue.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(Bool, Int32));
-					Krug.Tools.AttributeValue Bool_2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Bool);
+					Krug.Tools.AttributeValue Bool_2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean);
 					Bool_2.AsObject = true;
 					Krug.Tools.AttributeValue Int32_2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 					Int32_2.AsInt32 = 1;
@@ -87,12 +87,12 @@ namespace Krug583e2fc66d974b70b17e402a09413310 {
 					// Same false-to-0, true-to-1 table as for the line colour, here selecting a
 					// visibility state.
 					Krug.GraphicEngine.Algorithms.InOutValuePairCollection InOutValue = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
-					Krug.Tools.AttributeValue Bool = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Bool);
+					Krug.Tools.AttributeValue Bool = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean);
 					Bool.AsObject = false;
 					Krug.Tools.AttributeValue Int32 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 					Int32.AsInt32 = 0;
 					InOutValue.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(Bool, Int32));
-					Krug.Tools.AttributeValue Bool_2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Bool);
+					Krug.Tools.AttributeValue Bool_2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean);
 					Bool_2.AsObject = true;
 					Krug.Tools.AttributeValue Int32_2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 					Int32_2.AsInt32 = 1;

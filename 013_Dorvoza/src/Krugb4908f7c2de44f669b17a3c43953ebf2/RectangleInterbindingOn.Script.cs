@@ -60,12 +60,12 @@ namespace Krugb4908f7c2de44f669b17a3c43953ebf2 {
 					// false maps to 0 and true maps to 1, the indices of the discrete colour
 					// entries.
 					Krug.GraphicEngine.Algorithms.InOutValuePairCollection InOutValue = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
-					Krug.Tools.AttributeValue Bool = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Bool);
+					Krug.Tools.AttributeValue Bool = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean);
 					Bool.AsObject = false;
 					Krug.Tools.AttributeValue Int32 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 					Int32.AsInt32 = 0;
 					InOutValue.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(Bool, Int32));
-					Krug.Tools.AttributeValue Bool_2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Bool);
+					Krug.Tools.AttributeValue Bool_2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean);
 					Bool_2.AsObject = true;
 					Krug.Tools.AttributeValue Int32_2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 					Int32_2.AsInt32 = 1;
@@ -82,12 +82,12 @@ namespace Krugb4908f7c2de44f669b17a3c43953ebf2 {
 			try {
 					// The same mapping is used for visibility: false gives 0 and true gives 1.
 					Krug.GraphicEngine.Algorithms.InOutValuePairCollection InOutValue = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
-					Krug.Tools.AttributeValue Bool = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Bool);
+					Krug.Tools.AttributeValue Bool = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean);
 					Bool.AsObject = false;
 					Krug.Tools.AttributeValue Int32 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 					Int32.AsInt32 = 0;
 					InOutValue.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(Bool, Int32));
-					Krug.Tools.AttributeValue Bool_2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Bool);
+					Krug.Tools.AttributeValue Bool_2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean);
 					Bool_2.AsObject = true;
 					Krug.Tools.AttributeValue Int32_2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 					Int32_2.AsInt32 = 1;

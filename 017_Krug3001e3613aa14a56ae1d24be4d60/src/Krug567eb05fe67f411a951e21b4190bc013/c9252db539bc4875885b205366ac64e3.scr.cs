@@ -34,7 +34,7 @@ namespace Krug567eb05fe67f411a951e21b4190bc013
             {
                 if ((_Value == null))
                 {
-                    return new AttributeValue(AttributeValue.TypeCode.BooleanDefault).AsBoolean;
+                    return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 return _Value.GetValue().AsBoolean;
             }
@@ -100,12 +100,12 @@ namespace Krug567eb05fe67f411a951e21b4190bc013
                 InOutValuePairCollection InOutValuePairCollection = new InOutValuePairCollection();
                 AttributeValue AttributeValue = new AttributeValue(AttributeValue.TypeCode.EmptyValue);
                 AttributeValue.AsObject = false;
-                AttributeValue AttributeValue2 = new AttributeValue(AttributeValue.TypeCode.Int32Default);
+                AttributeValue AttributeValue2 = new AttributeValue(AttributeValue.TypeCode.Int32);
                 AttributeValue2.AsInt32 = 0;
                 InOutValuePairCollection.Add(new InOutValuePair(AttributeValue, AttributeValue2));
                 AttributeValue AttributeValue3 = new AttributeValue(AttributeValue.TypeCode.EmptyValue);
                 AttributeValue3.AsObject = true;
-                AttributeValue AttributeValue4 = new AttributeValue(AttributeValue.TypeCode.Int32Default);
+                AttributeValue AttributeValue4 = new AttributeValue(AttributeValue.TypeCode.Int32);
                 AttributeValue4.AsInt32 = 1;
                 InOutValuePairCollection.Add(new InOutValuePair(AttributeValue3, AttributeValue4));
                 // The current colour is passed in alongside the table; the result is written back
@@ -129,12 +129,12 @@ namespace Krug567eb05fe67f411a951e21b4190bc013
                 InOutValuePairCollection InOutValuePairCollection = new InOutValuePairCollection();
                 AttributeValue AttributeValue = new AttributeValue(AttributeValue.TypeCode.EmptyValue);
                 AttributeValue.AsObject = false;
-                AttributeValue AttributeValue2 = new AttributeValue(AttributeValue.TypeCode.Int32Default);
+                AttributeValue AttributeValue2 = new AttributeValue(AttributeValue.TypeCode.Int32);
                 AttributeValue2.AsInt32 = 0;
                 InOutValuePairCollection.Add(new InOutValuePair(AttributeValue, AttributeValue2));
                 AttributeValue AttributeValue3 = new AttributeValue(AttributeValue.TypeCode.EmptyValue);
                 AttributeValue3.AsObject = true;
-                AttributeValue AttributeValue4 = new AttributeValue(AttributeValue.TypeCode.Int32Default);
+                AttributeValue AttributeValue4 = new AttributeValue(AttributeValue.TypeCode.Int32);
                 AttributeValue4.AsInt32 = 1;
                 InOutValuePairCollection.Add(new InOutValuePair(AttributeValue3, AttributeValue4));
                 VisibilityX VisibilityX = AlgorithmBasicTransformVisibilityX.FunctionExpression(Client.Visibility, _Value, InOutValuePairCollection, Client, new Guid("ce45f986-7466-4570-8037-65d85b97af03"));

@@ -34,7 +34,7 @@ namespace Krug74a39fd62e65402c93327d2c17119126
             {
                 if ((_Value == null))
                 {
-                    return new AttributeValue(AttributeValue.TypeCode.BooleanDefault).AsBoolean;
+                    return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 return _Value.GetValue().AsBoolean;
             }
@@ -100,12 +100,12 @@ namespace Krug74a39fd62e65402c93327d2c17119126
                 InOutValuePairCollection InOutValuePairCollection = new InOutValuePairCollection();
                 AttributeValue AttributeValue = new AttributeValue(AttributeValue.TypeCode.EmptyValue);
                 AttributeValue.AsObject = false;
-                AttributeValue AttributeValue2 = new AttributeValue(AttributeValue.TypeCode.Int32Default);
+                AttributeValue AttributeValue2 = new AttributeValue(AttributeValue.TypeCode.Int32);
                 AttributeValue2.AsInt32 = 0;
                 InOutValuePairCollection.Add(new InOutValuePair(AttributeValue, AttributeValue2));
                 AttributeValue AttributeValue3 = new AttributeValue(AttributeValue.TypeCode.EmptyValue);
                 AttributeValue3.AsObject = true;
-                AttributeValue AttributeValue4 = new AttributeValue(AttributeValue.TypeCode.Int32Default);
+                AttributeValue AttributeValue4 = new AttributeValue(AttributeValue.TypeCode.Int32);
                 AttributeValue4.AsInt32 = 1;
                 InOutValuePairCollection.Add(new InOutValuePair(AttributeValue3, AttributeValue4));
                 // The current colour is passed in alongside the table; the result is written back
@@ -129,12 +129,12 @@ namespace Krug74a39fd62e65402c93327d2c17119126
                 InOutValuePairCollection InOutValuePairCollection = new InOutValuePairCollection();
                 AttributeValue AttributeValue = new AttributeValue(AttributeValue.TypeCode.EmptyValue);
                 AttributeValue.AsObject = false;
-                AttributeValue AttributeValue2 = new AttributeValue(AttributeValue.TypeCode.Int32Default);
+                AttributeValue AttributeValue2 = new AttributeValue(AttributeValue.TypeCode.Int32);
                 AttributeValue2.AsInt32 = 0;
                 InOutValuePairCollection.Add(new InOutValuePair(AttributeValue, AttributeValue2));
                 AttributeValue AttributeValue3 = new AttributeValue(AttributeValue.TypeCode.EmptyValue);
                 AttributeValue3.AsObject = true;
-                AttributeValue AttributeValue4 = new AttributeValue(AttributeValue.TypeCode.Int32Default);
+                AttributeValue AttributeValue4 = new AttributeValue(AttributeValue.TypeCode.Int32);
                 AttributeValue4.AsInt32 = 1;
                 InOutValuePairCollection.Add(new InOutValuePair(AttributeValue3, AttributeValue4));
                 VisibilityX VisibilityX = AlgorithmBasicTransformVisibilityX.FunctionExpression(Client.Visibility, _Value, InOutValuePairCollection, Client, new Guid("feda9cb6-9bf2-407e-ad7b-1557bd356d29"));

@@ -34,7 +34,7 @@ namespace Krug94aa1a2f3c464289990d22a65101ef09
             {
                 if ((_Value == null))
                 {
-                    return new AttributeValue(AttributeValue.TypeCode.BooleanDefault).AsBoolean;
+                    return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 return _Value.GetValue().AsBoolean;
             }
@@ -100,12 +100,12 @@ namespace Krug94aa1a2f3c464289990d22a65101ef09
                 InOutValuePairCollection InOutValuePairCollection = new InOutValuePairCollection();
                 AttributeValue AttributeValue = new AttributeValue(AttributeValue.TypeCode.EmptyValue);
                 AttributeValue.AsObject = false;
-                AttributeValue AttributeValue2 = new AttributeValue(AttributeValue.TypeCode.Int32Default);
+                AttributeValue AttributeValue2 = new AttributeValue(AttributeValue.TypeCode.Int32);
                 AttributeValue2.AsInt32 = 0;
                 InOutValuePairCollection.Add(new InOutValuePair(AttributeValue, AttributeValue2));
                 AttributeValue AttributeValue3 = new AttributeValue(AttributeValue.TypeCode.EmptyValue);
                 AttributeValue3.AsObject = true;
-                AttributeValue AttributeValue4 = new AttributeValue(AttributeValue.TypeCode.Int32Default);
+                AttributeValue AttributeValue4 = new AttributeValue(AttributeValue.TypeCode.Int32);
                 AttributeValue4.AsInt32 = 1;
                 InOutValuePairCollection.Add(new InOutValuePair(AttributeValue3, AttributeValue4));
                 // The current colour is passed in alongside the table; the result is written back
@@ -129,12 +129,12 @@ namespace Krug94aa1a2f3c464289990d22a65101ef09
                 InOutValuePairCollection InOutValuePairCollection = new InOutValuePairCollection();
                 AttributeValue AttributeValue = new AttributeValue(AttributeValue.TypeCode.EmptyValue);
                 AttributeValue.AsObject = false;
-                AttributeValue AttributeValue2 = new AttributeValue(AttributeValue.TypeCode.Int32Default);
+                AttributeValue AttributeValue2 = new AttributeValue(AttributeValue.TypeCode.Int32);
                 AttributeValue2.AsInt32 = 0;
                 InOutValuePairCollection.Add(new InOutValuePair(AttributeValue, AttributeValue2));
                 AttributeValue AttributeValue3 = new AttributeValue(AttributeValue.TypeCode.EmptyValue);
                 AttributeValue3.AsObject = true;
-                AttributeValue AttributeValue4 = new AttributeValue(AttributeValue.TypeCode.Int32Default);
+                AttributeValue AttributeValue4 = new AttributeValue(AttributeValue.TypeCode.Int32);
                 AttributeValue4.AsInt32 = 1;
                 InOutValuePairCollection.Add(new InOutValuePair(AttributeValue3, AttributeValue4));
                 VisibilityX VisibilityX = AlgorithmBasicTransformVisibilityX.FunctionExpression(Client.Visibility, _Value, InOutValuePairCollection, Client, new Guid("14bcece7-ecb2-4008-a5f9-684317d5aa83"));

@@ -34,7 +34,7 @@ namespace Krugabc3df1884f14ca2b7e9d6711053aca9
             {
                 if ((_Value1 == null))
                 {
-                    return new AttributeValue(AttributeValue.TypeCode.BooleanDefault).AsBoolean;
+                    return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
                 }
                 return _Value1.GetValue().AsBoolean;
             }
@@ -100,12 +100,12 @@ namespace Krugabc3df1884f14ca2b7e9d6711053aca9
                 InOutValuePairCollection InOutValuePairCollection = new InOutValuePairCollection();
                 AttributeValue AttributeValue = new AttributeValue(AttributeValue.TypeCode.EmptyValue);
                 AttributeValue.AsObject = false;
-                AttributeValue AttributeValue2 = new AttributeValue(AttributeValue.TypeCode.Int32Default);
+                AttributeValue AttributeValue2 = new AttributeValue(AttributeValue.TypeCode.Int32);
                 AttributeValue2.AsInt32 = 0;
                 InOutValuePairCollection.Add(new InOutValuePair(AttributeValue, AttributeValue2));
                 AttributeValue AttributeValue3 = new AttributeValue(AttributeValue.TypeCode.EmptyValue);
                 AttributeValue3.AsObject = true;
-                AttributeValue AttributeValue4 = new AttributeValue(AttributeValue.TypeCode.Int32Default);
+                AttributeValue AttributeValue4 = new AttributeValue(AttributeValue.TypeCode.Int32);
                 AttributeValue4.AsInt32 = 1;
                 InOutValuePairCollection.Add(new InOutValuePair(AttributeValue3, AttributeValue4));
                 // The current colour is passed in alongside the table; the result is written back
@@ -129,12 +129,12 @@ namespace Krugabc3df1884f14ca2b7e9d6711053aca9
                 InOutValuePairCollection InOutValuePairCollection = new InOutValuePairCollection();
                 AttributeValue AttributeValue = new AttributeValue(AttributeValue.TypeCode.EmptyValue);
                 AttributeValue.AsObject = false;
-                AttributeValue AttributeValue2 = new AttributeValue(AttributeValue.TypeCode.Int32Default);
+                AttributeValue AttributeValue2 = new AttributeValue(AttributeValue.TypeCode.Int32);
                 AttributeValue2.AsInt32 = 0;
                 InOutValuePairCollection.Add(new InOutValuePair(AttributeValue, AttributeValue2));
                 AttributeValue AttributeValue3 = new AttributeValue(AttributeValue.TypeCode.EmptyValue);
                 AttributeValue3.AsObject = true;
-                AttributeValue AttributeValue4 = new AttributeValue(AttributeValue.TypeCode.Int32Default);
+                AttributeValue AttributeValue4 = new AttributeValue(AttributeValue.TypeCode.Int32);
                 AttributeValue4.AsInt32 = 1;
                 InOutValuePairCollection.Add(new InOutValuePair(AttributeValue3, AttributeValue4));
                 VisibilityX VisibilityX = AlgorithmBasicTransformVisibilityX.FunctionExpression(Client.Visibility, _Value1, InOutValuePairCollection, Client, new Guid("4503920d-54f4-4934-be1a-e3bdf1c78c83"));

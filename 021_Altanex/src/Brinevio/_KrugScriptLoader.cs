@@ -52,7 +52,7 @@ fdwSound);
         {
             get
             {
-                if (_Value == null) return (new AttributeValue(AttributeValue.TypeCode.@BOOL)).AsBoolean; else
+                if (_Value == null) return (new AttributeValue(AttributeValue.TypeCode.Boolean)).AsBoolean; else
                 return _Value.GetValue().AsBoolean;
             }
         }

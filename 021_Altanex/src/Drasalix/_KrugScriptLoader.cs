@@ -30,7 +30,7 @@ namespace Drasalix
 				// If Name is unbound, the alarm name comes from an empty STRING AttributeValue,
 				// and events are still sent under that name.
 				if (_Name == null)
-					return new AttributeValue(AttributeValue.TypeCode.STRING).AsString;
+					return new AttributeValue(AttributeValue.TypeCode.String).AsString;
 
 				return _Name.GetValue().AsString;
 			}
@@ -47,7 +47,7 @@ namespace Drasalix
 			get
 			{
 				if (_Value == null)
-					return new AttributeValue(AttributeValue.TypeCode.BOOL).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 
 				return _Value.GetValue().AsBoolean;
 			}

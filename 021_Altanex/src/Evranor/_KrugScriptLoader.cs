@@ -76,13 +76,13 @@ namespace Evranor
 		{
 			// An unbound Name reads as the default of a new STRING AttributeValue, and that
 			// default is what gets passed as the event source.
-			get { return (_Name == null) ? new AttributeValue( AttributeValue.TypeCode.STRING ).AsString : _Name.GetValue().AsString; }
+			get { return (_Name == null) ? new AttributeValue( AttributeValue.TypeCode.String ).AsString : _Name.GetValue().AsString; }
 			set { if( _Name != null ) _Name.SetValue( new AttributeValue( value ) ); }
 		}
 		private BoundValue _Name;
 		public System.Boolean Value
 		{
-			get { return (_Value == null) ? new AttributeValue( AttributeValue.TypeCode.BOOL ).AsBoolean : _Value.GetValue().AsBoolean; }
+			get { return (_Value == null) ? new AttributeValue( AttributeValue.TypeCode.Boolean ).AsBoolean : _Value.GetValue().AsBoolean; }
 		}
 		private BoundValue _Value;
 

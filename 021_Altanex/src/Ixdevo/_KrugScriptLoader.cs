@@ -23,12 +23,12 @@ namespace Ixdevo
         public string Name
         {
             // An unbound Name yields the default value of a string attribute instead of throwing.
-            get { return (_Name == null) ? new AttributeValue(AttributeValue.TypeCode._STRING).AsString : _Name.GetValue().AsString; }
+            get { return (_Name == null) ? new AttributeValue(AttributeValue.TypeCode.String).AsString : _Name.GetValue().AsString; }
             set { if (_Name != null) _Name.SetValue(new AttributeValue(value)); }
         }
         public bool Value
         {
-            get { return (_Value == null) ? new AttributeValue(AttributeValue.TypeCode._BOOL).AsBoolean : _Value.GetValue().AsBoolean; }
+            get { return (_Value == null) ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value.GetValue().AsBoolean; }
         }
 
         public void _KrugScriptLoad(ScriptModule module)

@@ -58,7 +58,7 @@ namespace Ixtaren
 			get
 			{
 				if (_Value == null)
-					return new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value.GetValue().AsBoolean;
 			}
 		}

@@ -39,47 +39,47 @@ namespace Jaltato
 			// When the binding was not found the getter returns the default of a fresh boolean
 			// AttributeValue instead of throwing, so an unbound input never blocks the summary
 			// calculation.
-			get { return  _Value == null ? new AttributeValue(AttributeValue.TypeCode.BooleanType).AsBoolean : _Value.GetValue().AsBoolean; }
+			get { return  _Value == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value.GetValue().AsBoolean; }
 		}
 
 		public Boolean Value1
 		{
-			get { return  _Value1 == null ? new AttributeValue(AttributeValue.TypeCode.BooleanType).AsBoolean : _Value1.GetValue().AsBoolean; }
+			get { return  _Value1 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value1.GetValue().AsBoolean; }
 		}
 
 		public Boolean Value2
 		{
-			get { return  _Value2 == null ? new AttributeValue(AttributeValue.TypeCode.BooleanType).AsBoolean : _Value2.GetValue().AsBoolean; }
+			get { return  _Value2 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value2.GetValue().AsBoolean; }
 		}
 
 		public Boolean Value3
 		{
-			get { return  _Value3 == null ? new AttributeValue(AttributeValue.TypeCode.BooleanType).AsBoolean : _Value3.GetValue().AsBoolean; }
+			get { return  _Value3 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value3.GetValue().AsBoolean; }
 		}
 
 		public Boolean Value4
 		{
-			get { return  _Value4 == null ? new AttributeValue(AttributeValue.TypeCode.BooleanType).AsBoolean : _Value4.GetValue().AsBoolean; }
+			get { return  _Value4 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value4.GetValue().AsBoolean; }
 		}
 
 		public Boolean Value5
 		{
-			get { return  _Value5 == null ? new AttributeValue(AttributeValue.TypeCode.BooleanType).AsBoolean : _Value5.GetValue().AsBoolean; }
+			get { return  _Value5 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value5.GetValue().AsBoolean; }
 		}
 
 		public Boolean Value6
 		{
-			get { return  _Value6 == null ? new AttributeValue(AttributeValue.TypeCode.BooleanType).AsBoolean : _Value6.GetValue().AsBoolean; }
+			get { return  _Value6 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value6.GetValue().AsBoolean; }
 		}
 
 		public Boolean Value7
 		{
-			get { return  _Value7 == null ? new AttributeValue(AttributeValue.TypeCode.BooleanType).AsBoolean : _Value7.GetValue().AsBoolean; }
+			get { return  _Value7 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value7.GetValue().AsBoolean; }
 		}
 
 		public Boolean Value8
 		{
-			get { return  _Value8 == null ? new AttributeValue(AttributeValue.TypeCode.BooleanType).AsBoolean : _Value8.GetValue().AsBoolean; }
+			get { return  _Value8 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value8.GetValue().AsBoolean; }
 			// Writes go through only when the output is bound; with no binding the assignment is
 			// silently dropped.
 			set

@@ -28,7 +28,7 @@ namespace Krug0441af3b6db641ae85a40906f6dc06fd
 		/// When the argument is unbound, this returns the default of an empty bool-typed
 		/// AttributeValue. So an unbound input reads the same as that default.
 		/// </summary>
-		public bool Value { get { return _Value == null ? new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean : _Value.GetValue().AsBoolean; } }
+		public bool Value { get { return _Value == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value.GetValue().AsBoolean; } }
 		Krug.Tools.Binding.BoundValue _Name;
 		Krug.Tools.Binding.BoundValue _Value;
 		
@@ -132,16 +132,16 @@ namespace Krug2647c1ae3abf4317960e9dec3b231d2c
 		ScriptDescriptor Client;
 		ScriptModule Module;
 		
-		public bool Value { get { return _Value == null ? new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean : _Value.GetValue().AsBoolean; } }
-		public bool Value1 { get { return _Value1 == null ? new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean : _Value1.GetValue().AsBoolean; } }
-		public bool Value2 { get { return _Value2 == null ? new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean : _Value2.GetValue().AsBoolean; } }
-		public bool Value3 { get { return _Value3 == null ? new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean : _Value3.GetValue().AsBoolean; } }
-		public bool Value4 { get { return _Value4 == null ? new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean : _Value4.GetValue().AsBoolean; } }
+		public bool Value { get { return _Value == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value.GetValue().AsBoolean; } }
+		public bool Value1 { get { return _Value1 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value1.GetValue().AsBoolean; } }
+		public bool Value2 { get { return _Value2 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value2.GetValue().AsBoolean; } }
+		public bool Value3 { get { return _Value3 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value3.GetValue().AsBoolean; } }
+		public bool Value4 { get { return _Value4 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value4.GetValue().AsBoolean; } }
 		/// <summary>
 		/// Writes to an unbound Value5 are dropped without error, so the OR result is then lost
 		/// silently.
 		/// </summary>
-		public bool Value5 { get { return _Value5 == null ? new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean : _Value5.GetValue().AsBoolean; } set { if (_Value5 != null) _Value5.SetValue(new AttributeValue(value)); } }
+		public bool Value5 { get { return _Value5 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value5.GetValue().AsBoolean; } set { if (_Value5 != null) _Value5.SetValue(new AttributeValue(value)); } }
 		Krug.Tools.Binding.BoundValue _Value;
 		Krug.Tools.Binding.BoundValue _Value1;
 		Krug.Tools.Binding.BoundValue _Value2;
@@ -237,7 +237,7 @@ namespace Krug8bb24802409c4f9b9b3e8f8b481613fb
 		ScriptModule Module;
 		
 		public string Name { get { return _Name == null ? new AttributeValue(AttributeValue.TypeCode.String).AsString : _Name.GetValue().AsString; } set { if (_Name != null) _Name.SetValue(new AttributeValue(value)); } }
-		public bool Value { get { return _Value == null ? new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean : _Value.GetValue().AsBoolean; } }
+		public bool Value { get { return _Value == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value.GetValue().AsBoolean; } }
 		Krug.Tools.Binding.BoundValue _Name;
 		Krug.Tools.Binding.BoundValue _Value;
 		
@@ -319,20 +319,20 @@ namespace Krugbb2c6fb00b944db48d53e58ef3956cce
 		ScriptDescriptor Client;
 		ScriptModule Module;
 		
-		public bool Value { get { return _Value == null ? new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean : _Value.GetValue().AsBoolean; } }
+		public bool Value { get { return _Value == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value.GetValue().AsBoolean; } }
 		/// <summary>
 		/// Each setter ignores writes when its argument is unbound. The reset then covers only the
 		/// flags that are bound.
 		/// </summary>
-		public bool Value1 { get { return _Value1 == null ? new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean : _Value1.GetValue().AsBoolean; } set { if (_Value1 != null) _Value1.SetValue(new AttributeValue(value)); } }
-		public bool Value2 { get { return _Value2 == null ? new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean : _Value2.GetValue().AsBoolean; } set { if (_Value2 != null) _Value2.SetValue(new AttributeValue(value)); } }
-		public bool Value3 { get { return _Value3 == null ? new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean : _Value3.GetValue().AsBoolean; } set { if (_Value3 != null) _Value3.SetValue(new AttributeValue(value)); } }
-		public bool Value4 { get { return _Value4 == null ? new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean : _Value4.GetValue().AsBoolean; } set { if (_Value4 != null) _Value4.SetValue(new AttributeValue(value)); } }
-		public bool Value5 { get { return _Value5 == null ? new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean : _Value5.GetValue().AsBoolean; } set { if (_Value5 != null) _Value5.SetValue(new AttributeValue(value)); } }
-		public bool Value6 { get { return _Value6 == null ? new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean : _Value6.GetValue().AsBoolean; } set { if (_Value6 != null) _Value6.SetValue(new AttributeValue(value)); } }
-		public bool Value7 { get { return _Value7 == null ? new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean : _Value7.GetValue().AsBoolean; } set { if (_Value7 != null) _Value7.SetValue(new AttributeValue(value)); } }
-		public bool Value8 { get { return _Value8 == null ? new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean : _Value8.GetValue().AsBoolean; } set { if (_Value8 != null) _Value8.SetValue(new AttributeValue(value)); } }
-		public bool Value9 { get { return _Value9 == null ? new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean : _Value9.GetValue().AsBoolean; } set { if (_Value9 != null) _Value9.SetValue(new AttributeValue(value)); } }
+		public bool Value1 { get { return _Value1 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value1.GetValue().AsBoolean; } set { if (_Value1 != null) _Value1.SetValue(new AttributeValue(value)); } }
+		public bool Value2 { get { return _Value2 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value2.GetValue().AsBoolean; } set { if (_Value2 != null) _Value2.SetValue(new AttributeValue(value)); } }
+		public bool Value3 { get { return _Value3 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value3.GetValue().AsBoolean; } set { if (_Value3 != null) _Value3.SetValue(new AttributeValue(value)); } }
+		public bool Value4 { get { return _Value4 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value4.GetValue().AsBoolean; } set { if (_Value4 != null) _Value4.SetValue(new AttributeValue(value)); } }
+		public bool Value5 { get { return _Value5 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value5.GetValue().AsBoolean; } set { if (_Value5 != null) _Value5.SetValue(new AttributeValue(value)); } }
+		public bool Value6 { get { return _Value6 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value6.GetValue().AsBoolean; } set { if (_Value6 != null) _Value6.SetValue(new AttributeValue(value)); } }
+		public bool Value7 { get { return _Value7 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value7.GetValue().AsBoolean; } set { if (_Value7 != null) _Value7.SetValue(new AttributeValue(value)); } }
+		public bool Value8 { get { return _Value8 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value8.GetValue().AsBoolean; } set { if (_Value8 != null) _Value8.SetValue(new AttributeValue(value)); } }
+		public bool Value9 { get { return _Value9 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value9.GetValue().AsBoolean; } set { if (_Value9 != null) _Value9.SetValue(new AttributeValue(value)); } }
 		Krug.Tools.Binding.BoundValue _Value;
 		Krug.Tools.Binding.BoundValue _Value1;
 		Krug.Tools.Binding.BoundValue _Value2;

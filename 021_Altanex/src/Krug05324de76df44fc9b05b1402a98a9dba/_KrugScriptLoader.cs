@@ -50,7 +50,7 @@ namespace Krug05324de76df44fc9b05b1402a98a9dba
             get
             {
                 if(_Value == null)
-                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.BOOLEAN).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 else
                     return _Value.GetValue().AsBoolean;
             }

@@ -46,7 +46,7 @@ namespace Krug0646b8c9b1f14fa18fdd75ac8c73efd3
                 // With no bound argument the getter returns the default of a fresh BOOLEAN
                 // attribute value, so an unbound input counts the same as a signal that is off.
                 if(_Value == null)
-                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.BOOLEAN).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 else
                     return _Value.GetValue().AsBoolean;
             }
@@ -58,7 +58,7 @@ namespace Krug0646b8c9b1f14fa18fdd75ac8c73efd3
             get
             {
                 if(_Value1 == null)
-                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.BOOLEAN).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 else
                     return _Value1.GetValue().AsBoolean;
             }
@@ -70,7 +70,7 @@ namespace Krug0646b8c9b1f14fa18fdd75ac8c73efd3
             get
             {
                 if(_Value2 == null)
-                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.BOOLEAN).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 else
                     return _Value2.GetValue().AsBoolean;
             }
@@ -82,7 +82,7 @@ namespace Krug0646b8c9b1f14fa18fdd75ac8c73efd3
             get
             {
                 if(_Value3 == null)
-                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.BOOLEAN).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 else
                     return _Value3.GetValue().AsBoolean;
             }
@@ -94,7 +94,7 @@ namespace Krug0646b8c9b1f14fa18fdd75ac8c73efd3
             get
             {
                 if(_Value4 == null)
-                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.BOOLEAN).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 else
                     return _Value4.GetValue().AsBoolean;
             }
@@ -109,7 +109,7 @@ namespace Krug0646b8c9b1f14fa18fdd75ac8c73efd3
             get
             {
                 if(_Value5 == null)
-                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.BOOLEAN).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 else
                     return _Value5.GetValue().AsBoolean;
             }

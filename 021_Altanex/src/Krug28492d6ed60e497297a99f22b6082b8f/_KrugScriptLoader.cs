@@ -32,7 +32,7 @@ namespace Krug28492d6ed60e497297a99f22b6082b8f
 				// An unbound input reads as the default of a fresh boolean attribute value, so a
 				// missing binding counts as an inactive input and never raises the output by
 				// itself.
-				if ((_Value == null)) return new AttributeValue(AttributeValue.TypeCode.VtBool).AsBoolean;
+				if ((_Value == null)) return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value.GetValue().AsBoolean;
 			}
 		}
@@ -41,7 +41,7 @@ namespace Krug28492d6ed60e497297a99f22b6082b8f
 		{
 			get
 			{
-				if ((_Value1 == null)) return new AttributeValue(AttributeValue.TypeCode.VtBool).AsBoolean;
+				if ((_Value1 == null)) return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value1.GetValue().AsBoolean;
 			}
 		}
@@ -50,7 +50,7 @@ namespace Krug28492d6ed60e497297a99f22b6082b8f
 		{
 			get
 			{
-				if ((_Value2 == null)) return new AttributeValue(AttributeValue.TypeCode.VtBool).AsBoolean;
+				if ((_Value2 == null)) return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value2.GetValue().AsBoolean;
 			}
 		}
@@ -59,7 +59,7 @@ namespace Krug28492d6ed60e497297a99f22b6082b8f
 		{
 			get
 			{
-				if ((_Value3 == null)) return new AttributeValue(AttributeValue.TypeCode.VtBool).AsBoolean;
+				if ((_Value3 == null)) return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value3.GetValue().AsBoolean;
 			}
 		}
@@ -69,7 +69,7 @@ namespace Krug28492d6ed60e497297a99f22b6082b8f
 			get
 			{
 				if (_Value4 == null)
-					return new AttributeValue(AttributeValue.TypeCode.VtBool).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value4.GetValue().AsBoolean;
 			}
 		}
@@ -80,7 +80,7 @@ namespace Krug28492d6ed60e497297a99f22b6082b8f
             get
             {
                 if (_Value5 == null)
-                    return new AttributeValue(AttributeValue.TypeCode.VtBool).AsBoolean;
+                    return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
                 return _Value5.GetValue().AsBoolean;
             }
         }
@@ -91,7 +91,7 @@ namespace Krug28492d6ed60e497297a99f22b6082b8f
             get
             {
                 if (_Value6 == null)
-                    return new AttributeValue(AttributeValue.TypeCode.VtBool).AsBoolean;
+                    return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
                 return _Value6.GetValue().AsBoolean;
             }
         }
@@ -102,7 +102,7 @@ namespace Krug28492d6ed60e497297a99f22b6082b8f
             get
             {
                 if (_Value7 == null)
-                    return new AttributeValue(AttributeValue.TypeCode.VtBool).AsBoolean;
+                    return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
                 return _Value7.GetValue().AsBoolean;
             }
         }
@@ -113,7 +113,7 @@ namespace Krug28492d6ed60e497297a99f22b6082b8f
             get
             {
                 if (_Value8 == null)
-                    return new AttributeValue(AttributeValue.TypeCode.VtBool).AsBoolean;
+                    return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
                 return _Value8.GetValue().AsBoolean;
             }
             // Writes go back through the binding only when the output is bound. With no binding

@@ -51,7 +51,7 @@ namespace Krug2ea9d2e7c2f7441489ffcce9bea30ec7
             get
             {
                 if(_Value == null)
-                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.BOOLEAN).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 else
                     return _Value.GetValue().AsBoolean;
             }

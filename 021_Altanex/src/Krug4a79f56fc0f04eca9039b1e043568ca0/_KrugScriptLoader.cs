@@ -31,7 +31,7 @@ namespace Krug4a79f56fc0f04eca9039b1e043568ca0
 			{
 				// An unbound input reads as a default boolean value, so it counts as off.
 				if (_Value == null)
-					return new AttributeValue(AttributeValue.TypeCode.VtBool).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value.GetValue().AsBoolean;
 			}
 		}
@@ -41,7 +41,7 @@ namespace Krug4a79f56fc0f04eca9039b1e043568ca0
 			get
 			{
 				if (_Value1 == null)
-					return new AttributeValue(AttributeValue.TypeCode.VtBool).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value1.GetValue().AsBoolean;
 			}
 		}
@@ -51,7 +51,7 @@ namespace Krug4a79f56fc0f04eca9039b1e043568ca0
 			get
 			{
 				if (_Value2 == null)
-					return new AttributeValue(AttributeValue.TypeCode.VtBool).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value2.GetValue().AsBoolean;
 			}
 			// Writes reach the binding only when the output is bound. Otherwise they are ignored.

@@ -51,7 +51,7 @@ namespace Krug6404b856510e490290e0580689b35d94
             get
             {
                 if(_Value == null)
-                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.BOOLEAN).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 else
                     return _Value.GetValue().AsBoolean;
             }

@@ -88,7 +88,7 @@ namespace Krug74b1a7d91df54a77bf821a9838b726ba
 			get
 			{
 				if (_Value == null)
-					return new AttributeValue(AttributeValue.TypeCode.VtBool).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value.GetValue().AsBoolean;
 			}
 		}

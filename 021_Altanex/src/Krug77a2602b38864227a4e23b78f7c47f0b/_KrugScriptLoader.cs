@@ -50,7 +50,7 @@ namespace Krug77a2602b38864227a4e23b78f7c47f0b
             get
             {
                 if(_Value == null)
-                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.BOOLEAN).AsBoolean;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
                 else
                     return _Value.GetValue().AsBoolean;
             }

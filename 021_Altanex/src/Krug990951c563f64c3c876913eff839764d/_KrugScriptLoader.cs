@@ -29,7 +29,7 @@ namespace Krug990951c563f64c3c876913eff839764d
 			get
 			{
 				if (_Value == null)
-					return new AttributeValue(AttributeValue.TypeCode.VtBool).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value.GetValue().AsBoolean;
 			}
 		}
@@ -40,7 +40,7 @@ namespace Krug990951c563f64c3c876913eff839764d
 			get
 			{
 				if (_Value1 == null)
-					return new AttributeValue(AttributeValue.TypeCode.VtBool).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value1.GetValue().AsBoolean;
 			}
 		}
@@ -51,7 +51,7 @@ namespace Krug990951c563f64c3c876913eff839764d
 			get
 			{
 				if (_Value2 == null)
-					return new AttributeValue(AttributeValue.TypeCode.VtBool).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value2.GetValue().AsBoolean;
 			}
 			// Assignment is dropped when the output has no binding.

@@ -75,47 +75,47 @@ namespace Pelbefen
 		{
 			// An unbound input reads as the default of a new BOOL AttributeValue, so it takes part
 			// in the check below.
-			get { return (_Value == null) ? new AttributeValue( AttributeValue.TypeCode.BOOL ).AsBoolean : _Value.GetValue().AsBoolean; }
+			get { return (_Value == null) ? new AttributeValue( AttributeValue.TypeCode.Boolean ).AsBoolean : _Value.GetValue().AsBoolean; }
 		}
 		private BoundValue _Value;
 		public Boolean Value1
 		{
-			get { return (_Value1 == null) ? new AttributeValue( AttributeValue.TypeCode.BOOL ).AsBoolean : _Value1.GetValue().AsBoolean; }
+			get { return (_Value1 == null) ? new AttributeValue( AttributeValue.TypeCode.Boolean ).AsBoolean : _Value1.GetValue().AsBoolean; }
 		}
 		private BoundValue _Value1;
 		public Boolean Value2
 		{
-			get { return (_Value2 == null) ? new AttributeValue( AttributeValue.TypeCode.BOOL ).AsBoolean : _Value2.GetValue().AsBoolean; }
+			get { return (_Value2 == null) ? new AttributeValue( AttributeValue.TypeCode.Boolean ).AsBoolean : _Value2.GetValue().AsBoolean; }
 		}
 		private BoundValue _Value2;
 		public Boolean Value3
 		{
-			get { return (_Value3 == null) ? new AttributeValue( AttributeValue.TypeCode.BOOL ).AsBoolean : _Value3.GetValue().AsBoolean; }
+			get { return (_Value3 == null) ? new AttributeValue( AttributeValue.TypeCode.Boolean ).AsBoolean : _Value3.GetValue().AsBoolean; }
 		}
 		private BoundValue _Value3;
 		public Boolean Value4
 		{
-			get { return (_Value4 == null) ? new AttributeValue( AttributeValue.TypeCode.BOOL ).AsBoolean : _Value4.GetValue().AsBoolean; }
+			get { return (_Value4 == null) ? new AttributeValue( AttributeValue.TypeCode.Boolean ).AsBoolean : _Value4.GetValue().AsBoolean; }
 		}
 		private BoundValue _Value4;
 		public Boolean Value5
 		{
-			get { return (_Value5 == null) ? new AttributeValue( AttributeValue.TypeCode.BOOL ).AsBoolean : _Value5.GetValue().AsBoolean; }
+			get { return (_Value5 == null) ? new AttributeValue( AttributeValue.TypeCode.Boolean ).AsBoolean : _Value5.GetValue().AsBoolean; }
 		}
 		private BoundValue _Value5;
 		public Boolean Value6
 		{
-			get { return (_Value6 == null) ? new AttributeValue( AttributeValue.TypeCode.BOOL ).AsBoolean : _Value6.GetValue().AsBoolean; }
+			get { return (_Value6 == null) ? new AttributeValue( AttributeValue.TypeCode.Boolean ).AsBoolean : _Value6.GetValue().AsBoolean; }
 		}
 		private BoundValue _Value6;
 		public Boolean Value7
 		{
-			get { return (_Value7 == null) ? new AttributeValue( AttributeValue.TypeCode.BOOL ).AsBoolean : _Value7.GetValue().AsBoolean; }
+			get { return (_Value7 == null) ? new AttributeValue( AttributeValue.TypeCode.Boolean ).AsBoolean : _Value7.GetValue().AsBoolean; }
 		}
 		private BoundValue _Value7;
 		public Boolean Value8
 		{
-			get { return (_Value8 == null) ? new AttributeValue( AttributeValue.TypeCode.BOOL ).AsBoolean : _Value8.GetValue().AsBoolean; }
+			get { return (_Value8 == null) ? new AttributeValue( AttributeValue.TypeCode.Boolean ).AsBoolean : _Value8.GetValue().AsBoolean; }
 			// Writes are dropped when Value8 is unbound, so this output can be left unconnected.
 			set { if( _Value8 != null ) _Value8.SetValue( new AttributeValue( value ) ); }
 		}

@@ -25,17 +25,17 @@ namespace Pelravio
 		public Boolean Value
 		{
 			// An unbound input reads as the default boolean instead of throwing.
-			get { return  _Value == null ? new AttributeValue(AttributeValue.TypeCode.BooleanType).AsBoolean : _Value.GetValue().AsBoolean; }
+			get { return  _Value == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value.GetValue().AsBoolean; }
 		}
 
 		public Boolean Value1
 		{
-			get { return  _Value1 == null ? new AttributeValue(AttributeValue.TypeCode.BooleanType).AsBoolean : _Value1.GetValue().AsBoolean; }
+			get { return  _Value1 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value1.GetValue().AsBoolean; }
 		}
 
 		public Boolean Value2
 		{
-			get { return  _Value2 == null ? new AttributeValue(AttributeValue.TypeCode.BooleanType).AsBoolean : _Value2.GetValue().AsBoolean; }
+			get { return  _Value2 == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value2.GetValue().AsBoolean; }
 			// Writes go through only when Value2 is bound; otherwise the result is silently
 			// discarded.
 			set

@@ -52,7 +52,7 @@ namespace Quamelor
 				// An unbound argument reads as the default of a new Bool AttributeValue instead of
 				// throwing, so a missing binding counts the same as a drive that reports nothing.
 				if (_Value == null)
-					return new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value.GetValue().AsBoolean;
 			}
 		}
@@ -63,7 +63,7 @@ namespace Quamelor
 			get
 			{
 				if (_Value1 == null)
-					return new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value1.GetValue().AsBoolean;
 			}
 		}
@@ -74,7 +74,7 @@ namespace Quamelor
 			get
 			{
 				if (_Value2 == null)
-					return new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value2.GetValue().AsBoolean;
 			}
 		}
@@ -85,7 +85,7 @@ namespace Quamelor
 			get
 			{
 				if (_Value3 == null)
-					return new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value3.GetValue().AsBoolean;
 			}
 		}
@@ -96,7 +96,7 @@ namespace Quamelor
 			get
 			{
 				if (_Value4 == null)
-					return new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value4.GetValue().AsBoolean;
 			}
 		}
@@ -107,7 +107,7 @@ namespace Quamelor
 			get
 			{
 				if (_Value5 == null)
-					return new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value5.GetValue().AsBoolean;
 			}
 		}
@@ -118,7 +118,7 @@ namespace Quamelor
 			get
 			{
 				if (_Value6 == null)
-					return new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value6.GetValue().AsBoolean;
 			}
 		}
@@ -129,7 +129,7 @@ namespace Quamelor
 			get
 			{
 				if (_Value7 == null)
-					return new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value7.GetValue().AsBoolean;
 			}
 		}
@@ -140,7 +140,7 @@ namespace Quamelor
 			get
 			{
 				if (_Value8 == null)
-					return new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value8.GetValue().AsBoolean;
 			}
 			// Only Value8 has a setter because it is the one argument this script writes back.

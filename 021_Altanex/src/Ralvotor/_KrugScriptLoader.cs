@@ -38,93 +38,93 @@ namespace Ralvotor
         {
             // Value is only read here, never written. An unbound Value reads as the default of a
             // boolean attribute.
-            get { return (_Value == null) ? new AttributeValue(AttributeValue.TypeCode._BOOL).AsBoolean : _Value.GetValue().AsBoolean; }
+            get { return (_Value == null) ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value.GetValue().AsBoolean; }
         }
         public bool Value1
         {
-            get { return (_Value1 == null) ? new AttributeValue(AttributeValue.TypeCode._BOOL).AsBoolean : _Value1.GetValue().AsBoolean; }
+            get { return (_Value1 == null) ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value1.GetValue().AsBoolean; }
             // Writing to an unbound flag does nothing and raises no error, so unbound flags are
             // skipped during a reset.
             set { if (_Value1 != null) _Value1.SetValue(new AttributeValue(value)); }
         }
         public bool Value2
         {
-            get { return (_Value2 == null) ? new AttributeValue(AttributeValue.TypeCode._BOOL).AsBoolean : _Value2.GetValue().AsBoolean; }
+            get { return (_Value2 == null) ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value2.GetValue().AsBoolean; }
             set { if (_Value2 != null) _Value2.SetValue(new AttributeValue(value)); }
         }
         public bool Value3
         {
-            get { return (_Value3 == null) ? new AttributeValue(AttributeValue.TypeCode._BOOL).AsBoolean : _Value3.GetValue().AsBoolean; }
+            get { return (_Value3 == null) ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value3.GetValue().AsBoolean; }
             set { if (_Value3 != null) _Value3.SetValue(new AttributeValue(value)); }
         }
         public bool Value4
         {
-            get { return (_Value4 == null) ? new AttributeValue(AttributeValue.TypeCode._BOOL).AsBoolean : _Value4.GetValue().AsBoolean; }
+            get { return (_Value4 == null) ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value4.GetValue().AsBoolean; }
             set { if (_Value4 != null) _Value4.SetValue(new AttributeValue(value)); }
         }
         public bool Value5
         {
-            get { return (_Value5 == null) ? new AttributeValue(AttributeValue.TypeCode._BOOL).AsBoolean : _Value5.GetValue().AsBoolean; }
+            get { return (_Value5 == null) ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value5.GetValue().AsBoolean; }
             set { if (_Value5 != null) _Value5.SetValue(new AttributeValue(value)); }
         }
         public bool Value6
         {
-            get { return (_Value6 == null) ? new AttributeValue(AttributeValue.TypeCode._BOOL).AsBoolean : _Value6.GetValue().AsBoolean; }
+            get { return (_Value6 == null) ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value6.GetValue().AsBoolean; }
             set { if (_Value6 != null) _Value6.SetValue(new AttributeValue(value)); }
         }
         public bool Value7
         {
-            get { return (_Value7 == null) ? new AttributeValue(AttributeValue.TypeCode._BOOL).AsBoolean : _Value7.GetValue().AsBoolean; }
+            get { return (_Value7 == null) ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value7.GetValue().AsBoolean; }
             set { if (_Value7 != null) _Value7.SetValue(new AttributeValue(value)); }
         }
         public bool Value8
         {
-            get { return (_Value8 == null) ? new AttributeValue(AttributeValue.TypeCode._BOOL).AsBoolean : _Value8.GetValue().AsBoolean; }
+            get { return (_Value8 == null) ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value8.GetValue().AsBoolean; }
             set { if (_Value8 != null) _Value8.SetValue(new AttributeValue(value)); }
         }
         public bool Value9
         {
-            get { return (_Value9 == null) ? new AttributeValue(AttributeValue.TypeCode._BOOL).AsBoolean : _Value9.GetValue().AsBoolean; }
+            get { return (_Value9 == null) ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value9.GetValue().AsBoolean; }
             set { if (_Value9 != null) _Value9.SetValue(new AttributeValue(value)); }
         }
         public bool Value10
         {
-            get { return (_Value10 == null) ? new AttributeValue(AttributeValue.TypeCode._BOOL).AsBoolean : _Value10.GetValue().AsBoolean; }
+            get { return (_Value10 == null) ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value10.GetValue().AsBoolean; }
             set { if (_Value10 != null) _Value10.SetValue(new AttributeValue(value)); }
         }
         public bool Value11
         {
-            get { return (_Value11 == null) ? new AttributeValue(AttributeValue.TypeCode._BOOL).AsBoolean : _Value11.GetValue().AsBoolean; }
+            get { return (_Value11 == null) ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value11.GetValue().AsBoolean; }
             set { if (_Value11 != null) _Value11.SetValue(new AttributeValue(value)); }
         }
         public bool Value12
         {
-            get { return (_Value12 == null) ? new AttributeValue(AttributeValue.TypeCode._BOOL).AsBoolean : _Value12.GetValue().AsBoolean; }
+            get { return (_Value12 == null) ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value12.GetValue().AsBoolean; }
             set { if (_Value12 != null) _Value12.SetValue(new AttributeValue(value)); }
         }
         public bool Value13
         {
-            get { return (_Value13 == null) ? new AttributeValue(AttributeValue.TypeCode._BOOL).AsBoolean : _Value13.GetValue().AsBoolean; }
+            get { return (_Value13 == null) ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value13.GetValue().AsBoolean; }
             set { if (_Value13 != null) _Value13.SetValue(new AttributeValue(value)); }
         }
         public bool Value14
         {
-            get { return (_Value14 == null) ? new AttributeValue(AttributeValue.TypeCode._BOOL).AsBoolean : _Value14.GetValue().AsBoolean; }
+            get { return (_Value14 == null) ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value14.GetValue().AsBoolean; }
             set { if (_Value14 != null) _Value14.SetValue(new AttributeValue(value)); }
         }
         public bool Value15
         {
-            get { return (_Value15 == null) ? new AttributeValue(AttributeValue.TypeCode._BOOL).AsBoolean : _Value15.GetValue().AsBoolean; }
+            get { return (_Value15 == null) ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value15.GetValue().AsBoolean; }
             set { if (_Value15 != null) _Value15.SetValue(new AttributeValue(value)); }
         }
         public bool Value16
         {
-            get { return (_Value16 == null) ? new AttributeValue(AttributeValue.TypeCode._BOOL).AsBoolean : _Value16.GetValue().AsBoolean; }
+            get { return (_Value16 == null) ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value16.GetValue().AsBoolean; }
             set { if (_Value16 != null) _Value16.SetValue(new AttributeValue(value)); }
         }
         public bool Value17
         {
-            get { return (_Value17 == null) ? new AttributeValue(AttributeValue.TypeCode._BOOL).AsBoolean : _Value17.GetValue().AsBoolean; }
+            get { return (_Value17 == null) ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value17.GetValue().AsBoolean; }
             set { if (_Value17 != null) _Value17.SetValue(new AttributeValue(value)); }
         }
 

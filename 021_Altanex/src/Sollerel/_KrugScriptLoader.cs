@@ -62,7 +62,7 @@ private void OnSoundTimer(object sender, ElapsedEventArgs e)
  }
  public Boolean Value
 		{
-			get { return  _Value == null ? new AttributeValue(AttributeValue.TypeCode.BooleanType).AsBoolean : _Value.GetValue().AsBoolean; }
+			get { return  _Value == null ? new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean : _Value.GetValue().AsBoolean; }
 		}
 
 		public void _KrugScriptLoad(ScriptModule module)

@@ -25,7 +25,7 @@ public sealed class _KrugScriptLoader : System.MarshalByRefObject, IValueChanged
             get
             {
                 // An unbound input reads as the default of a new BOOL AttributeValue.
-                if (_Value == null) return (new AttributeValue(AttributeValue.TypeCode.@BOOL)).AsBoolean; else
+                if (_Value == null) return (new AttributeValue(AttributeValue.TypeCode.Boolean)).AsBoolean; else
                 return _Value.GetValue().AsBoolean;
             }
         }
@@ -34,7 +34,7 @@ public sealed class _KrugScriptLoader : System.MarshalByRefObject, IValueChanged
         {
             get
             {
-                if (_Value1 == null) return (new AttributeValue(AttributeValue.TypeCode.@BOOL)).AsBoolean; else
+                if (_Value1 == null) return (new AttributeValue(AttributeValue.TypeCode.Boolean)).AsBoolean; else
                 return _Value1.GetValue().AsBoolean;
             }
         }
@@ -43,7 +43,7 @@ public sealed class _KrugScriptLoader : System.MarshalByRefObject, IValueChanged
         {
             get
             {
-                if (_Value2 == null) return (new AttributeValue(AttributeValue.TypeCode.@BOOL)).AsBoolean; else
+                if (_Value2 == null) return (new AttributeValue(AttributeValue.TypeCode.Boolean)).AsBoolean; else
                 return _Value2.GetValue().AsBoolean;
             }
             set

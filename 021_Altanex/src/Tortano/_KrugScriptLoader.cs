@@ -37,7 +37,7 @@ namespace Tortano
 				// boolean instead of throwing. So an unbound input counts as not set and cannot
 				// raise the flag on its own.
 				if (_Value == null)
-					return new AttributeValue(AttributeValue.TypeCode.BOOL).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 
 				return _Value.GetValue().AsBoolean;
 			}
@@ -48,7 +48,7 @@ namespace Tortano
 			get
 			{
 				if (_Value1 == null)
-					return new AttributeValue(AttributeValue.TypeCode.BOOL).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 
 				return _Value1.GetValue().AsBoolean;
 			}
@@ -59,7 +59,7 @@ namespace Tortano
 			get
 			{
 				if (_Value2 == null)
-					return new AttributeValue(AttributeValue.TypeCode.BOOL).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 
 				return _Value2.GetValue().AsBoolean;
 			}
@@ -70,7 +70,7 @@ namespace Tortano
 			get
 			{
 				if (_Value3 == null)
-					return new AttributeValue(AttributeValue.TypeCode.BOOL).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 
 				return _Value3.GetValue().AsBoolean;
 			}
@@ -81,7 +81,7 @@ namespace Tortano
 			get
 			{
 				if (_Value4 == null)
-					return new AttributeValue(AttributeValue.TypeCode.BOOL).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 
 				return _Value4.GetValue().AsBoolean;
 			}
@@ -92,7 +92,7 @@ namespace Tortano
 			get
 			{
 				if (_Value5 == null)
-					return new AttributeValue(AttributeValue.TypeCode.BOOL).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 
 				return _Value5.GetValue().AsBoolean;
 			}
@@ -103,7 +103,7 @@ namespace Tortano
 			get
 			{
 				if (_Value6 == null)
-					return new AttributeValue(AttributeValue.TypeCode.BOOL).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 
 				return _Value6.GetValue().AsBoolean;
 			}
@@ -114,7 +114,7 @@ namespace Tortano
 			get
 			{
 				if (_Value7 == null)
-					return new AttributeValue(AttributeValue.TypeCode.BOOL).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 
 				return _Value7.GetValue().AsBoolean;
 			}
@@ -125,7 +125,7 @@ namespace Tortano
 			get
 			{
 				if (_Value8 == null)
-					return new AttributeValue(AttributeValue.TypeCode.BOOL).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 
 				return _Value8.GetValue().AsBoolean;
 			}

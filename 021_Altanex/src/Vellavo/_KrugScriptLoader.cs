@@ -40,7 +40,7 @@ namespace Vellavo
 				// An unbound input reads as the default of a new Bool AttributeValue, so a missing
 				// binding counts the same as a signal that is not set.
 				if (_Value == null)
-					return new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value.GetValue().AsBoolean;
 			}
 		}
@@ -51,7 +51,7 @@ namespace Vellavo
 			get
 			{
 				if (_Value1 == null)
-					return new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value1.GetValue().AsBoolean;
 			}
 		}
@@ -62,7 +62,7 @@ namespace Vellavo
 			get
 			{
 				if (_Value2 == null)
-					return new AttributeValue(AttributeValue.TypeCode.Bool).AsBoolean;
+					return new AttributeValue(AttributeValue.TypeCode.Boolean).AsBoolean;
 				return _Value2.GetValue().AsBoolean;
 			}
 			set

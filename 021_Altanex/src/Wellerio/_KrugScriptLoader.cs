@@ -99,7 +99,7 @@ namespace Wellerio
          #endregion
 		public System.Boolean Value
 		{
-			get { return (_Value == null) ? new AttributeValue( AttributeValue.TypeCode.BOOL ).AsBoolean : _Value.GetValue().AsBoolean; }
+			get { return (_Value == null) ? new AttributeValue( AttributeValue.TypeCode.Boolean ).AsBoolean : _Value.GetValue().AsBoolean; }
 		}
 		private BoundValue _Value;
         /// <summary>

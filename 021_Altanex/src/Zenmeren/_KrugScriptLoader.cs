@@ -32,7 +32,7 @@ public sealed class _KrugScriptLoader : System.MarshalByRefObject, IValueChanged
             {
                 // An unbound input is read as the default of a new BOOL AttributeValue. It then
                 // joins the OR exactly as an input that reads false would.
-                if (_Value == null) return (new AttributeValue(AttributeValue.TypeCode.@BOOL)).AsBoolean; else
+                if (_Value == null) return (new AttributeValue(AttributeValue.TypeCode.Boolean)).AsBoolean; else
                 return _Value.GetValue().AsBoolean;
             }
         }
@@ -41,7 +41,7 @@ public sealed class _KrugScriptLoader : System.MarshalByRefObject, IValueChanged
         {
             get
             {
-                if (_Value1 == null) return (new AttributeValue(AttributeValue.TypeCode.@BOOL)).AsBoolean; else
+                if (_Value1 == null) return (new AttributeValue(AttributeValue.TypeCode.Boolean)).AsBoolean; else
                 return _Value1.GetValue().AsBoolean;
             }
         }
@@ -50,7 +50,7 @@ public sealed class _KrugScriptLoader : System.MarshalByRefObject, IValueChanged
         {
             get
             {
-                if (_Value2 == null) return (new AttributeValue(AttributeValue.TypeCode.@BOOL)).AsBoolean; else
+                if (_Value2 == null) return (new AttributeValue(AttributeValue.TypeCode.Boolean)).AsBoolean; else
                 return _Value2.GetValue().AsBoolean;
             }
         }
@@ -59,7 +59,7 @@ public sealed class _KrugScriptLoader : System.MarshalByRefObject, IValueChanged
         {
             get
             {
-                if (_Value3 == null) return (new AttributeValue(AttributeValue.TypeCode.@BOOL)).AsBoolean; else
+                if (_Value3 == null) return (new AttributeValue(AttributeValue.TypeCode.Boolean)).AsBoolean; else
                 return _Value3.GetValue().AsBoolean;
             }
         }
@@ -68,7 +68,7 @@ public sealed class _KrugScriptLoader : System.MarshalByRefObject, IValueChanged
         {
             get
             {
-                if (_Value4 == null) return (new AttributeValue(AttributeValue.TypeCode.@BOOL)).AsBoolean; else
+                if (_Value4 == null) return (new AttributeValue(AttributeValue.TypeCode.Boolean)).AsBoolean; else
                 return _Value4.GetValue().AsBoolean;
             }
         }
@@ -77,7 +77,7 @@ public sealed class _KrugScriptLoader : System.MarshalByRefObject, IValueChanged
         {
             get
             {
-                if (_Value5 == null) return (new AttributeValue(AttributeValue.TypeCode.@BOOL)).AsBoolean; else
+                if (_Value5 == null) return (new AttributeValue(AttributeValue.TypeCode.Boolean)).AsBoolean; else
                 return _Value5.GetValue().AsBoolean;
             }
         }
@@ -86,7 +86,7 @@ public sealed class _KrugScriptLoader : System.MarshalByRefObject, IValueChanged
         {
             get
             {
-                if (_Value6 == null) return (new AttributeValue(AttributeValue.TypeCode.@BOOL)).AsBoolean; else
+                if (_Value6 == null) return (new AttributeValue(AttributeValue.TypeCode.Boolean)).AsBoolean; else
                 return _Value6.GetValue().AsBoolean;
             }
         }
@@ -95,7 +95,7 @@ public sealed class _KrugScriptLoader : System.MarshalByRefObject, IValueChanged
         {
             get
             {
-                if (_Value7 == null) return (new AttributeValue(AttributeValue.TypeCode.@BOOL)).AsBoolean; else
+                if (_Value7 == null) return (new AttributeValue(AttributeValue.TypeCode.Boolean)).AsBoolean; else
                 return _Value7.GetValue().AsBoolean;
             }
         }
@@ -104,7 +104,7 @@ public sealed class _KrugScriptLoader : System.MarshalByRefObject, IValueChanged
         {
             get
             {
-                if (_Value8 == null) return (new AttributeValue(AttributeValue.TypeCode.@BOOL)).AsBoolean; else
+                if (_Value8 == null) return (new AttributeValue(AttributeValue.TypeCode.Boolean)).AsBoolean; else
                 return _Value8.GetValue().AsBoolean;
             }
             set

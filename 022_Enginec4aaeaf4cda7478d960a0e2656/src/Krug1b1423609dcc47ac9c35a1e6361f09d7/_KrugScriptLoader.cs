@@ -80,15 +80,15 @@ namespace Krug1b1423609dcc47ac9c35a1e6361f09d7
 			try
 			{
 				Krug.GraphicEngine.Algorithms.InOutValuePairCollection collection1 = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
-				Krug.Tools.AttributeValue attributeValue1 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Bool);
+				Krug.Tools.AttributeValue attributeValue1 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean);
 				attributeValue1.AsObject = true;
-				Krug.Tools.AttributeValue attributeValue2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int);
+				Krug.Tools.AttributeValue attributeValue2 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 				attributeValue2.AsInt32 = 0;
 				// Entry one maps true to 0.
 				collection1.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(attributeValue1, attributeValue2));
-				Krug.Tools.AttributeValue attributeValue3 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Bool);
+				Krug.Tools.AttributeValue attributeValue3 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean);
 				attributeValue3.AsObject = false;
-				Krug.Tools.AttributeValue attributeValue4 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int);
+				Krug.Tools.AttributeValue attributeValue4 = new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32);
 				attributeValue4.AsInt32 = 1;
 				// Entry two maps false to 1. The two entries cover both boolean inputs.
 				collection1.Add(new Krug.GraphicEngine.Algorithms.InOutValuePair(attributeValue3, attributeValue4));
