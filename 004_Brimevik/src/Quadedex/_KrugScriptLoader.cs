@@ -212,26 +212,8 @@ namespace Quadedex
         /// </summary>
         bool isStop = false;
 
-        /// <summary>
-        /// 1 while a sequence is running, 0 otherwise. Only one sequence runs at a time.
-        /// </summary>
-        int isRunning = 0;
-
-        private void RunProcess()
-        {
-            try
-            {
-                Process();
-            }
-            catch (Exception exception)
-            {
-                Log.System.TraceData(TraceEventType.Warning, 0, exception);
-            }
-            finally
-            {
-                System.Threading.Interlocked.Exchange(ref isRunning, 0);
-            }
-        }
+        bool isRun = false;
+        readonly object _runLock = new object();
 
         #region _KrugScript
         /// <summary>
@@ -352,15 +334,20 @@ namespace Quadedex
                 // An attribute change starts a fresh sequence on its own thread unless one is
                 // already running, so the Sleep calls never block the caller that delivers change
                 // notifications.
-                if (System.Threading.Interlocked.CompareExchange(ref isRunning, 1, 0) != 0) return;
-                System.Threading.Thread T = new System.Threading.Thread(RunProcess);
+                lock (_runLock)
+                {
+                    if (isRun)
+                        return;
+                    isRun = true;
+                }
+                System.Threading.Thread T = new System.Threading.Thread(() => { try { Process(); } catch (Exception exception) { Log.System.TraceData(TraceEventType.Warning, 0, exception); } finally { lock (_runLock) { isRun = false; } } });
                 T.Start();
             }
             catch (Exception exception)
             {
                 // If the thread cannot be started, the failure is logged and that change is
                 // ignored.
-                System.Threading.Interlocked.Exchange(ref isRunning, 0);
+                lock (_runLock) { isRun = false; }
                 Log.System.TraceData(TraceEventType.Warning, 0, exception);
             }
         }
