@@ -33,6 +33,16 @@ namespace Scripts.Tests
             Assert.False(Value(run, BIALS).AsBoolean);
         }
 
+        // Start falling back during a drill is a change too, but it starts no second drill beside the first.
+        [Fact]
+        public void DrillRunsOnceWhenStartFallsDuringIt()
+        {
+            var run = ScriptRun.Run("Krug558508162c644406a35453ea1d919d4f",
+                "start:" + Start, "fd563673-1e52-4c3c-92e2-87c17e805723=1", Start + "=true", "wait:0.5", Start + "=false", "wait:2.2");
+
+            Assert.Single(AlarmServiceHelper.Events, e => e.Client == run.Client);
+        }
+
         internal static Krug.Tools.AttributeValue Value(ScriptRun run, string guid)
         {
             return run.Arguments.GetBoundValue(new System.Guid(guid)).GetValue();
